@@ -1,0 +1,31 @@
+using System.IO;
+using Xunit;
+
+namespace Morphol.Tests
+{
+    public class ExcelDocumentEditorTests
+    {
+        [Fact]
+        public void ExportedCellsComeBackAfterSaveAndReopen()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "morphol_excel_test.xls");
+            ExcelDocumentEditor.DocumentEditor editor = new ExcelDocumentEditor.DocumentEditor();
+            editor.New(false);
+            editor.ExportToExcel(new object[,] { { "ECO", "Economy" }, { "SOC", "Society" } }, 1, 2);
+            editor.SaveAs(file);
+            editor.Close();
+
+            ExcelDocumentEditor.DocumentEditor reader = new ExcelDocumentEditor.DocumentEditor();
+            reader.Open(false, file);
+            System.Drawing.Rectangle rect = reader.GetPossibleRectangle();
+            // the rectangle's Right and Bottom are the last filled column and row
+            Assert.Equal(new System.Drawing.Rectangle(1, 2, 1, 1), rect);
+            object[,] cells = reader.ImportFromExcel(rect.X, rect.Y, rect.Right + 1, rect.Bottom + 1);
+            reader.Close();
+            Assert.Equal("ECO", cells[0, 0]);
+            Assert.Equal("Economy", cells[1, 0]);
+            Assert.Equal("SOC", cells[0, 1]);
+            Assert.Equal("Society", cells[1, 1]);
+        }
+    }
+}
