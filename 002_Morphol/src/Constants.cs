@@ -32,6 +32,19 @@ namespace Morphol
     }
     
     /// <summary>
+    /// Clipboard formats (Win32 values)
+    /// </summary>
+    public enum ClipboardFormat
+    {
+        CF_ENHMETAFILE = 14,
+    }
+
+    public enum Format
+    {
+        EmfData = 14,
+    }
+
+    /// <summary>
     /// Define type of feedback in a dialog box.
     /// </summary>
 	public enum RepresentationType 

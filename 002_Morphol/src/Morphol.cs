@@ -367,28 +367,28 @@ namespace Morphol
 			switch (_language)
 			{
 				case "French":
-					_helpFile = Application.StartupPath + "\\data\\morphol-help.chm";
-					_msgFile = Application.StartupPath + "\\data\\morphol_msg.xml";
-					_reportFile = Application.StartupPath + "\\data\\morphol_report.xml";
-					_templateFile = Application.StartupPath + "\\data\\morphol.dot";
+					_helpFile = Application.StartupPath + "/data/morphol-help.chm";
+					_msgFile = Application.StartupPath + "/data/morphol_msg.xml";
+					_reportFile = Application.StartupPath + "/data/morphol_report.xml";
+					_templateFile = Application.StartupPath + "/data/morphol.dot";
 					break;
 				case "English":
-					_helpFile = Application.StartupPath + "\\data\\morphol-help_en.chm";
-					_msgFile = Application.StartupPath + "\\data\\morphol_msg_en.xml";
-					_reportFile = Application.StartupPath + "\\data\\morphol_report_en.xml";
-					_templateFile = Application.StartupPath + "\\data\\morphol_en.dot";
+					_helpFile = Application.StartupPath + "/data/morphol-help_en.chm";
+					_msgFile = Application.StartupPath + "/data/morphol_msg_en.xml";
+					_reportFile = Application.StartupPath + "/data/morphol_report_en.xml";
+					_templateFile = Application.StartupPath + "/data/morphol_en.dot";
 					break;
 				case "Spanish":
-					_helpFile = Application.StartupPath + "\\data\\morphol-help_es.chm";
-					_msgFile = Application.StartupPath + "\\data\\morphol_msg_es.xml";
-					_reportFile = Application.StartupPath + "\\data\\morphol_report_es.xml";
-					_templateFile = Application.StartupPath + "\\data\\morphol_es.dot";
+					_helpFile = Application.StartupPath + "/data/morphol-help_es.chm";
+					_msgFile = Application.StartupPath + "/data/morphol_msg_es.xml";
+					_reportFile = Application.StartupPath + "/data/morphol_report_es.xml";
+					_templateFile = Application.StartupPath + "/data/morphol_es.dot";
 					break;
 				case "Portuguese":
-					_helpFile = Application.StartupPath + "\\data_pt\\morphol-help_pt.chm";
-					_msgFile = Application.StartupPath + "\\data_pt\\morphol_msg_pt.xml";
-					_reportFile = Application.StartupPath + "\\data_pt\\morphol_report_pt.xml";
-					_templateFile = Application.StartupPath + "\\data_pt\\morphol_pt.dot";
+					_helpFile = Application.StartupPath + "/data_pt/morphol-help_pt.chm";
+					_msgFile = Application.StartupPath + "/data_pt/morphol_msg_pt.xml";
+					_reportFile = Application.StartupPath + "/data_pt/morphol_report_pt.xml";
+					_templateFile = Application.StartupPath + "/data_pt/morphol_pt.dot";
 					break;
 				default:
 					break;
@@ -435,29 +435,29 @@ namespace Morphol
 				{
 					_textScreen = "Accès au logiciel Morphol";
 					_textLink = "Pour en savoir plus sur la méthode";
-					_linkPdf = Application.StartupPath + "\\data\\manuelDunod.pdf";
-					_startBitmap = Application.StartupPath + "\\data\\start_morphol.jpg";
+					_linkPdf = Application.StartupPath + "/data/manuelDunod.pdf";
+					_startBitmap = Application.StartupPath + "/data/start_morphol.jpg";
 				}			
 				else if (_language == "English")
 				{
 					_textScreen = "Access to the software Morphol";
 					_textLink = "To learn more about the method";
-					_linkPdf = Application.StartupPath + "\\data\\belridex.pdf";
-					_startBitmap = Application.StartupPath + "\\data\\start_morphol_en.jpg";
+					_linkPdf = Application.StartupPath + "/data/belridex.pdf";
+					_startBitmap = Application.StartupPath + "/data/start_morphol_en.jpg";
 				}			
 				else if (_language == "Spanish")
 				{
 					_textScreen = "Executar el programa Morphol";
 					_textLink = "Màs informaciones sobre el método";
-					_linkPdf = Application.StartupPath + "\\data\\belridex.pdf";
-					_startBitmap = Application.StartupPath + "\\data\\start_morphol_es.jpg";
+					_linkPdf = Application.StartupPath + "/data/belridex.pdf";
+					_startBitmap = Application.StartupPath + "/data/start_morphol_es.jpg";
 				}
 				else if (_language == "Portuguese")
 				{
 					_textScreen = "Executar el programa Morphol";
 					_textLink = "Màs informaciones sobre el método";
-					_linkPdf = Application.StartupPath + "\\data_pt\\belridex.pdf";
-					_startBitmap = Application.StartupPath + "\\data_pt\\start_morphol_pt.jpg";
+					_linkPdf = Application.StartupPath + "/data_pt/belridex.pdf";
+					_startBitmap = Application.StartupPath + "/data_pt/start_morphol_pt.jpg";
 				}				
 				Bitmap b = new Bitmap(_startBitmap);
 				SplashFormNextButton ss = new SplashFormNextButton(b);

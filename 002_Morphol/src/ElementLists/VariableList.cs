@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 
-using InterfaceLib;
 
 using Morphol.ElementLists;
 using Morphol.Elements;
@@ -42,6 +41,13 @@ namespace Morphol.ElementLists
             Object element = this.GetAtIndex(idx, typeof(Variable));
             if (element == null) return null;
             return (Variable)element;
+        }
+
+
+        public new Variable this[int idx]
+        {
+            get { return (Variable)base[idx]; }
+            set { base[idx] = value; }
         }
 
         #endregion

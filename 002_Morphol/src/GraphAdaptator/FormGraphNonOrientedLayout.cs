@@ -8,13 +8,13 @@ namespace Morphol
     using System.Drawing.Printing;
     using System.Windows.Forms;
     using WordDocumentEditor;
-    using Morphol;
-    using Morphol.Elements;
-    using Morphol.ElementLists;
-    using Morphol.FormGraphs;
-    using Morphol.GraphAdaptators;
-    using Morphol.Matrix;
-    using Morphol.Dialogs;
+    using global::Morphol;
+    using global::Morphol.Elements;
+    using global::Morphol.ElementLists;
+    using global::Morphol.FormGraphs;
+    using global::Morphol.GraphAdaptators;
+    using global::Morphol.Matrix;
+    using global::Morphol.Dialogs;
 
 
 
@@ -267,7 +267,7 @@ namespace Morphol
             // ---------------------------------------------
             // tri des clés de la Hashtable (valeurs des arcs)
             // ---------------------------------------------
-            Morphol.Miscellaneous.Sort.BubbleSort(keys, new Morphol.Miscellaneous.Sort.ComparisonDelegate(this.FloatComparisonMethod));
+            global::Morphol.Miscellaneous.Sort.BubbleSort(keys, new global::Morphol.Miscellaneous.Sort.ComparisonDelegate(this.FloatComparisonMethod));
 
             // ---------------------------------------------
             // remplissage de la Hashtable de tri
@@ -455,8 +455,8 @@ namespace Morphol
 
         private int ComparisonMethod(object first, object second)
         {
-            float firstFirst = (float)((Morphol.Miscellaneous.Pair)first).First;
-            float secondFirst = (float)((Morphol.Miscellaneous.Pair)second).First;
+            float firstFirst = (float)((global::Morphol.Miscellaneous.Pair)first).First;
+            float secondFirst = (float)((global::Morphol.Miscellaneous.Pair)second).First;
 
             if (firstFirst < secondFirst)
             {
@@ -555,10 +555,10 @@ namespace Morphol
                         {
                             if (_graphic2DList.Get(j).Visible)
                                 if (_graphVirgin[i, j] != 0)
-                                    arcList.Add(new Morphol.Miscellaneous.Pair(_graphVirgin[i, j], new Morphol.Miscellaneous.Pair(i, j)));
+                                    arcList.Add(new global::Morphol.Miscellaneous.Pair(_graphVirgin[i, j], new global::Morphol.Miscellaneous.Pair(i, j)));
                         }
                 }
-                Morphol.Miscellaneous.Sort.BubbleSort(arcList, new Morphol.Miscellaneous.Sort.ComparisonDelegate(ComparisonMethod));
+                global::Morphol.Miscellaneous.Sort.BubbleSort(arcList, new global::Morphol.Miscellaneous.Sort.ComparisonDelegate(ComparisonMethod));
                 _edge = new ArrayList();
 
                 for (i = 0; i < _graph.Width; i++)
@@ -570,11 +570,11 @@ namespace Morphol
                 }
 
                 int portion = (int)(arcList.Count * _percent);
-                Morphol.Miscellaneous.Pair current;
+                global::Morphol.Miscellaneous.Pair current;
                 for (i = arcList.Count - 1; i >= 0 && _edge.Count < portion; i--)
                 {
-                    current = (Morphol.Miscellaneous.Pair)arcList[i];
-                    Morphol.Miscellaneous.Pair coord = (Morphol.Miscellaneous.Pair)current.Second;
+                    current = (global::Morphol.Miscellaneous.Pair)arcList[i];
+                    global::Morphol.Miscellaneous.Pair coord = (global::Morphol.Miscellaneous.Pair)current.Second;
                     int index0 = (int)coord.First;
                     int index1 = (int)coord.Second;
 
@@ -628,7 +628,7 @@ namespace Morphol
                 // ---------------------------------------------
                 // tri des clés de la Hashtable (valeurs des arcs)
                 // ---------------------------------------------
-                Morphol.Miscellaneous.Sort.BubbleSort(keys, new Morphol.Miscellaneous.Sort.ComparisonDelegate(this.FloatComparisonMethod));
+                global::Morphol.Miscellaneous.Sort.BubbleSort(keys, new global::Morphol.Miscellaneous.Sort.ComparisonDelegate(this.FloatComparisonMethod));
 
                 // ---------------------------------------------
                 // remplissage de la Hashtable de tri
@@ -663,8 +663,8 @@ namespace Morphol
 
                 for (i = 0; i < _edge.Count; i++)
                 {
-                    Morphol.Miscellaneous.Pair pair = (Morphol.Miscellaneous.Pair)_edge[i];
-                    Morphol.Miscellaneous.Pair p = (Morphol.Miscellaneous.Pair)pair.Second;
+                    global::Morphol.Miscellaneous.Pair pair = (global::Morphol.Miscellaneous.Pair)_edge[i];
+                    global::Morphol.Miscellaneous.Pair p = (global::Morphol.Miscellaneous.Pair)pair.Second;
                     p.First = _graphic2DList.Get((int)p.First);
                     p.Second = _graphic2DList.Get((int)p.Second);
                 }
@@ -769,7 +769,7 @@ namespace Morphol
             int i, j;
             int cmpt = 0;
 
-            Morphol.Miscellaneous.Pair pp, mp;
+            global::Morphol.Miscellaneous.Pair pp, mp;
             ArrayList lll = new ArrayList();
             for (i = 0; i < _bestLabelDisposition.Count; i++)
             {
@@ -777,7 +777,7 @@ namespace Morphol
                 {
                     if (_graph[i, j] != 0 && _graph[j, i] != 0)
                     {
-                        pp = new Morphol.Miscellaneous.Pair(0, 0);
+                        pp = new global::Morphol.Miscellaneous.Pair(0, 0);
 
                         if (i == srcIndex)
                             pp.First = pt;
@@ -797,8 +797,8 @@ namespace Morphol
             {
                 for (j = 1; j < lll.Count; j++)
                 {
-                    pp = (Morphol.Miscellaneous.Pair)lll[i];
-                    mp = (Morphol.Miscellaneous.Pair)lll[j];
+                    pp = (global::Morphol.Miscellaneous.Pair)lll[i];
+                    mp = (global::Morphol.Miscellaneous.Pair)lll[j];
                     if (DoesIntersect((PointF)pp.First, (PointF)pp.Second, (PointF)mp.First, (PointF)mp.Second))
                         cmpt++;
                 }
@@ -1152,12 +1152,12 @@ namespace Morphol
             // tracé des arcs
             for (i = _edge.Count - 1; i >= 0; i--)
             {
-                Morphol.Miscellaneous.Pair pair = (Morphol.Miscellaneous.Pair)_edge[i];
+                global::Morphol.Miscellaneous.Pair pair = (global::Morphol.Miscellaneous.Pair)_edge[i];
                 value = (float)pair.First;
 
                 if (value != 0)
                 {
-                    pair = (Morphol.Miscellaneous.Pair)pair.Second;
+                    pair = (global::Morphol.Miscellaneous.Pair)pair.Second;
                     Graphic2DText pt1 = (Graphic2DText)pair.First;
                     Graphic2DText pt2 = (Graphic2DText)pair.Second;
 
@@ -1189,11 +1189,11 @@ namespace Morphol
                 strFormat.Alignment = StringAlignment.Center;
                 for (i = _edge.Count - 1; i >= 0; i--)
                 {
-                    Morphol.Miscellaneous.Pair pair = (Morphol.Miscellaneous.Pair)_edge[i];
+                    global::Morphol.Miscellaneous.Pair pair = (global::Morphol.Miscellaneous.Pair)_edge[i];
                     value = Convert.ToSingle(Math.Round((float)pair.First, 1));
                     if (value != 0)
                     {
-                        pair = (Morphol.Miscellaneous.Pair)pair.Second;
+                        pair = (global::Morphol.Miscellaneous.Pair)pair.Second;
                         Graphic2DText pt1 = (Graphic2DText)pair.First;
                         Graphic2DText pt2 = (Graphic2DText)pair.Second;
 

@@ -11,16 +11,15 @@ using ProbabilityBar;
 using Morphol.Elements;
 using Morphol.ElementLists;
 using Morphol.GraphAdaptators;
-using Morphol.Kernel;
 using Morphol.Miscellaneous;
 
 namespace Morphol
 {
-	public class FormGraphPlan : Morphol.FormGraphs.FormGraph
+	public class FormGraphPlan : global::Morphol.FormGraphs.FormGraph
 	{
 		public delegate void GraphPlanClicDelegate(int idx);
 		public delegate void GraphPlanClicStringDelegate(string name);
-		public delegate void PlanPropertyDelegate(Morphol.GraphAdaptators.GraphAdaptator adaptator);
+		public delegate void PlanPropertyDelegate(global::Morphol.GraphAdaptators.GraphAdaptator adaptator);
         public delegate void PlanVPDelegate();
 		private int _titleSpace;
 		private int _nbPlan;
@@ -58,7 +57,7 @@ namespace Morphol
 		private Graphic2DTextList _bestLabelDisposition=new Graphic2DTextList();
 		private Font _font;
 		private Font _exportFont;
-		Morphol.ElementLists.Graphic2DTextList[] _graphic2DList=new Graphic2DTextList[4];
+		global::Morphol.ElementLists.Graphic2DTextList[] _graphic2DList=new Graphic2DTextList[4];
 
 		private GraphPlanClicDelegate _clicDelegate;
 		private GraphPlanClicStringDelegate _clicStringDelegate;

@@ -11,14 +11,14 @@ namespace Morphol.Dialogs
 	/// <summary>
 	/// Description résumée de DialogConfiguration.
 	/// </summary>
-	public class DialogConfiguration : Morphol.Dialogs.CopyrightedForm
+	public class DialogConfiguration : CopyrightedForm
 	{
 		#region Attributs 
 
 		private float _percent;
 		private Font _font;
 		private Project _project;
-		private Morphol.GraphAdaptators.GraphAdaptator _adaptator;
+		private global::Morphol.GraphAdaptators.GraphAdaptator _adaptator;
 
 		private enum TypeConfiguration
 		{

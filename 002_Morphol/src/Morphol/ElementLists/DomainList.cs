@@ -35,6 +35,12 @@ namespace Morphol.ElementLists
 			return (Domain) elt;
 		}
 
+		public new Domain this[int idx]
+		{
+			get { return (Domain)base[idx]; }
+			set { base[idx] = value; }
+		}
+
 		#region    XML-Processing
 
 		/// <summary>

@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ExcelDocumentEditor;
 using WordDocumentEditor;
 using Morphol.GraphAdaptators;
 using Morphol.ElementLists;

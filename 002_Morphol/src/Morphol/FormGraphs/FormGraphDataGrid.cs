@@ -7,10 +7,8 @@ using System.Windows.Forms;
 using System.Data;
 using WordDocumentEditor;
 using Morphol.Matrix;
-using Morphol.RowHeader;
 using Morphol.ElementLists;
 using Morphol.GraphAdaptators;
-using Morphol.ColumnHeader;
 
 namespace Morphol.FormGraphs
 {

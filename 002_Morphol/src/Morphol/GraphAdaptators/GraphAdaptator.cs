@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using ExcelDocumentEditor;
 
-using Morphol.Renderer;
 using Morphol.FormGraphs;
 using Morphol.Elements;
 using Morphol.ElementLists;

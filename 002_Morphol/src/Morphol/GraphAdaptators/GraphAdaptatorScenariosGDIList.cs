@@ -5,14 +5,14 @@ namespace Morphol.GraphAdaptators
 	/// <summary>
 	/// Description résumée de GraphAdaptatorScenariosGDIList.
 	/// </summary>
-	public class GraphAdaptatorScenariosGDIList : Morphol.GraphAdaptators.GraphAdaptator
+	public class GraphAdaptatorScenariosGDIList : global::Morphol.GraphAdaptators.GraphAdaptator
 	{
 		#region Attributs
 
 		// Data
-		private Morphol.RepresentationType _representationTypeDomain = RepresentationType.shortRepresentation;
-		private Morphol.RepresentationType _representationTypeVariable = RepresentationType.shortRepresentation;
-		private Morphol.RepresentationType _representationTypeHypothesis = RepresentationType.shortRepresentation;
+		private global::Morphol.RepresentationType _representationTypeDomain = RepresentationType.shortRepresentation;
+		private global::Morphol.RepresentationType _representationTypeVariable = RepresentationType.shortRepresentation;
+		private global::Morphol.RepresentationType _representationTypeHypothesis = RepresentationType.shortRepresentation;
 		// GDI
 		private System.Drawing.Font _GDIFont = new System.Drawing.Font("Arial",8); // Format par défaut
 		private System.Drawing.Font _GDICopyrightFont = new System.Drawing.Font("Arial Unicode Ms",6);
@@ -29,13 +29,13 @@ namespace Morphol.GraphAdaptators
 			_GDICaptionText = XmlLabelHandler.GetMsg("Morphol.Menu.Results.ScenarioList");
 		}
 
-		public override Morphol.FormGraphs.FormGraph FormGraphObject()
+		public override global::Morphol.FormGraphs.FormGraph FormGraphObject()
 		{
 						
 			if (_formGraph != null)
 				return _formGraph;
 
-			Morphol.FormGraphs.FormGraphScenariosGDIList formGraph = new Morphol.FormGraphs.FormGraphScenariosGDIList(this,_project);
+			global::Morphol.FormGraphs.FormGraphScenariosGDIList formGraph = new global::Morphol.FormGraphs.FormGraphScenariosGDIList(this,_project);
 			formGraph.Text = FormTitle;
 
 			_project.ObservedObjectAdd(this.GetType(),this);
@@ -46,7 +46,7 @@ namespace Morphol.GraphAdaptators
 			}
 			
 			_formGraph = formGraph;
-			_project.ObservedObjectAdd(typeof(Morphol.FormGraphs.FormGraphScenariosGDIList),formGraph);
+			_project.ObservedObjectAdd(typeof(global::Morphol.FormGraphs.FormGraphScenariosGDIList),formGraph);
 
 			return formGraph;
 
@@ -55,7 +55,7 @@ namespace Morphol.GraphAdaptators
 		protected override void ComputeAndDrawGraph()
 		{
 			// Appel de la méthode de mise à jour avec le paramètre dans le formulaire
-			Morphol.FormGraphs.FormGraphScenariosGDIList formGraph = (Morphol.FormGraphs.FormGraphScenariosGDIList)FormGraphObject();
+			global::Morphol.FormGraphs.FormGraphScenariosGDIList formGraph = (global::Morphol.FormGraphs.FormGraphScenariosGDIList)FormGraphObject();
 
 			formGraph.DomainList = _project.DomainList;
 			formGraph.VariableList = _project.VariableList;

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace System
 {
-	public class WinClipboard
+	public class Win32
 	{
 		[DllImport("user32.dll", EntryPoint = "OpenClipboard", CharSet = CharSet.Auto)]
 		public static extern bool OpenClipboard(IntPtr h);

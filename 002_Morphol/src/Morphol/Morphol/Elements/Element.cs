@@ -110,6 +110,38 @@ namespace Morphol.Elements
             if (displayEmpty || _description != "")
                 wordEditor.WriteLn(XmlLabelHandler.GetMsg("Element.Description") + " : " + _description);
         }
+
+        /// <summary>
+        /// Write the labels of the element in a new XML node.
+        /// </summary>
+        /// <param name="markup">Name of the node.</param>
+        protected XmlNode LabelsToXML(string markup)
+        {
+            XmlNode node = XMLData.Instance.MarkupCreate(markup);
+            XMLData.Instance.XmlNodeAppend(node, "shortLabel", _shortLabel);
+            XMLData.Instance.XmlNodeAppend(node, "longLabel", _longLabel);
+            XMLData.Instance.XmlNodeAppend(node, "description", _description);
+            return node;
+        }
+
+        /// <summary>
+        /// Init the labels from an XML node.
+        /// </summary>
+        protected void LabelsFromXML(XmlNode node)
+        {
+            _shortLabel = ChildText(node, "shortLabel");
+            _longLabel = ChildText(node, "longLabel");
+            _description = ChildText(node, "description");
+        }
+
+        /// <summary>
+        /// Text of a child node, "" when it is missing (empty values are not written).
+        /// </summary>
+        protected static string ChildText(XmlNode node, string markup)
+        {
+            XmlNode child = node[markup];
+            return child == null ? "" : child.InnerText;
+        }
         #endregion
 
         #region Properties

@@ -101,10 +101,10 @@ namespace Morphol.GraphAdaptators
         /// <param name="to">The index of the new position of the element that is moved.</param>
         private void ItemMove(int from, int to)
         {
-            Element e = _project.DomainList[from];
-            Element t = _project.DomainList[to];
+            Domain e = _project.DomainList[from];
+            Domain t = _project.DomainList[to];
 
-            Element swap = t;
+            Domain swap = t;
             _project.DomainList[to] = e;
             _project.DomainList[from] = swap;
 

@@ -9,9 +9,7 @@ using System.Windows.Forms;
 using ExcelDocumentEditor;
 using WordDocumentEditor;
 
-using Morphol.Fonctions;
 using Morphol.GraphAdaptators;
-using Morphol.Preferences;
 using Morphol.Elements;
 
 #endregion

@@ -13,14 +13,14 @@ namespace Morphol.FormGraphs
 	/// <summary>
 	/// A generic form for all graphs. It listen for refresh.
 	/// </summary>
-	public class FormGraph : CopyrightedForm, Morphol.Observer.IObserver 
+	public class FormGraph : CopyrightedForm, IObserver 
 	{
 		#region Attributes
 
 		/// <summary>
 		/// The adaptator related to current form
 		/// </summary>
-		protected Morphol.GraphAdaptators.GraphAdaptator f;
+		protected global::Morphol.GraphAdaptators.GraphAdaptator f;
 
         protected Project _project;
 
@@ -47,7 +47,7 @@ namespace Morphol.FormGraphs
 		/// <example>
 		/// FormGraph example = new FormGraph(project, adaptatorExample, "Title of my form");
 		/// </example>
-		public FormGraph (Project project, Morphol.GraphAdaptators.GraphAdaptator adaptator, string text) : this ()
+		public FormGraph (Project project, global::Morphol.GraphAdaptators.GraphAdaptator adaptator, string text) : this ()
 		{
             _project = project;
 			this.f = adaptator;
@@ -62,7 +62,7 @@ namespace Morphol.FormGraphs
 		/// <example>
 		/// FormGraph example = new FormGraph(project, adaptatorExample);
 		/// </example>
-		public FormGraph (Project project, Morphol.GraphAdaptators.GraphAdaptator adaptator) : this ()
+		public FormGraph (Project project, global::Morphol.GraphAdaptators.GraphAdaptator adaptator) : this ()
 		{
             _project = project;
 			this.f = adaptator;
@@ -88,7 +88,7 @@ namespace Morphol.FormGraphs
 		/// Default constructor
 		/// </summary>
 		/// <param name="adaptator">Related adaptator</param>
-        public FormGraph(Morphol.GraphAdaptators.GraphAdaptator adaptator)
+        public FormGraph(global::Morphol.GraphAdaptators.GraphAdaptator adaptator)
             : this()
 		{
 			this.f = adaptator;
@@ -158,7 +158,7 @@ namespace Morphol.FormGraphs
 		/// <summary>
 		/// Get the adaptator
 		/// </summary>
-		public Morphol.GraphAdaptators.GraphAdaptator GraphAdaptator
+		public global::Morphol.GraphAdaptators.GraphAdaptator GraphAdaptator
 		{
 			get
 			{

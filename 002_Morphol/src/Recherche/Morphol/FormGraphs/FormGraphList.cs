@@ -15,7 +15,7 @@ namespace Morphol.FormGraphs
 	/// FormGraphList is a FormGraph that provides common buttons and operations on ColumnList.
 	/// Graphs in List View, Graphs likes ListSimple, ColumnList are displayed using it.
 	/// </summary>
-	public class FormGraphList : Morphol.FormGraphs.FormGraph
+	public class FormGraphList : global::Morphol.FormGraphs.FormGraph
 	{
         public delegate WordDocumentEditor.DocumentEditor ToWord(bool visible);
 		#region graphical components
@@ -44,7 +44,7 @@ namespace Morphol.FormGraphs
 		/// Default constructor
 		/// </summary>
 		/// <param name="adaptator">Related adaptator</param>
-        public FormGraphList(Morphol.GraphAdaptators.GraphAdaptator adaptator)
+        public FormGraphList(global::Morphol.GraphAdaptators.GraphAdaptator adaptator)
             : base(adaptator)
         {
             // This call is required by the Windows.Forms Form Designer.
@@ -64,7 +64,7 @@ namespace Morphol.FormGraphs
 		/// </summary>
 		/// <param name="project">Related project</param>
 		/// <param name="adaptator">Related adaptator</param>
-        public FormGraphList(Project project, Morphol.GraphAdaptators.GraphAdaptator adaptator)
+        public FormGraphList(Project project, global::Morphol.GraphAdaptators.GraphAdaptator adaptator)
             : base(project, adaptator)
         {
             // This call is required by the Windows.Forms Form Designer.

@@ -516,7 +516,7 @@ namespace Morphol.FormGraphs
 		/// </summary>
 		private void buttonExportToClipboard_Click(object sender, System.EventArgs e)
 		{
-			Morphol.Miscellaneous.GDIListView.Instance.ToClipBoard (this.listView, this.Text);
+			global::Morphol.Miscellaneous.GDIListView.Instance.ToClipBoard (this.listView, this.Text);
 		}
 
         #endregion

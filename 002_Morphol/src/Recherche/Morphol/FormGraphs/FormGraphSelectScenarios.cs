@@ -13,7 +13,7 @@ namespace Morphol.FormGraphs
 	/// <summary>
 	/// List form used to select scenarios.
 	/// </summary>
-	public class FormGraphSelectScenarios : Morphol.FormGraphs.FormGraphListSimple
+	public class FormGraphSelectScenarios : global::Morphol.FormGraphs.FormGraphListSimple
 	{
         private System.Windows.Forms.Button buttonOK;
         private System.ComponentModel.Container components;
@@ -28,7 +28,7 @@ namespace Morphol.FormGraphs
         {
             // This call is required by the Windows.Forms Form Designer.
             InitializeComponent();
-            Morphol.Dialogs.InterfaceHelp.DynamicHelp (this, Morphol.XmlLabelHandler.GetMsg("Morphol.Menu.Results.ScenarioSelection"));
+            InterfaceHelp.DynamicHelp (this, global::Morphol.XmlLabelHandler.GetMsg("Morphol.Menu.Results.ScenarioSelection"));
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace Morphol.FormGraphs
         /// </summary>
         /// <param name="project">Related project</param>
         /// <param name="adaptator">Related adaptator</param>
-        public FormGraphSelectScenarios(Project project, Morphol.GraphAdaptators.GraphAdaptator adaptator) : base(project, adaptator)
+        public FormGraphSelectScenarios(Project project, global::Morphol.GraphAdaptators.GraphAdaptator adaptator) : base(project, adaptator)
         {
             // This call is required by the Windows.Forms Form Designer.
             InitializeComponent();
@@ -50,7 +50,7 @@ namespace Morphol.FormGraphs
             this.buttonClose.Text = XmlLabelHandler.GetMsg("Close");
             this.buttonOK.Text = XmlLabelHandler.GetMsg("OK");
 
-			Morphol.Dialogs.InterfaceHelp.DynamicHelp (this, Morphol.XmlLabelHandler.GetMsg("Morphol.Menu.Results.ScenarioSelection"));
+			InterfaceHelp.DynamicHelp (this, global::Morphol.XmlLabelHandler.GetMsg("Morphol.Menu.Results.ScenarioSelection"));
 
 		}
 

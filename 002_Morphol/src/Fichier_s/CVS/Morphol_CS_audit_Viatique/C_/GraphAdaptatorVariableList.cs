@@ -97,8 +97,8 @@ namespace Morphol.GraphAdaptators
         /// <param name="to">Index de destination</param> 
 		private void ItemMove(int from, int to)
 		{
-			Element e = _project.VariableList[from];
-			Element temp = _project.VariableList[to];
+			Variable e = _project.VariableList[from];
+			Variable temp = _project.VariableList[to];
 			_project.VariableList[to] = e;
 			_project.VariableList[from] = temp;
 

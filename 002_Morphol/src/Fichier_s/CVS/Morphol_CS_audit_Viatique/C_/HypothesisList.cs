@@ -69,6 +69,12 @@ namespace Morphol.ElementLists
 			return (Hypothesis)o;
 		}
 
+		public new Hypothesis this[int idx]
+		{
+			get { return (Hypothesis)base[idx]; }
+			set { base[idx] = value; }
+		}
+
         /// <summary>
         /// Permet d'insérer une hypothèse.
         /// </summary>

@@ -17,7 +17,7 @@ namespace Morphol.FormGraphs
 	/// <summary>
 	/// Affiche la liste des scénarios sous forme de grille.
 	/// </summary>
-	public class FormGraphScenariosGDIList : Morphol.FormGraphs.FormGraph
+	public class FormGraphScenariosGDIList : global::Morphol.FormGraphs.FormGraph
 	{
 		#region Constantes
 

@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Morphol.Fonctions;
 using Morphol.Elements;
 using Morphol.GraphAdaptators;
-using Morphol.Preferences;
 
 #endregion
 

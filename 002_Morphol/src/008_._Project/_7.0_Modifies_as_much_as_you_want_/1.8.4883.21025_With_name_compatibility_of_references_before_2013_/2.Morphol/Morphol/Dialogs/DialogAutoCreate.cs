@@ -5,11 +5,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.OleDb;
 
-using Utils;
 
 using Morphol.Elements;
 using Morphol.Dialogs;
-using Morphol.Loggers;
 
 namespace Morphol
 {
@@ -156,13 +154,13 @@ namespace Morphol
 			ArrayList tabToUpdate = new ArrayList();
 			if (_type == typeof(Variable))
 			{
-				tabToUpdate.Add(typeof(Morphol.GraphAdaptators.GraphAdaptatorVariableList));
+				tabToUpdate.Add(typeof(global::Morphol.GraphAdaptators.GraphAdaptatorVariableList));
 				_project.VariableList.ComputeGraph(_project.DomainList);
 				_project.VariableList = _project.VariableList.SortByDomain(_project.DomainList);
 				_list = _project.VariableList;
 			}                       
 			else if (_type == typeof(Domain))
-				tabToUpdate.Add(typeof(Morphol.GraphAdaptators.GraphAdaptatorDomainList));
+				tabToUpdate.Add(typeof(global::Morphol.GraphAdaptators.GraphAdaptatorDomainList));
 
 			_project.UpdateData(tabToUpdate);
 			_project.BuildScenarios();
