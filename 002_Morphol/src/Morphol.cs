@@ -88,7 +88,7 @@ namespace Morphol
 		private System.Windows.Forms.HelpProvider helpProvider;
 		private System.ComponentModel.IContainer components;
 
-		private static string _startupPath = Application.StartupPath;
+		private static string _startupPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
 		private static string _language = "English";
 
 		// Permet de récuperer l'aide, en fonction du choix de la langue.
@@ -367,28 +367,28 @@ namespace Morphol
 			switch (_language)
 			{
 				case "French":
-					_helpFile = Application.StartupPath + "/data/morphol-help.chm";
-					_msgFile = Application.StartupPath + "/data/morphol_msg.xml";
-					_reportFile = Application.StartupPath + "/data/morphol_report.xml";
-					_templateFile = Application.StartupPath + "/data/morphol.dot";
+					_helpFile = _startupPath + "/data/morphol-help.chm";
+					_msgFile = _startupPath + "/data/morphol_msg.xml";
+					_reportFile = _startupPath + "/data/morphol_report.xml";
+					_templateFile = _startupPath + "/data/morphol.dot";
 					break;
 				case "English":
-					_helpFile = Application.StartupPath + "/data/morphol-help_en.chm";
-					_msgFile = Application.StartupPath + "/data/morphol_msg_en.xml";
-					_reportFile = Application.StartupPath + "/data/morphol_report_en.xml";
-					_templateFile = Application.StartupPath + "/data/morphol_en.dot";
+					_helpFile = _startupPath + "/data/morphol-help_en.chm";
+					_msgFile = _startupPath + "/data/morphol_msg_en.xml";
+					_reportFile = _startupPath + "/data/morphol_report_en.xml";
+					_templateFile = _startupPath + "/data/morphol_en.dot";
 					break;
 				case "Spanish":
-					_helpFile = Application.StartupPath + "/data/morphol-help_es.chm";
-					_msgFile = Application.StartupPath + "/data/morphol_msg_es.xml";
-					_reportFile = Application.StartupPath + "/data/morphol_report_es.xml";
-					_templateFile = Application.StartupPath + "/data/morphol_es.dot";
+					_helpFile = _startupPath + "/data/morphol-help_es.chm";
+					_msgFile = _startupPath + "/data/morphol_msg_es.xml";
+					_reportFile = _startupPath + "/data/morphol_report_es.xml";
+					_templateFile = _startupPath + "/data/morphol_es.dot";
 					break;
 				case "Portuguese":
-					_helpFile = Application.StartupPath + "/data_pt/morphol-help_pt.chm";
-					_msgFile = Application.StartupPath + "/data_pt/morphol_msg_pt.xml";
-					_reportFile = Application.StartupPath + "/data_pt/morphol_report_pt.xml";
-					_templateFile = Application.StartupPath + "/data_pt/morphol_pt.dot";
+					_helpFile = _startupPath + "/data_pt/morphol-help_pt.chm";
+					_msgFile = _startupPath + "/data_pt/morphol_msg_pt.xml";
+					_reportFile = _startupPath + "/data_pt/morphol_report_pt.xml";
+					_templateFile = _startupPath + "/data_pt/morphol_pt.dot";
 					break;
 				default:
 					break;
@@ -435,29 +435,29 @@ namespace Morphol
 				{
 					_textScreen = "Accès au logiciel Morphol";
 					_textLink = "Pour en savoir plus sur la méthode";
-					_linkPdf = Application.StartupPath + "/data/manuelDunod.pdf";
-					_startBitmap = Application.StartupPath + "/data/start_morphol.jpg";
+					_linkPdf = _startupPath + "/data/manuelDunod.pdf";
+					_startBitmap = _startupPath + "/data/start_morphol.jpg";
 				}			
 				else if (_language == "English")
 				{
 					_textScreen = "Access to the software Morphol";
 					_textLink = "To learn more about the method";
-					_linkPdf = Application.StartupPath + "/data/belridex.pdf";
-					_startBitmap = Application.StartupPath + "/data/start_morphol_en.jpg";
+					_linkPdf = _startupPath + "/data/belridex.pdf";
+					_startBitmap = _startupPath + "/data/start_morphol_en.jpg";
 				}			
 				else if (_language == "Spanish")
 				{
 					_textScreen = "Executar el programa Morphol";
 					_textLink = "Màs informaciones sobre el método";
-					_linkPdf = Application.StartupPath + "/data/belridex.pdf";
-					_startBitmap = Application.StartupPath + "/data/start_morphol_es.jpg";
+					_linkPdf = _startupPath + "/data/belridex.pdf";
+					_startBitmap = _startupPath + "/data/start_morphol_es.jpg";
 				}
 				else if (_language == "Portuguese")
 				{
 					_textScreen = "Executar el programa Morphol";
 					_textLink = "Màs informaciones sobre el método";
-					_linkPdf = Application.StartupPath + "/data_pt/belridex.pdf";
-					_startBitmap = Application.StartupPath + "/data_pt/start_morphol_pt.jpg";
+					_linkPdf = _startupPath + "/data_pt/belridex.pdf";
+					_startBitmap = _startupPath + "/data_pt/start_morphol_pt.jpg";
 				}				
 				Bitmap b = new Bitmap(_startBitmap);
 				SplashFormNextButton ss = new SplashFormNextButton(b);
@@ -1090,7 +1090,12 @@ namespace Morphol
 
 		private void menuItemFileDel_Click(object sender, System.EventArgs e)
 		{
-			SendKeys.Send("");
+			SendKeys.Send("{DEL}");
+		}
+
+		private void menuItemCancel_Click(object sender, System.EventArgs e)
+		{
+			SendKeys.Send("^z");
 		}
 
 		private void menuItemFileSelectAll_Click(object sender, System.EventArgs e)
@@ -1120,8 +1125,7 @@ namespace Morphol
 		{
 		
 			DialogProjectName diagProjectName = new DialogProjectName(_project);
-			diagProjectName.MdiParent = this;
-			diagProjectName.Show(); // non necessaire en mode modal
+			diagProjectName.ShowDialog(); // non necessaire en mode modal
 			if (diagProjectName.DialogResult == DialogResult.OK)
 			{
 				// Sauvegarde des changements
@@ -1494,6 +1498,7 @@ namespace Morphol
 			// 
 			this.menuItemCancel.Index = 0;
 			this.menuItemCancel.Text = "&Annuler";
+			this.menuItemCancel.Click += new System.EventHandler(this.menuItemCancel_Click);
 			// 
 			// menuItemFileCut
 			// 
@@ -1851,6 +1856,7 @@ namespace Morphol
 			// menuItemHelpHelp
 			// 
 			this.menuItemHelpHelp.Index = 0;
+			this.menuItemHelpHelp.Shortcut = System.Windows.Forms.Shortcut.F1;
 			this.menuItemHelpHelp.Text = "Aide sur Morphol";
 			this.menuItemHelpHelp.Click += new System.EventHandler(this.menuItemHelpHelp_Click);
 			// 

@@ -5,12 +5,10 @@ using System.Windows.Forms;
 namespace Morphol
 {
     /// <summary>
-    /// Enters the name of a new project, or renames the open one (shown in the main window, it renames
-    /// the project itself on OK).
+    /// Enters the name of a new project, or a new name for the open one
     /// </summary>
     public class DialogProjectName : CopyrightedForm
     {
-        private Project _project;
         private System.Windows.Forms.Label labelName;
         private System.Windows.Forms.TextBox textBoxName;
         private System.Windows.Forms.Button buttonOk;
@@ -18,7 +16,6 @@ namespace Morphol
 
         public DialogProjectName(Project project)
         {
-            _project = project;
             InitializeComponent();
             Text = XmlLabelHandler.GetMsg("Morphol.Menu.Data.ProjectName").Replace("&", "");
             labelName.Text = XmlLabelHandler.GetMsg("DialogProjectName.Label");
@@ -34,18 +31,7 @@ namespace Morphol
                 MessageBox.Show(XmlLabelHandler.GetMsg("DialogElement.LabelError"), XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if (MdiParent != null)
-            {
-                _project.ProjectName = InputText;
-                Close();
-            }
             DialogResult = DialogResult.OK;
-        }
-
-        private void buttonCancel_Click(object sender, EventArgs e)
-        {
-            DialogResult = DialogResult.Cancel;
-            Close();
         }
 
         public string InputText
@@ -81,11 +67,11 @@ namespace Morphol
             this.buttonOk.TabIndex = 2;
             this.buttonOk.Click += new System.EventHandler(this.buttonOk_Click);
 
+            this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCancel.Location = new System.Drawing.Point(244, 72);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(72, 24);
             this.buttonCancel.TabIndex = 3;
-            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
 
             this.AcceptButton = this.buttonOk;
             this.CancelButton = this.buttonCancel;

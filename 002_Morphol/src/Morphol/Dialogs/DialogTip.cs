@@ -27,23 +27,23 @@ namespace Morphol.Dialogs
             this.buttonClose = new System.Windows.Forms.Button();
             this.SuspendLayout();
 
-            this.labelCopyright.Location = new System.Drawing.Point(0, 164);
+            this.labelCopyright.Location = new System.Drawing.Point(0, 224);
             this.labelCopyright.Size = new System.Drawing.Size(370, 16);
 
             this.labelTip.Location = new System.Drawing.Point(12, 12);
             this.labelTip.Name = "labelTip";
-            this.labelTip.Size = new System.Drawing.Size(346, 110);
+            this.labelTip.Size = new System.Drawing.Size(346, 170);
             this.labelTip.TabIndex = 0;
 
             this.buttonClose.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.buttonClose.Location = new System.Drawing.Point(286, 132);
+            this.buttonClose.Location = new System.Drawing.Point(286, 192);
             this.buttonClose.Name = "buttonClose";
             this.buttonClose.Size = new System.Drawing.Size(72, 24);
             this.buttonClose.TabIndex = 1;
 
             this.AcceptButton = this.buttonClose;
             this.CancelButton = this.buttonClose;
-            this.ClientSize = new System.Drawing.Size(370, 180);
+            this.ClientSize = new System.Drawing.Size(370, 240);
             this.Controls.Add(this.labelTip);
             this.Controls.Add(this.buttonClose);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

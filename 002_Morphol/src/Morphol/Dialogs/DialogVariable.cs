@@ -106,7 +106,7 @@ namespace Morphol.Dialogs
 				//if use Other
 				if (_project.UseOther)
 				{
-					Hypothesis h = new Hypothesis( XmlLabelHandler.GetMsg("Other.ShortLabel")+"("+theVar.ShortLabel+")", XmlLabelHandler.GetMsg("Other.LongLabel")+"("+theVar.LongLabel+")", XmlLabelHandler.GetMsg("Other.Description"),0,theVar);
+					Hypothesis h = new Hypothesis( XmlLabelHandler.GetMsg("Other.ShortLabel")+" ("+theVar.ShortLabel+")", XmlLabelHandler.GetMsg("Other.LongLabel")+" ("+theVar.LongLabel+")", XmlLabelHandler.GetMsg("Other.Description"),0,theVar);
 					h.IsOther = true;
 					_project.HypothesisList.Add(h);
 				}

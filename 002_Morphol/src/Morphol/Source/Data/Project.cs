@@ -257,9 +257,10 @@ namespace Morphol
             if (_variableList.Count == 0 || _hypothesisList.Count == 0 )
                 return;
 
-            while (_nbBlocScenario < _nbScenario + _nbScenarioExcluded)
+            int nbCombination = 0;
+            while (_nbBlocScenario < _nbScenario + _nbScenarioExcluded && nbCombination < _totalScenarios)
             {
-                if (_nbBlocScenario == 0)
+                if (nbCombination++ == 0)
                     InitIndexVarList(indexVarList);
                 else
                     indexVarList = GetIndexVarList(indexVarList);
@@ -351,9 +352,10 @@ namespace Morphol
 
             scenarioList.Clear();
 
-            while (_nbBlocScenario < _nbScenario)
+            int nbCombination = 0;
+            while (_nbBlocScenario < _nbScenario && nbCombination < nbScenario)
             {
-                if (_nbBlocScenario == 0)
+                if (nbCombination++ == 0)
                     InitIndexVarList(indexVarList);
                 else
                     indexVarList = GetIndexVarList(indexVarList, variableList);
@@ -627,10 +629,7 @@ namespace Morphol
                 
                 //hypotheses                
                
-                if (_useOther)
-                    _hypothesisList = AdaptHypothesisListForRecord();
-
-                rootNode.AppendChild(_hypothesisList.ToXML());
+                rootNode.AppendChild(AdaptHypothesisListForRecord().ToXML());
                 
                 //exclusions
                 rootNode.AppendChild(SaveList(_exclusionList, "exclusions", "exclusion"));
@@ -726,8 +725,12 @@ namespace Morphol
             Hypothesis h;
             foreach (Variable v in _variableList)
             {
+                // "Other" is not saved: its probability is what the others leave
+                float rest = 1;
+                foreach (Hypothesis other in v.HypothesisList)
+                    rest -= other.Probability;
                 h = new Hypothesis(XmlLabelHandler.GetMsg("Other.ShortLabel") + " (" + v.ShortLabel + ")",
-                            XmlLabelHandler.GetMsg("Other.LongLabel") + " (" + v.LongLabel + ")", "", 0, v);
+                            XmlLabelHandler.GetMsg("Other.LongLabel") + " (" + v.LongLabel + ")", "", rest < 1 ? rest : 0, v);
                 h.IndexVar = v.HypothesisList.Count - 1;
                 h.IsOther = true;
 

@@ -133,7 +133,7 @@ namespace Morphol
 						Hypothesis hypoOther;
 						hypoOther = new Hypothesis(
 							XmlLabelHandler.GetMsg("Other.ShortLabel") + " (" + var.ShortLabel + ")",
-							XmlLabelHandler.GetMsg("Other.LongLabel") + "(" + var.LongLabel + ")",
+							XmlLabelHandler.GetMsg("Other.LongLabel") + " (" + var.LongLabel + ")",
 							XmlLabelHandler.GetMsg("Other.Description"), 0.00f, var);
 						hypoOther.IsOther = true;
 						_project.HypothesisList.Add(hypoOther);

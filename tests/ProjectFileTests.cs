@@ -1,0 +1,73 @@
+using System.IO;
+using Morphol;
+using Morphol.Elements;
+using Xunit;
+
+namespace Morphol.Tests
+{
+    public class ProjectFileTests
+    {
+        // The main window the program gives every project (it loads the labels).
+        internal static global::Morphol.Morphol MainWindow = new global::Morphol.Morphol();
+
+        internal static Project Open(string name)
+        {
+            return new Project(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "data", name), MainWindow);
+        }
+
+        static string Describe(Project p)
+        {
+            string s = p.ProjectName + "|" + p.UseOther + "|" + p.Abstract + "\n";
+            foreach (Domain d in p.DomainList) s += "D " + string.Join(",", d.ToArray()) + "\n";
+            foreach (Variable v in p.VariableList) s += "V " + string.Join(",", v.ToArray()) + " #" + v.Index + "\n";
+            foreach (Hypothesis h in p.HypothesisList) s += "H " + h.ShortLabel + "," + h.LongLabel + "," + h.VariableShortLabel + "," + h.Probability + "," + h.IndexVar + "," + h.IsOther + "\n";
+            foreach (User u in p.UserList) s += "U " + string.Join(",", u.ToArray()) + "\n";
+            foreach (Scenario c in p.ExclusionList) s += "E " + c.HypothesisList + "\n";
+            foreach (Scenario c in p.PreferenceList) s += "P " + c.HypothesisList + "\n";
+            foreach (Scenario c in p.KeptList) s += "K " + c.HypothesisList + "\n";
+            return s;
+        }
+
+        [Fact]
+        public void SavedProjectReopensIdentical()
+        {
+            Project project = Open("energy.xml");
+            string before = Describe(project);
+            string file = Path.Combine(Path.GetTempPath(), "morphol_roundtrip.xml");
+            project.SaveFile(file);
+
+            Assert.Equal(before, Describe(project));
+            Assert.Equal(before, Describe(new Project(file, MainWindow)));
+            Assert.Contains("H Other (NRJ),Other (Energy price),NRJ,0.2", before);
+            Assert.Contains("U Jane Dupont,JDU,Facilitator,,Example Lab,,,jane@example.org,", before);
+        }
+
+        [Fact]
+        public void ScenariosFollowExclusionsPreferencesAndKept()
+        {
+            // 5 variables of 3, 2, 3, 2, 2 hypotheses and an "Other" each: 4*3*4*3*3 = 432 combinations;
+            // the exclusion {GRO1, NRJ1} removes 4*3*3 = 36, the preference {GRO2, DEM2} fixes 2 of them: 3*3*3 = 27
+            Project project = Open("energy.xml");
+            Assert.Equal(432, project.TotalScenarios);
+            Assert.Equal(396, project.ScenarioList.Count);
+            Assert.Equal(27, project.ScenarioList.NbPreferred());
+            Assert.True(project.ScenarioList[0].IsKept);
+
+            // the very first combination (GRO1 NRJ1 ...) is excluded, with nothing kept or preferred before it
+            project.PreferenceList.Clear();
+            project.KeptList.Clear();
+            project.BuildScenarios();
+            Assert.Equal(396, project.ScenarioList.Count);
+            Assert.Equal(0, project.ScenarioList.NbPreferred());
+            Assert.Equal("1 2 1 1 1", project.ScenarioList[0].ToString());
+        }
+
+        [Fact]
+        public void UnknownLabelKeyGivesTheKey()
+        {
+            System.GC.KeepAlive(MainWindow); // it loads the labels
+            Assert.Equal("&File", XmlLabelHandler.GetMsg("Morphol.Menu.File"));
+            Assert.Equal("No.Such.Key", XmlLabelHandler.GetMsg("No.Such.Key"));
+        }
+    }
+}
