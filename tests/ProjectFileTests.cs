@@ -3,6 +3,8 @@ using Morphol;
 using Morphol.Elements;
 using Xunit;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Morphol.Tests
 {
     public class ProjectFileTests
