@@ -749,9 +749,9 @@ namespace Morphol.FormGraphs {
                 foreach (Hypothesis hyp in scenario.HypothesisList) {
                     list.Add(hyp);
                     //Fill key
-                    key = key + " " + (hyp.Variable.Index + 1) + ":" + (hyp.IndexVar + 1);
+                    key = key + "  " + (hyp.Variable.Index + 1) + ":" + (hyp.IndexVar + 1);
                 }
-                constraintsHashTable.Add(key, list.Clone());
+                constraintsHashTable.Add(SortKey(key), list.Clone());
             }
         }
 
@@ -1331,7 +1331,7 @@ namespace Morphol.FormGraphs {
             splitKey = key.Split(new char[] {':',' '});
 
             //trie du premier
-            for(int i = 2; i < splitKey.Length; i+=3 ) {
+            for(int i = 2; i < splitKey.Length; i+=4 ) {
                 if(splitKey[i] != null) {
                     prev = Convert.ToInt32(splitKey[i].ToString().Trim());
                     prevVal = Convert.ToInt32(splitKey[i + 1].Trim());
@@ -1341,7 +1341,7 @@ namespace Morphol.FormGraphs {
                 }
 
                 //comparaison avec les autres clefs
-                for(int j = 2; j < splitKey.Length; j+=3 ) {
+                for(int j = 2; j < splitKey.Length; j+=4 ) {
                     if(i != j && splitKey[j] != null) {
                         if(Convert.ToInt32(splitKey[j]) < prev || prev == -1) {
                             prev = Convert.ToInt32(splitKey[j]);
@@ -1466,6 +1466,7 @@ namespace Morphol.FormGraphs {
                     if (!IsInHypothesisList(hyp)) {
                         constraintsList.Remove(scenario);
                         j--;
+                        break;
                     }                    
                 }
             }
@@ -1494,6 +1495,7 @@ namespace Morphol.FormGraphs {
                     if (hyp == hypothesis) {
                         constraintsList.Remove(scenario);
                         j--;
+                        break;
                     }
                 }
             }
@@ -1531,7 +1533,7 @@ namespace Morphol.FormGraphs {
         private void ValidateData() {
             FillHypothesisList();
             if (_project.UseOther) {
-                _project.AdaptHypothesisList();
+                _hypothesisList = _project.HypothesisList = _project.AdaptHypothesisList();
             }
             UpdateConstraintsLists(_hypothesisList);
             _project.BuildScenarios();

@@ -477,6 +477,7 @@ namespace Morphol.FormGraphs
 		/// </summary>
 		private void buttonSort_Click(object sender, System.EventArgs e)
 		{
+			ArrayList before = new ArrayList(_data);
 			if(_itemComparison != null)
 			{
 				try
@@ -489,6 +490,18 @@ namespace Morphol.FormGraphs
 				}
 			} else {
 				global::Morphol.Miscellaneous.Sort.BubbleSort(_data, new global::Morphol.Miscellaneous.Sort.ComparisonDelegate(DefaultComparison));
+			}
+
+			// the project's list takes the sorted order, so that the indexes shown stay its own
+			for(int to = 0; to < _data.Count && _moveDelegate != null; to++)
+			{
+				int from = before.IndexOf(_data[to]);
+				if(from != to)
+				{
+					_moveDelegate(from, to);
+					before[from] = before[to];
+					before[to] = _data[to];
+				}
 			}
 
 			UpdateData();	//Mettre la liste à jours

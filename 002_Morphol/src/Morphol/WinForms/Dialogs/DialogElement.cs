@@ -116,6 +116,7 @@ namespace Morphol.Dialogs
 		{
 			if (!IsValidData()) return;
 			if (!ApplyChanges()) return;
+			if (_element == null) Project.HasChanged = true;
 			if (Project.HasChanged) _project.UpdateData(_dependance);
 			this.Close();
 			this.DialogResult = DialogResult.OK;

@@ -131,7 +131,7 @@ namespace Morphol.GraphAdaptators
         /// <returns>True si l'opération a réussi</returns>
 		private bool FromExcel(string[] data)
 		{
-			_project.UserList.Add(new User(	data[0],data[1],data[2],data[3],data[4],data[5],data[6],data[7],data[8]));
+			_project.UserList.Add(new User(	data[1],data[0],data[7],data[6],data[5],data[4],data[3],data[2],data[8]));
 			return true;
 		}
 
