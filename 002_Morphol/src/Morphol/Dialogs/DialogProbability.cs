@@ -83,8 +83,9 @@ namespace Morphol.Dialogs
 		}
 
 		/// <summary>
-		/// One bar per hypothesis, sized by its probability. When the probabilities do not add up to 1
-		/// they are scaled to it, and when none is set yet the hypotheses share equally.
+		/// One bar per hypothesis, sized by its probability; the bar gives the last one what the others
+		/// leave (the "Other" hypothesis, last, is not saved in the project file). When none is set yet
+		/// the hypotheses share equally, and when they add up to more than 1 they are scaled to 1.
 		/// </summary>
 		private void InitProbabilityBar(bool useOther)
 		{
@@ -102,7 +103,13 @@ namespace Morphol.Dialogs
 			for (int i = 0; i < _hypothesisList.Count; i++)
 			{
 				Hypothesis h = (Hypothesis)_hypothesisList[i];
-				float probability = (sum > 0) ? Math.Max(0, h.Probability) / sum : 1f / _hypothesisList.Count;
+				float probability;
+				if (sum <= 0)
+					probability = 1f / _hypothesisList.Count;
+				else if (sum > 1)
+					probability = Math.Max(0, h.Probability) / sum;
+				else
+					probability = Math.Max(0, h.Probability);
 				probabilityBar.ElementAdd(h.ShortLabel, h.LongLabel, probability, _colors[i % _colors.Length], Color.Black);
 			}
 		}
