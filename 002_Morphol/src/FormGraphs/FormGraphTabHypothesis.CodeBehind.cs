@@ -1331,7 +1331,7 @@ namespace Morphol.FormGraphs {
             splitKey = key.Split(new char[] {':',' '});
 
             //trie du premier
-            for(int i = 2; i < splitKey.Length; i+=4 ) {
+            for(int i = 2; i < splitKey.Length; i+=3 ) {
                 if(splitKey[i] != null) {
                     prev = Convert.ToInt32(splitKey[i].ToString().Trim());
                     prevVal = Convert.ToInt32(splitKey[i + 1].Trim());
@@ -1341,7 +1341,7 @@ namespace Morphol.FormGraphs {
                 }
 
                 //comparaison avec les autres clefs
-                for(int j = 2; j < splitKey.Length; j+=4 ) {
+                for(int j = 2; j < splitKey.Length; j+=3 ) {
                     if(i != j && splitKey[j] != null) {
                         if(Convert.ToInt32(splitKey[j]) < prev || prev == -1) {
                             prev = Convert.ToInt32(splitKey[j]);

@@ -96,7 +96,6 @@ namespace Morphol.FormGraphs {
             this.dataGrid.Location = new System.Drawing.Point(0, 64);
             this.dataGrid.Name = "dataGrid";
             this.dataGrid.PreferredColumnWidth = 100;
-            this.dataGrid.PreferredRowHeight = 500;
             this.dataGrid.Size = new System.Drawing.Size(687, 264);
             this.dataGrid.TabIndex = 0;
             this.dataGrid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dataGrid_MouseDown);

@@ -423,7 +423,7 @@ namespace Morphol.FormGraphs
 				ListViewItem item = listView.Items[listView.SelectedIndices[0]];
 				dialog = new DialogConfirmation(XmlLabelHandler.GetMsg("FormGraphListAdvanced.Remove.Title"), 
 										XmlLabelHandler.GetMsg("FormGraphListAdvanced.Remove.Label") 
-											+ " \"" + item.SubItems[1].Text + " " + item.SubItems[2].Text +"\" ?");
+											+ " \"" + item.SubItems[Math.Min(1, item.SubItems.Count - 1)].Text + (item.SubItems.Count > 2 ? " " + item.SubItems[2].Text : "") +"\" ?");
 			}
 			else	//Il y a plusieurs elements sélectionner, demander confirmation
 			{
@@ -441,15 +441,16 @@ namespace Morphol.FormGraphs
 				int new_count = _data.Count - listView.SelectedIndices.Count;
 				ArrayList new_data = new ArrayList(new_count);	
 				IList dl = new ArrayList();
+				ArrayList shown = _data; // the delegate may refresh _data
 
 				//Récupérer la liste à supprimer via RemoveDelegate
 				if(_removeDelegate != null)
 					dl = _removeDelegate( new ArrayList(this.listView.SelectedIndices) );
 
-				for(index=0;index<_data.Count ;++index)
+				for(index=0;index<shown.Count ;++index)
 				{
 					if(IsDeleted(dl,index) == false)
-						new_data.Add(_data[index]);							
+						new_data.Add(shown[index]);							
 				}
 
 				_data = new_data;

@@ -83,6 +83,8 @@ namespace Morphol
             _updateAllList.Add(typeof(GraphAdaptatorScenariosGDIList));
             _updateAllList.Add(typeof(GraphAdaptatorScenarioAnalysis));
             _updateAllList.Add(typeof(GraphAdaptatorTabHypothesis));
+            _updateAllList.Add(typeof(GraphAdaptatorExclusionList));
+            _updateAllList.Add(typeof(GraphAdaptatorPreferenceList));
 
             GDIListView.Instance.Copyright = "© Example Lab";            
             GDIListView.Instance.ShowFontSelectionDialog = false;
