@@ -358,6 +358,12 @@ namespace Morphol.FormGraphs {
             }
             //Attach the DataGrid to its DataSource
             dataGrid.DataSource = dataView;
+            //Mono binds a style added while the grid is detached to the former columns: add it again
+            if (dataGrid.TableStyles.Count == 1) {
+                DataGridTableStyle tableStyle = dataGrid.TableStyles[0];
+                dataGrid.TableStyles.Clear();
+                dataGrid.TableStyles.Add(tableStyle);
+            }
             _dataTable.AcceptChanges();
         }
 
