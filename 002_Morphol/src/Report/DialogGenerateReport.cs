@@ -614,13 +614,26 @@ namespace Morphol.Dialogs
 			// Sauvegarde du fichier dans le dossier de résultat
 			oWordEditor.SaveAs(_filename);
 
-			if(_printFlag)
+			if(checkBoxPrint.Checked)
 				oWordEditor.Print();
 
 			if(!checkBoxCloseWord.Checked)
 				oWordEditor.Quit();
 
 			MessageBox.Show(XmlLabelHandler.GetMsg("DialogGenerateReport.Success.Label"), XmlLabelHandler.GetMsg("DialogGenerateReport.Success.Title"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+
+		// Body of the report's thread: an error is reported, it does not end the program
+		private void		GenerateWordReportOrReportError()
+		{
+			try
+			{
+				GenerateWordReport();
+			}
+			catch(System.Exception exception)
+			{
+				MessageBox.Show(XmlLabelHandler.GetMsg("Error.Word") + "\r\n" + exception.Message, XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 		}
 
 		private void buttonOK_Click(object sender, System.EventArgs e)
@@ -642,7 +655,7 @@ namespace Morphol.Dialogs
 					GetCheckedData(checkedListBoxUser);
 					GetCheckedData(checkedListBoxResult);
 
-					Thread thread = new Thread(new ThreadStart(GenerateWordReport));
+					Thread thread = new Thread(new ThreadStart(GenerateWordReportOrReportError));
 					thread.Start();
 				}
 				catch(System.Exception exception)
