@@ -179,8 +179,7 @@ namespace Morphol.FormGraphs
 			if(_domainList == null || _variableList == null || _scenarioList == null)
 				return;
 
-			this._idScenarioSelectedList.Clear();
-			this._pointsToDrawLinesList.Clear();
+			this.firstFill_idScenarioSelectedList();
 
 			cleanUp();
 			calculatesCoord();
@@ -1561,7 +1560,7 @@ namespace Morphol.FormGraphs
 						foreach(string key in hashSelectFromList.Keys)
 						{
 				
-							if((bool)hashSelectFromList[key] == true)
+							if((bool)hashSelectFromList[key] == true && this._idScenarioSelectedList.Count < NB_MAX_SCENARIOS)
 							{
 								garanteur = -1;
 

@@ -26,8 +26,6 @@ namespace Morphol.GraphAdaptators
             graph.Text = this.FormTitle;
             if(this._project.ParentForm != null && this._showFormGraph)
                 graph.MdiParent = this._project.ParentForm;
-            if (this._showFormGraph)
-                graph.Show();
             this._formGraph = graph;	
             
             this._project.ObservedObjectAdd(this.GetType(), this);
@@ -42,6 +40,8 @@ namespace Morphol.GraphAdaptators
             graph.VariableList = this._project.VariableList;
             graph.ScenarioList = this._project.ViewScenarioList;
             graph.UpdateData();
+            if (this._showFormGraph)
+                graph.Show();
         }
 
         public RepresentationType RepresentationTypeDomain
