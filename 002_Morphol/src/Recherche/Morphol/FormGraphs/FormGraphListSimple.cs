@@ -132,7 +132,8 @@ namespace Morphol.FormGraphs
             int[] columnsWidth = new int[this._column.Length];
 
             // instance of graphical object to compute Strings width
-            System.Drawing.Graphics g = System.Drawing.Graphics.FromHwnd(this.listView.Handle);
+            // (the screen's: on Mono, a list view whose handle is made before it has columns never draws its header)
+            System.Drawing.Graphics g = System.Drawing.Graphics.FromHwnd(IntPtr.Zero);
 
             // clears content
             this.listView.Columns.Clear();
