@@ -125,7 +125,7 @@ namespace Morphol
 						_result.AddUnKept(_project.ScenarioList.GetPreferred());
 					}
 					else
-						_result.AddUnKept(_project.ScenarioList.GetPreferred());
+						_result.Add(_project.ScenarioList.GetPreferred());
 				}
 			}
 		}

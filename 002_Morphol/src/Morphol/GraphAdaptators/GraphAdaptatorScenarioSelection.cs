@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Drawing;
 using Morphol.ElementLists;
+using Morphol.Elements;
+using Morphol.Miscellaneous;
 using Morphol.FormGraphs;
 
 namespace Morphol.GraphAdaptators
@@ -61,11 +63,23 @@ namespace Morphol.GraphAdaptators
 		}
 
 		/// <summary>
-		/// Scenarios to choose from
+		/// The more probable scenario comes first
+		/// </summary>
+		private int CompareProbability(object first, object second)
+		{
+			return ((Scenario)second).Probability.CompareTo(((Scenario)first).Probability);
+		}
+
+		/// <summary>
+		/// Scenarios to choose from, ranked by probability
 		/// </summary>
 		public ScenarioList ScenarioList
 		{
-			set { _scenarioList = value; }
+			set
+			{
+				_scenarioList = value;
+				Sort.BubbleSort(_scenarioList, new Sort.ComparisonDelegate(CompareProbability));
+			}
 		}
 	}
 }
