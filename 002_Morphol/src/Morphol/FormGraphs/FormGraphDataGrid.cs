@@ -400,8 +400,9 @@ namespace Morphol.FormGraphs
 			this._matrix = matrix;
 			this._rowsNameList = rowsNameList;
 			this._colsNameList = colsNameList;
+			this._lastCol = colsNameList.Count-1;
+			this._lastRow = rowsNameList.Count-1;
 			this.SetDynamicHelp();
-			this.dataGrid.DataSource = null;
 			this.dataGrid.Font = GraphAdaptatorDataGrid.Font;
 			try
 			{
@@ -429,6 +430,8 @@ namespace Morphol.FormGraphs
 			catch(Exception)
 			{
 			}
+			// unbound only now: on Mono, a table style added while the grid is unbound leaves the former one in use
+			this.dataGrid.DataSource = null;
 			this.dataGrid.DataSource = dataView;
 		}
 
@@ -874,7 +877,7 @@ namespace Morphol.FormGraphs
 			}
 			for (int i = 1; i <= this._adaptator.NbClipboardParts; i++)
 			{
-				this._adaptator.AutoSettings(i);
+				this.AutoSettingDataToExport(i,this._rowsNameList.Count-1,this._colsNameList.Count-1);
 				this.ExportToClipBoard(this.dataGrid.Font);
 				docEditor.Paste();
 			}

@@ -50,7 +50,7 @@ namespace Morphol.GraphAdaptators
             for (int i = 0; i < _eigenValues.Height; i++)
             {
                 matrix[i,0] = (float)Math.Round(_eigenValues[i], 2);
-                sum += _eigenValues[i];
+                sum += Math.Max(0, _eigenValues[i]);
             }
 
             for (int i = 0; i < _eigenValues.Height; i++)
