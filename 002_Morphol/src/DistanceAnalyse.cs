@@ -118,7 +118,7 @@ namespace Morphol
 					{						
 						if ( i > j )
 						{							
-							newConstC = _matrixAnalysed[i,j] - _matrixAnalysed[j,k] - _matrixAnalysed[j,k];
+							newConstC = _matrixAnalysed[i,j] - _matrixAnalysed[i,k] - _matrixAnalysed[k,j];
 							if ( newConstC > constC )
 							{
 								constC = newConstC;
@@ -141,7 +141,7 @@ namespace Morphol
 					{
 						if(_isSym)
 						{
-							_matrixAnalysed[i,j] = matrixConstC - _matrixAnalysed[i,j];
+							_matrixAnalysed[i,j] = matrixConstC + _matrixAnalysed[i,j];
 						}
 						else
 						{
@@ -164,7 +164,7 @@ namespace Morphol
 			{
 				for (int j=0;j<_lengthMatrix;j++)
 				{
-					_matrixAnalysed[i,j] = _matrixAnalysed[i,j] - maxValue;
+					_matrixAnalysed[i,j] = i == j ? 0 : maxValue - _matrixAnalysed[i,j];
 				}
 			}
 		}

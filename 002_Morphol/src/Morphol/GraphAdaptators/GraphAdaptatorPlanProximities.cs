@@ -12,6 +12,7 @@ namespace Morphol.GraphAdaptators
 	public class GraphAdaptatorPlanProximities : GraphAdaptatorPlan
 	{
 		private DistanceAnalyse _distanceAnalyse;
+		private GraphAdaptatorDataGridVP _eigenValuesAdaptator;
 
 		public GraphAdaptatorPlanProximities(Project project) : base(project)
 		{
@@ -60,9 +61,16 @@ namespace Morphol.GraphAdaptators
 		{
 			if (_distanceAnalyse == null)
 				return;
-			GraphAdaptatorDataGridVP adaptator = new GraphAdaptatorDataGridVP(_project);
-			adaptator.EigenValues = _distanceAnalyse.EigenValues;
-			adaptator.UpdateData();
+			// the eigenvalues window sorts the values it is given in place: it gets a copy
+			VectorDefault eigenValues = new VectorDefault(_distanceAnalyse.EigenValues.Height);
+			for (int i = 0; i < eigenValues.Height; i++)
+				eigenValues[i] = _distanceAnalyse.EigenValues[i];
+			if (_eigenValuesAdaptator == null)
+				_eigenValuesAdaptator = new GraphAdaptatorDataGridVP(_project);
+			_eigenValuesAdaptator.EigenValues = eigenValues;
+			if (_eigenValuesAdaptator.FormGraph != null)
+				_eigenValuesAdaptator.FormGraph.Focus();
+			_eigenValuesAdaptator.UpdateData();
 		}
 	}
 }
