@@ -1050,10 +1050,11 @@ namespace Morphol
 				_project.DomainList		= diagSimulation.domainListSimul;
 				_project.VariableList	= diagSimulation.variableListSimul;
 				_project.HypothesisList	= diagSimulation.hypothesisListSimul;
+				_project.VariableList.ComputeGraph(_project.DomainList);	// numbers the new variables
 
-				_project.KeptList.Clear();			
-				_project.PreferenceList.Clear();
-				_project.ExclusionList.Clear();
+				_project.KeptList		= diagSimulation.keptListSimul;
+				_project.PreferenceList	= diagSimulation.preferenceListSimul;
+				_project.ExclusionList	= diagSimulation.exclusionListSimul;
 								
 				_project.UserList = (ElementLists.UserList)(_project.UserList.Clone());
 
@@ -1227,6 +1228,7 @@ namespace Morphol
 			_project.KeptList		= _KeptListBak;
 			_project.ExclusionList	= _ExclusionListBak;
 			_project.PreferenceList	= _PreferenceListBak;
+			_project.BuildScenarios();
 				
 			buttonEscapeSimulation.Visible = false;
 			// Fermer chaque fenêtre fille ouverte
@@ -2055,7 +2057,7 @@ namespace Morphol
 			// 
 			this.buttonEscapeSimulation.Location = new System.Drawing.Point(209, 3);
 			this.buttonEscapeSimulation.Name = "buttonEscapeSimulation";
-			this.buttonEscapeSimulation.Size = new System.Drawing.Size(184, 21);
+			this.buttonEscapeSimulation.Size = new System.Drawing.Size(184, 22);	// Mono draws no text on a button 21 pixels high
 			this.buttonEscapeSimulation.TabIndex = 7;
 			this.buttonEscapeSimulation.Text = "Sortir de la simulation";
 			this.buttonEscapeSimulation.Visible = false;
