@@ -492,6 +492,7 @@ namespace Morphol
 			menuItemFilePrint.Enabled = false;
 			menuItemFollow.Enabled = false;
 			menuItemSimulation.Enabled = false;
+			menuItemPersonalize.Enabled = false;
 			treeViewNavigation.Enabled = false;
 			menuItemFileClose.Enabled = false;
 			buttonEscapeSimulation.Visible = false;
@@ -523,6 +524,7 @@ namespace Morphol
 			menuItemFilePrint.Enabled = true;
 			menuItemFollow.Enabled = true;
 			menuItemSimulation.Enabled = true;
+			menuItemPersonalize.Enabled = true;
 			treeViewNavigation.Enabled = true;
 			menuItemFileClose.Enabled = true;
 
@@ -2203,7 +2205,7 @@ namespace Morphol
 
 		private void menuItemPersonalize_Click(object sender, System.EventArgs e)
 		{
-			Dialogs.DialogPersonalize diagPersonalize = new Dialogs.DialogPersonalize();
+			Dialogs.DialogPersonalize diagPersonalize = new Dialogs.DialogPersonalize(_project);
 			diagPersonalize.ShowDialog();		
 		}
 
