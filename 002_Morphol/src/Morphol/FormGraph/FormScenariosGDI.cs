@@ -380,7 +380,7 @@ namespace Morphol.FormGraphs
 			this._idScenarioSelectedList.Clear();
 			this._pointsToDrawLinesList.Clear();
 
-			for(int i = 0;i < NB_MAX_SCENARIOS; i++)
+			for(int i = 0;i < NB_MAX_SCENARIOS && i < this._scenarioList.Count; i++)
 			{
 				this._idScenarioSelectedList.Add(i);
 			}
