@@ -1,0 +1,269 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Morphol.Dialogs;
+using Morphol.ElementLists;
+using Morphol.Elements;
+using Morphol.FormGraphs;
+using Morphol.GraphAdaptators;
+using Xunit;
+
+namespace Morphol.Tests
+{
+    // The Results menu, File > Simulation and View > Personalize, on mobility.xml: 5 variables of 3, 2, 2, 3, 2
+    // hypotheses (72 scenarios), exclusion {VEH3, REG1}, preference {VEH1, OIL1}, kept 1 1 1 1 1 (also preferred).
+    public class ResultsTests : IDisposable
+    {
+        readonly Project _project = ProjectFileTests.Open("mobility.xml");
+
+        public void Dispose()
+        {
+            foreach (Form f in ProjectFileTests.MainWindow.MdiChildren)
+                f.Close();
+        }
+
+        // the adaptator the project registers, as the menu launches it
+        T Launch<T>() where T : GraphAdaptator
+        {
+            T adaptator = (T)_project.GraphAdaptatorGetByType(typeof(T));
+            adaptator.UpdateData();
+            return adaptator;
+        }
+
+        // the viewed scenarios become those given ("1 1 1 1 2"...)
+        void View(params string[] scenarios)
+        {
+            ScenarioList view = new ScenarioList();
+            foreach (string s in scenarios)
+                foreach (Scenario c in _project.ScenarioList)
+                    if (c.ToString() == s)
+                        view.Add(c);
+            _project.ViewScenarioList = view;
+        }
+
+        static object Field(object o, string name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (f != null)
+                    return f.GetValue(o);
+            }
+        }
+
+        static void Call(object o, string method, params object[] args)
+        {
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        static void Click(Form f, string button)
+        {
+            ((Button)Field(f, button)).PerformClick();
+        }
+
+        // the next dialog T to show is answered from a timer, which runs in the dialog's own loop
+        static void Answer<T>(Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is T && f.Visible)
+                    {
+                        timer.Stop();
+                        answer((T)f);
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+
+        static DataTable Table(FormGraph form)
+        {
+            return ((DataView)((DataGrid)Field(form, "dataGrid")).DataSource).Table;
+        }
+
+        [Fact]
+        public void NumberOfScenarios()
+        {
+            ListView list = ((FormGraphListSimple)Launch<GraphAdaptatorNbScenarios>().FormGraph).ListView;
+            // 72 combinations, 12 with VEH3 and REG1 excluded, 12 with VEH1 and OIL1 preferred (2 x 3 x 2), the kept one
+            Assert.Equal(new[] { "72", "60", "12", "1" }, new[] { 0, 2, 4, 6 }.Select(i => list.Items[i].SubItems[1].Text));
+        }
+
+        [Fact]
+        public void RankingAndSelection()
+        {
+            // the preferred scenarios without the kept ones: the kept scenario is preferred too, and stays
+            DialogScenarioVisualisation dialog = new DialogScenarioVisualisation(_project);
+            Answer<DialogScenarioVisualisation>(d =>
+            {
+                ((CheckBox)Field(d, "checkBoxExclusion")).Checked = true;
+                ((RadioButton)Field(d, "radioButtonPref")).Checked = true;
+                Click(d, "buttonOK");
+            });
+            dialog.ShowDialog();
+            Assert.Equal(12, dialog.SelectedScenarioList.Count);
+
+            GraphAdaptatorScenarioSelection selection = (GraphAdaptatorScenarioSelection)_project.GraphAdaptatorGetByType(typeof(GraphAdaptatorScenarioSelection));
+            selection.ScenarioList = dialog.SelectedScenarioList;
+            selection.UpdateData();
+            FormGraphSelectScenarios form = (FormGraphSelectScenarios)selection.FormGraph;
+            // ranked by probability: 0.5 x 0.6 x 0.6 x 0.5 x 0.7 = 0.063, x 72 scenarios = 4.54 times the average
+            Assert.Equal("1 2 1 1 1 P", form.ListView.Items[0].SubItems[1].Text);
+            Assert.Equal("4.54", form.ListView.Items[0].SubItems[2].Text);
+            Assert.Equal("1 1 1 1 1 K P", form.ListView.Items[1].SubItems[1].Text);
+
+            Assert.NotEqual(IntPtr.Zero, form.ListView.Handle); // Mono selects items of a list view that has its window
+            form.ListView.Items[0].Selected = form.ListView.Items[1].Selected = true;
+            Assert.Equal(2, form.ListView.SelectedIndices.Count);
+            Call(form, "buttonOK_Click", null, EventArgs.Empty);
+            Assert.Equal("1 2 1 1 1|1 1 1 1 1", _project.ViewScenarioList[0] + "|" + _project.ViewScenarioList[1]);
+            Assert.Equal(2, _project.ViewScenarioList.Count);
+        }
+
+        [Fact]
+        public void ScenarioArrayAndList()
+        {
+            // the array takes the 50 viewed scenarios, the list draws the first 30
+            Assert.Same(_project.ViewScenarioList, Field(Launch<GraphAdaptatorScenariosGDIArray>().FormGraph, "_scenarioList"));
+            Assert.Equal(30, ((ArrayList)Field(Launch<GraphAdaptatorScenariosGDIList>().FormGraph, "_columnWidthList")).Count);
+        }
+
+        [Fact]
+        public void ScenariosWithArrows()
+        {
+            FormGraph form = Launch<GraphAdaptatorScenariosGDI>().FormGraph;
+            ArrayList arrows = (ArrayList)Field(form, "_idScenarioSelectedList");
+            Assert.Equal(new[] { 0, 1, 2, 3, 4 }, arrows.Cast<int>());
+
+            // all 50 chosen: one pen each for five of them
+            Answer<DialogChooseItems>(d =>
+            {
+                CheckedListBox items = (CheckedListBox)Field(d, "checkedListBoxItems");
+                for (int i = 0; i < items.Items.Count; i++)
+                    items.SetItemChecked(i, true);
+                Click(d, "buttonOK");
+            });
+            Call(form, "toolBarPlan_ButtonClick", null, new ToolBarButtonClickEventArgs((ToolBarButton)Field(form, "toolBarButtonNodeSelect")));
+            Assert.Equal(5, arrows.Count);
+
+            View("1 1 1 1 1", "1 1 1 1 2"); // redraws the open window
+            Assert.Equal(new[] { 0, 1 }, arrows.Cast<int>());
+        }
+
+        [Fact]
+        public void ProximityMatrix()
+        {
+            GraphAdaptatorDataGridProximities adaptator = Launch<GraphAdaptatorDataGridProximities>();
+            View("1 1 1 1 1", "1 1 1 1 2", "2 2 2 3 2");
+            DataTable table = Table(adaptator.FormGraph);
+            Assert.Equal("_|4|0", string.Join("|", table.Rows[0].ItemArray.Skip(1)));
+            adaptator.SendToClipboard(); // draws the three columns, not the 50 first shown
+            adaptator.FormGraph.SendToPrinter(null);
+        }
+
+        [Fact]
+        public void IndicatorsMatrix()
+        {
+            // proximities: A = 1 1 1 1 1 and B = 1 1 1 1 2 share 4 hypotheses, B and C = 2 2 2 3 2 share REG2, A and C none
+            View("1 1 1 1 1", "1 1 1 1 2", "2 2 2 3 2");
+            DataTable table = Table(Launch<GraphAdaptatorDataGridIndicators>().FormGraph);
+            // CT: sum of the proximities; CM: scenarios differing by one variable at most; CX: scenarios sharing nothing
+            Assert.Equal("4 1 1 2|5 1 0 1|1 0 1 ", string.Join("|", table.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray.Skip(1)))));
+        }
+
+        [Fact]
+        public void ProximityPlanAndEigenvalues()
+        {
+            // on a line, each one variable further (two, then five): A = 1 1 1 1 1, B = 1 1 1 1 2, E = 1 1 1 2 2, D = 2 2 2 2 2
+            View("1 1 1 1 1", "1 1 1 1 2", "1 1 1 2 2", "2 2 2 2 2");
+            Launch<GraphAdaptatorPlanProximities>();
+            Matrix.MatrixDefault x = new DistanceAnalyse(_project.MatrixP, true).AnalyseDistance();
+            Assert.Equal(1, Math.Abs(x[0, 0] - x[1, 0]), 3);
+            Assert.Equal(1, Math.Abs(x[2, 0] - x[1, 0]), 3);
+            Assert.Equal(3, Math.Abs(x[3, 0] - x[2, 0]), 3);
+            Assert.Equal(5, Math.Abs(x[3, 0] - x[0, 0]), 3);
+
+            // four scenarios two variables apart two by two, one apart otherwise: eigenvalues 2, 2, 0 and -1,
+            // whose inertia is shared among the positive ones
+            View("1 1 1 1 1", "1 1 1 1 2", "1 1 1 2 1", "1 1 1 2 2");
+            FormGraph plan = _project.GraphAdaptatorGetByType(typeof(GraphAdaptatorPlanProximities)).FormGraph;
+            Call(plan, "buttonVP_Click", null, EventArgs.Empty);
+            Call(plan, "buttonVP_Click", null, EventArgs.Empty); // the values shown again, not those the first window sorted away
+            Form eigenValues = Array.Find(ProjectFileTests.MainWindow.MdiChildren, f => f.Text == XmlLabelHandler.GetMsg("EigenValues"));
+            Assert.Equal("2 50 50|2 50 100|0 0 100", string.Join("|", Table((FormGraph)eigenValues).Rows.Cast<DataRow>().Take(3).Select(r => string.Join(" ", r.ItemArray.Skip(1)))));
+        }
+
+        [Fact]
+        public void ProximityGraph()
+        {
+            View("1 1 1 1 1", "1 1 1 1 2", "2 2 2 3 2");
+            GraphAdaptatorGraphProximities adaptator = Launch<GraphAdaptatorGraphProximities>();
+            Assert.Equal(3, ((ArrayList)Field(adaptator.FormGraph, "_graphic2DList")).Count);
+            Assert.Equal(5, adaptator.Caption.Length);
+        }
+
+        [Fact]
+        public void ScenarioAnalysis()
+        {
+            ListView list = ((FormGraphListSimple)Launch<GraphAdaptatorScenarioAnalysis>().FormGraph).ListView;
+            // the kept scenario and the viewed ones one variable away: 1 1 1 1 2, 1 1 1 2 1, 1 1 1 3 1, 1 2 1 1 1, 1 1 2 1 1, 2 1 1 1 1
+            Assert.Equal("1 1 1 1 1 K P|2 3 5 7 13 25", list.Items[0].SubItems[1].Text + "|" + list.Items[0].SubItems[2].Text);
+        }
+
+        [Fact]
+        public void SimulationThenExit()
+        {
+            global::Morphol.Morphol main = ProjectFileTests.MainWindow;
+            Call(main, "LoadFile", _project.FileName);
+            Project project = (Project)Field(main, "_project");
+            ScenarioList preferences = project.PreferenceList;
+
+            // simulate without Income: 3 x 2 x 2 x 2 = 24, 4 excluded, 4 preferred (VEH1, OIL1 and each AUT, REG)
+            Answer<DialogSimulation>(d =>
+            {
+                CheckedListBox variables = (CheckedListBox)Field(d, "checkedListBoxVars");
+                foreach (int i in new[] { 0, 1, 2, 4 })
+                    variables.SetItemChecked(i, true);
+                Click(d, "buttonOK");
+            });
+            Call(main, "menuItemSimulation_Click", null, EventArgs.Empty);
+            Assert.Equal(20, project.ScenarioList.Count);
+            Assert.Equal("1 1 1 1|1 1 1 2|1 2 1 1|1 2 1 2", string.Join("|", project.ScenarioList.GetPreferred().Cast<Scenario>()));
+
+            Call(main, "buttonEscapeSimulation_Click", null, EventArgs.Empty);
+            Assert.Same(preferences, project.PreferenceList);
+            Assert.Equal("1 1 1", project.ExclusionList.Count + " " + project.PreferenceList.Count + " " + project.KeptList.Count);
+            Assert.Equal(60, project.ScenarioList.Count);
+            Assert.Equal(12, project.ScenarioList.NbPreferred());
+        }
+
+        [Fact]
+        public void PersonalizeThenPlan()
+        {
+            Answer<DialogPersonalize>(p =>
+            {
+                Answer<DialogConfiguration>(c =>
+                {
+                    ((CheckBox)Field(c, "checkBoxPlanShowGrid")).Checked = false;
+                    Click(c, "buttonOK");
+                });
+                Click(p, "buttonPlans");
+                Click(p, "buttonClose");
+            });
+            new DialogPersonalize(_project).ShowDialog();
+            try
+            {
+                Assert.False(((FormGraphPlan)Launch<GraphAdaptatorPlanProximities>().FormGraph).ShowGrid);
+            }
+            finally
+            {
+                GraphAdaptatorPlan.ShowGrid = true;
+            }
+        }
+    }
+}
