@@ -492,6 +492,7 @@ namespace Morphol
 			menuItemFilePrint.Enabled = false;
 			menuItemFollow.Enabled = false;
 			menuItemSimulation.Enabled = false;
+			menuItemPersonalize.Enabled = false;
 			treeViewNavigation.Enabled = false;
 			menuItemFileClose.Enabled = false;
 			buttonEscapeSimulation.Visible = false;
@@ -523,6 +524,7 @@ namespace Morphol
 			menuItemFilePrint.Enabled = true;
 			menuItemFollow.Enabled = true;
 			menuItemSimulation.Enabled = true;
+			menuItemPersonalize.Enabled = true;
 			treeViewNavigation.Enabled = true;
 			menuItemFileClose.Enabled = true;
 
@@ -1050,10 +1052,11 @@ namespace Morphol
 				_project.DomainList		= diagSimulation.domainListSimul;
 				_project.VariableList	= diagSimulation.variableListSimul;
 				_project.HypothesisList	= diagSimulation.hypothesisListSimul;
+				_project.VariableList.ComputeGraph(_project.DomainList);	// numbers the new variables
 
-				_project.KeptList.Clear();			
-				_project.PreferenceList.Clear();
-				_project.ExclusionList.Clear();
+				_project.KeptList		= diagSimulation.keptListSimul;
+				_project.PreferenceList	= diagSimulation.preferenceListSimul;
+				_project.ExclusionList	= diagSimulation.exclusionListSimul;
 								
 				_project.UserList = (ElementLists.UserList)(_project.UserList.Clone());
 
@@ -1227,6 +1230,7 @@ namespace Morphol
 			_project.KeptList		= _KeptListBak;
 			_project.ExclusionList	= _ExclusionListBak;
 			_project.PreferenceList	= _PreferenceListBak;
+			_project.BuildScenarios();
 				
 			buttonEscapeSimulation.Visible = false;
 			// Fermer chaque fenêtre fille ouverte
@@ -2055,7 +2059,7 @@ namespace Morphol
 			// 
 			this.buttonEscapeSimulation.Location = new System.Drawing.Point(209, 3);
 			this.buttonEscapeSimulation.Name = "buttonEscapeSimulation";
-			this.buttonEscapeSimulation.Size = new System.Drawing.Size(184, 21);
+			this.buttonEscapeSimulation.Size = new System.Drawing.Size(184, 22);	// Mono draws no text on a button 21 pixels high
 			this.buttonEscapeSimulation.TabIndex = 7;
 			this.buttonEscapeSimulation.Text = "Sortir de la simulation";
 			this.buttonEscapeSimulation.Visible = false;
@@ -2201,7 +2205,7 @@ namespace Morphol
 
 		private void menuItemPersonalize_Click(object sender, System.EventArgs e)
 		{
-			Dialogs.DialogPersonalize diagPersonalize = new Dialogs.DialogPersonalize();
+			Dialogs.DialogPersonalize diagPersonalize = new Dialogs.DialogPersonalize(_project);
 			diagPersonalize.ShowDialog();		
 		}
 
