@@ -38,7 +38,7 @@ namespace Morphol.Tests
             return adaptator.FormGraph;
         }
 
-        // Answers the confirmation the action asks for
+        // Answers the question (a confirmation, a message) the action asks
         internal static void Answer(DialogResult answer, Action action)
         {
             Timer timer = new Timer();
@@ -46,7 +46,7 @@ namespace Morphol.Tests
             timer.Tick += delegate
             {
                 foreach (Form form in Application.OpenForms)
-                    if (form is DialogConfirmation)
+                    if (form.Modal)
                     {
                         form.DialogResult = answer;
                         break;
