@@ -11,56 +11,10 @@ namespace Morphol.Tests
 {
     public class DataTests
     {
-        internal static Control Find(Control root, string name)
-        {
-            if (root.Name == name) return root;
-            foreach (Control child in root.Controls)
-            {
-                Control found = Find(child, name);
-                if (found != null) return found;
-            }
-            return null;
-        }
-
-        // What a click on the control does, without a display to click on
-        internal static void Click(Control root, string name)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(Find(root, name), new object[] { EventArgs.Empty });
-        }
-
-        // The window the main menu opens for an adaptator, not shown
-        internal static Form Window(Project project, Type adaptatorType)
-        {
-            GraphAdaptator adaptator = project.GraphAdaptatorGetByType(adaptatorType);
-            adaptator.ShowFormGraph = false;
-            adaptator.UpdateData();
-            return adaptator.FormGraph;
-        }
-
-        // Answers the question (a confirmation, a message) the action asks
-        internal static void Answer(DialogResult answer, Action action)
-        {
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                    if (form.Modal)
-                    {
-                        form.DialogResult = answer;
-                        break;
-                    }
-            };
-            timer.Start();
-            action();
-            timer.Stop();
-        }
-
         static string Rows(Form list)
         {
             string rows = "";
-            foreach (ListViewItem item in ((ListView)Find(list, "listView")).Items)
+            foreach (ListViewItem item in ((ListView)Ui.Field(list, "listView")).Items)
                 rows += item.SubItems[1].Text + " ";
             return rows;
         }
@@ -69,13 +23,13 @@ namespace Morphol.Tests
         public void DomainAddedInItsDialogShowsInTheOpenListAndIsSaved()
         {
             Project project = ProjectFileTests.Open("energy.xml");
-            Form list = Window(project, typeof(GraphAdaptatorDomainList));
+            Form list = Ui.Window(project, typeof(GraphAdaptatorDomainList));
             Project.HasChanged = false;
 
             DialogDomain dialog = new DialogDomain(project);
-            Find(dialog, "textBoxShortLabel").Text = "TEC";
-            Find(dialog, "textBoxLongLabel").Text = "Technology";
-            Click(dialog, "buttonOK");
+            ((Control)Ui.Field(dialog, "textBoxShortLabel")).Text = "TEC";
+            ((Control)Ui.Field(dialog, "textBoxLongLabel")).Text = "Technology";
+            Ui.Click(dialog, "buttonOK");
 
             Assert.True(Project.HasChanged);
             Assert.Equal("ECO SOC ENV TEC ", Rows(list));
@@ -88,8 +42,8 @@ namespace Morphol.Tests
         public void SortingAListSortsTheProjectSoItsRowsStayTheProjects()
         {
             Project project = ProjectFileTests.Open("energy.xml");
-            Form list = Window(project, typeof(GraphAdaptatorDomainList));
-            Click(list, "buttonSort");
+            Form list = Ui.Window(project, typeof(GraphAdaptatorDomainList));
+            Ui.Click(list, "buttonSort");
 
             Assert.Equal("ECO ENV SOC ", Rows(list));
             Assert.Equal("ENV", project.DomainList[1].ShortLabel);
@@ -101,22 +55,20 @@ namespace Morphol.Tests
         public void PreferenceDefinedInTheGridIsListedAndCounted()
         {
             Project project = ProjectFileTests.Open("energy.xml");
-            Form preferences = Window(project, typeof(GraphAdaptatorPreferenceList));
-            Form grid = Window(project, typeof(GraphAdaptatorTabHypothesis));
-            ToolBar modes = (ToolBar)Find(grid, "toolBar2");
+            Form preferences = Ui.Window(project, typeof(GraphAdaptatorPreferenceList));
+            Form grid = Ui.Window(project, typeof(GraphAdaptatorTabHypothesis));
+            ToolBar modes = (ToolBar)Ui.Field(grid, "toolBar2");
             typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(modes, new object[] { new ToolBarButtonClickEventArgs(modes.Buttons[1]) });
             // what clicking the cells "Recession" and "Urban sprawl" selects
-            System.Collections.ArrayList selected = (System.Collections.ArrayList)grid.GetType()
-                .GetField("_preferenceListTemp", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);
-            System.Collections.ArrayList variables = (System.Collections.ArrayList)grid.GetType()
-                .GetField("_varSelectedList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);
+            System.Collections.ArrayList selected = (System.Collections.ArrayList)Ui.Field(grid, "_preferenceListTemp");
+            System.Collections.ArrayList variables = (System.Collections.ArrayList)Ui.Field(grid, "_varSelectedList");
             selected.Add(project.VariableList[0].HypothesisList[2]);
             variables.Add("Growth");
             selected.Add(project.VariableList[3].HypothesisList[1]);
             variables.Add("Urbanisation");
-            Click(grid, "buttonAdd");
-            Click(grid, "buttonOk");
+            Ui.Click(grid, "buttonAdd");
+            Ui.Click(grid, "buttonOk");
 
             Assert.Equal("GRO2;DEM2 GRO3;URB2 ", Rows(preferences));
             // {GRO3, URB2} leaves NRJ, DEM, CLI free: 3*4*3 = 36 more preferred scenarios
@@ -127,8 +79,8 @@ namespace Morphol.Tests
         public void ValidatingTheGridKeepsOtherHypothesesAndConstraints()
         {
             Project project = ProjectFileTests.Open("energy.xml");
-            Form grid = Window(project, typeof(GraphAdaptatorTabHypothesis));
-            Click(grid, "buttonOk");
+            Form grid = Ui.Window(project, typeof(GraphAdaptatorTabHypothesis));
+            Ui.Click(grid, "buttonOk");
 
             Assert.Equal(17, project.HypothesisList.Count);
             Assert.True(project.VariableList[0].HypothesisList[3].IsOther);
@@ -140,11 +92,12 @@ namespace Morphol.Tests
         public void ConstraintDeletedFromItsListChangesTheScenarios()
         {
             Project project = ProjectFileTests.Open("energy.xml");
-            Form list = Window(project, typeof(GraphAdaptatorPreferenceList));
-            ListView view = (ListView)Find(list, "listView");
+            Form list = Ui.Window(project, typeof(GraphAdaptatorPreferenceList));
+            ListView view = (ListView)Ui.Field(list, "listView");
             list.Show();
             view.Items[0].Selected = true;
-            Answer(DialogResult.Yes, () => Click(list, "buttonDelete"));
+            Ui.Answer<DialogConfirmation>(d => d.DialogResult = DialogResult.Yes);
+            Ui.Click(list, "buttonDelete");
 
             Assert.Empty(project.PreferenceList);
             Assert.Empty(view.Items);
@@ -156,7 +109,7 @@ namespace Morphol.Tests
         {
             Project project = ProjectFileTests.Open("energy.xml");
             Variable demography = project.VariableList[2];
-            Click(new DialogProbability(project, demography), "buttonOK");
+            Ui.Click(new DialogProbability(project, demography), "buttonOK");
 
             float sum = 0;
             foreach (Hypothesis h in demography.HypothesisList)
@@ -169,9 +122,8 @@ namespace Morphol.Tests
         public void ParticipantsImportInTheListsColumnOrder()
         {
             Project project = ProjectFileTests.Open("energy.xml");
-            Form list = Window(project, typeof(GraphAdaptatorUserList));
-            Delegate fromExcel = (Delegate)typeof(global::Morphol.FormGraphs.FormGraphListAdvanced)
-                .GetField("_fromExcel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list);
+            Form list = Ui.Window(project, typeof(GraphAdaptatorUserList));
+            Delegate fromExcel = (Delegate)Ui.Field(list, "_fromExcel");
             fromExcel.DynamicInvoke(new object[] { new string[] { "Anna Schmidt", "ASC", "Economist", "Professor", "University", "1 Main St", "0123", "anna@example.org", "Guest" } });
 
             User anna = project.UserList.Get(2);
@@ -184,8 +136,8 @@ namespace Morphol.Tests
         {
             Project project = ProjectFileTests.Open("energy.xml");
             DialogGeneralSummary dialog = new DialogGeneralSummary(project);
-            Find(dialog, "textBoxAbstract").Text = "Two scenarios kept.";
-            Click(dialog, "buttonOk");
+            ((Control)Ui.Field(dialog, "textBoxAbstract")).Text = "Two scenarios kept.";
+            Ui.Click(dialog, "buttonOk");
 
             string file = Path.Combine(Path.GetTempPath(), "morphol_summary.xml");
             project.SaveFile(file);

@@ -44,46 +44,9 @@ namespace Morphol.Tests
             _project.ViewScenarioList = view;
         }
 
-        static object Field(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-                if (f != null)
-                    return f.GetValue(o);
-            }
-        }
-
-        static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
-        static void Click(Form f, string button)
-        {
-            ((Button)Field(f, button)).PerformClick();
-        }
-
-        // the next dialog T to show is answered from a timer, which runs in the dialog's own loop
-        static void Answer<T>(Action<T> answer) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f is T && f.Visible)
-                    {
-                        timer.Stop();
-                        answer((T)f);
-                        return;
-                    }
-            };
-            timer.Start();
-        }
-
         static DataTable Table(FormGraph form)
         {
-            return ((DataView)((DataGrid)Field(form, "dataGrid")).DataSource).Table;
+            return ((DataView)((DataGrid)Ui.Field(form, "dataGrid")).DataSource).Table;
         }
 
         [Fact]
@@ -99,11 +62,11 @@ namespace Morphol.Tests
         {
             // the preferred scenarios without the kept ones: the kept scenario is preferred too, and stays
             DialogScenarioVisualisation dialog = new DialogScenarioVisualisation(_project);
-            Answer<DialogScenarioVisualisation>(d =>
+            Ui.Answer<DialogScenarioVisualisation>(d =>
             {
-                ((CheckBox)Field(d, "checkBoxExclusion")).Checked = true;
-                ((RadioButton)Field(d, "radioButtonPref")).Checked = true;
-                Click(d, "buttonOK");
+                ((CheckBox)Ui.Field(d, "checkBoxExclusion")).Checked = true;
+                ((RadioButton)Ui.Field(d, "radioButtonPref")).Checked = true;
+                Ui.Click(d, "buttonOK");
             });
             dialog.ShowDialog();
             Assert.Equal(12, dialog.SelectedScenarioList.Count);
@@ -120,7 +83,7 @@ namespace Morphol.Tests
             Assert.NotEqual(IntPtr.Zero, form.ListView.Handle); // Mono selects items of a list view that has its window
             form.ListView.Items[0].Selected = form.ListView.Items[1].Selected = true;
             Assert.Equal(2, form.ListView.SelectedIndices.Count);
-            Call(form, "buttonOK_Click", null, EventArgs.Empty);
+            Ui.Call(form, "buttonOK_Click", null, EventArgs.Empty);
             Assert.Equal("1 2 1 1 1|1 1 1 1 1", _project.ViewScenarioList[0] + "|" + _project.ViewScenarioList[1]);
             Assert.Equal(2, _project.ViewScenarioList.Count);
         }
@@ -129,26 +92,26 @@ namespace Morphol.Tests
         public void ScenarioArrayAndList()
         {
             // the array takes the 50 viewed scenarios, the list draws the first 30
-            Assert.Same(_project.ViewScenarioList, Field(Launch<GraphAdaptatorScenariosGDIArray>().FormGraph, "_scenarioList"));
-            Assert.Equal(30, ((ArrayList)Field(Launch<GraphAdaptatorScenariosGDIList>().FormGraph, "_columnWidthList")).Count);
+            Assert.Same(_project.ViewScenarioList, Ui.Field(Launch<GraphAdaptatorScenariosGDIArray>().FormGraph, "_scenarioList"));
+            Assert.Equal(30, ((ArrayList)Ui.Field(Launch<GraphAdaptatorScenariosGDIList>().FormGraph, "_columnWidthList")).Count);
         }
 
         [Fact]
         public void ScenariosWithArrows()
         {
             FormGraph form = Launch<GraphAdaptatorScenariosGDI>().FormGraph;
-            ArrayList arrows = (ArrayList)Field(form, "_idScenarioSelectedList");
+            ArrayList arrows = (ArrayList)Ui.Field(form, "_idScenarioSelectedList");
             Assert.Equal(new[] { 0, 1, 2, 3, 4 }, arrows.Cast<int>());
 
             // all 50 chosen: one pen each for five of them
-            Answer<DialogChooseItems>(d =>
+            Ui.Answer<DialogChooseItems>(d =>
             {
-                CheckedListBox items = (CheckedListBox)Field(d, "checkedListBoxItems");
+                CheckedListBox items = (CheckedListBox)Ui.Field(d, "checkedListBoxItems");
                 for (int i = 0; i < items.Items.Count; i++)
                     items.SetItemChecked(i, true);
-                Click(d, "buttonOK");
+                Ui.Click(d, "buttonOK");
             });
-            Call(form, "toolBarPlan_ButtonClick", null, new ToolBarButtonClickEventArgs((ToolBarButton)Field(form, "toolBarButtonNodeSelect")));
+            Ui.Call(form, "toolBarPlan_ButtonClick", null, new ToolBarButtonClickEventArgs((ToolBarButton)Ui.Field(form, "toolBarButtonNodeSelect")));
             Assert.Equal(5, arrows.Count);
 
             View("1 1 1 1 1", "1 1 1 1 2"); // redraws the open window
@@ -192,8 +155,8 @@ namespace Morphol.Tests
             // whose inertia is shared among the positive ones
             View("1 1 1 1 1", "1 1 1 1 2", "1 1 1 2 1", "1 1 1 2 2");
             FormGraph plan = _project.GraphAdaptatorGetByType(typeof(GraphAdaptatorPlanProximities)).FormGraph;
-            Call(plan, "buttonVP_Click", null, EventArgs.Empty);
-            Call(plan, "buttonVP_Click", null, EventArgs.Empty); // the values shown again, not those the first window sorted away
+            Ui.Call(plan, "buttonVP_Click", null, EventArgs.Empty);
+            Ui.Call(plan, "buttonVP_Click", null, EventArgs.Empty); // the values shown again, not those the first window sorted away
             Form eigenValues = Array.Find(ProjectFileTests.MainWindow.MdiChildren, f => f.Text == XmlLabelHandler.GetMsg("EigenValues"));
             Assert.Equal("2 50 50|2 50 100|0 0 100", string.Join("|", Table((FormGraph)eigenValues).Rows.Cast<DataRow>().Take(3).Select(r => string.Join(" ", r.ItemArray.Skip(1)))));
         }
@@ -203,7 +166,7 @@ namespace Morphol.Tests
         {
             View("1 1 1 1 1", "1 1 1 1 2", "2 2 2 3 2");
             GraphAdaptatorGraphProximities adaptator = Launch<GraphAdaptatorGraphProximities>();
-            Assert.Equal(3, ((ArrayList)Field(adaptator.FormGraph, "_graphic2DList")).Count);
+            Assert.Equal(3, ((ArrayList)Ui.Field(adaptator.FormGraph, "_graphic2DList")).Count);
             Assert.Equal(5, adaptator.Caption.Length);
         }
 
@@ -219,23 +182,23 @@ namespace Morphol.Tests
         public void SimulationThenExit()
         {
             global::Morphol.Morphol main = ProjectFileTests.MainWindow;
-            Call(main, "LoadFile", _project.FileName);
-            Project project = (Project)Field(main, "_project");
+            Ui.Call(main, "LoadFile", _project.FileName);
+            Project project = (Project)Ui.Field(main, "_project");
             ScenarioList preferences = project.PreferenceList;
 
             // simulate without Income: 3 x 2 x 2 x 2 = 24, 4 excluded, 4 preferred (VEH1, OIL1 and each AUT, REG)
-            Answer<DialogSimulation>(d =>
+            Ui.Answer<DialogSimulation>(d =>
             {
-                CheckedListBox variables = (CheckedListBox)Field(d, "checkedListBoxVars");
+                CheckedListBox variables = (CheckedListBox)Ui.Field(d, "checkedListBoxVars");
                 foreach (int i in new[] { 0, 1, 2, 4 })
                     variables.SetItemChecked(i, true);
-                Click(d, "buttonOK");
+                Ui.Click(d, "buttonOK");
             });
-            Call(main, "menuItemSimulation_Click", null, EventArgs.Empty);
+            Ui.Call(main, "menuItemSimulation_Click", null, EventArgs.Empty);
             Assert.Equal(20, project.ScenarioList.Count);
             Assert.Equal("1 1 1 1|1 1 1 2|1 2 1 1|1 2 1 2", string.Join("|", project.ScenarioList.GetPreferred().Cast<Scenario>()));
 
-            Call(main, "buttonEscapeSimulation_Click", null, EventArgs.Empty);
+            Ui.Call(main, "buttonEscapeSimulation_Click", null, EventArgs.Empty);
             Assert.Same(preferences, project.PreferenceList);
             Assert.Equal("1 1 1", project.ExclusionList.Count + " " + project.PreferenceList.Count + " " + project.KeptList.Count);
             Assert.Equal(60, project.ScenarioList.Count);
@@ -245,15 +208,15 @@ namespace Morphol.Tests
         [Fact]
         public void PersonalizeThenPlan()
         {
-            Answer<DialogPersonalize>(p =>
+            Ui.Answer<DialogPersonalize>(p =>
             {
-                Answer<DialogConfiguration>(c =>
+                Ui.Answer<DialogConfiguration>(c =>
                 {
-                    ((CheckBox)Field(c, "checkBoxPlanShowGrid")).Checked = false;
-                    Click(c, "buttonOK");
+                    ((CheckBox)Ui.Field(c, "checkBoxPlanShowGrid")).Checked = false;
+                    Ui.Click(c, "buttonOK");
                 });
-                Click(p, "buttonPlans");
-                Click(p, "buttonClose");
+                Ui.Click(p, "buttonPlans");
+                Ui.Click(p, "buttonClose");
             });
             new DialogPersonalize(_project).ShowDialog();
             try

@@ -18,11 +18,6 @@ namespace Morphol.Tests
             return File.ReadAllText(file);
         }
 
-        static object Call(object target, string method, params object[] arguments)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, arguments);
-        }
-
         [Fact]
         public void ReportHoldsTheProjectsDomainsVariablesAndHypotheses()
         {
@@ -31,9 +26,10 @@ namespace Morphol.Tests
             string file = Path.Combine(Path.GetTempPath(), "morphol_report.doc");
             File.Delete(file);
             typeof(DialogGenerateReport).GetField("_filename", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, file);
-            Call(dialog, "GetCheckedData", DataTests.Find(dialog, "checkedListBoxData"));
+            Ui.Call(dialog, "GetCheckedData", Ui.Field(dialog, "checkedListBoxData"));
             // the data chapters only; the report ends with a message, answered
-            DataTests.Answer(DialogResult.OK, () => Call(dialog, "GenerateWordReport"));
+            Ui.Answer<Form>(message => message.DialogResult = DialogResult.OK);
+            Ui.Call(dialog, "GenerateWordReport");
 
             string report = File.ReadAllText(file);
             foreach (string name in new string[] { "Economy", "Society", "Environment", "Energy price", "Climate", "Recession", "Strong warming", "Urban sprawl" })
@@ -44,7 +40,7 @@ namespace Morphol.Tests
         public void ListSentToWordHoldsItsRows()
         {
             Project project = ProjectFileTests.Open("energy.xml");
-            global::Morphol.FormGraphs.FormGraph list = (global::Morphol.FormGraphs.FormGraph)DataTests.Window(project, typeof(GraphAdaptatorVariableList));
+            global::Morphol.FormGraphs.FormGraph list = (global::Morphol.FormGraphs.FormGraph)Ui.Window(project, typeof(GraphAdaptatorVariableList));
             DocumentEditor document = project.CreateWordDocument(false);
             list.SendToWord(document);
 
