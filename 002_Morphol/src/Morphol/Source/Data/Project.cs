@@ -732,7 +732,7 @@ namespace Morphol
                 foreach (Hypothesis other in v.HypothesisList)
                     rest -= other.Probability;
                 h = new Hypothesis(XmlLabelHandler.GetMsg("Other.ShortLabel") + " (" + v.ShortLabel + ")",
-                            XmlLabelHandler.GetMsg("Other.LongLabel") + " (" + v.LongLabel + ")", "", rest < 1 ? rest : 0, v);
+                            XmlLabelHandler.GetMsg("Other.LongLabel") + " (" + v.LongLabel + ")", "", rest > 0.0001f && rest < 1 ? rest : 0, v);
                 h.IndexVar = v.HypothesisList.Count - 1;
                 h.IsOther = true;
 
