@@ -105,6 +105,27 @@ namespace Morphol.Tests
         }
 
         [Fact]
+        public void VariableWithNoHypothesisYetLeavesNoScenarioAndReopens()
+        {
+            // mobility.xml uses no "Other": a new variable has no hypothesis until the grid gives it some
+            Project project = ProjectFileTests.Open("mobility.xml");
+            DialogVariable variable = new DialogVariable(project);
+            ((ComboBox)Ui.Field(variable, "comboBoxDomain")).Text = "Technology";
+            ((Control)Ui.Field(variable, "textBoxShortLabel")).Text = "SHA";
+            ((Control)Ui.Field(variable, "textBoxLongLabel")).Text = "Sharing";
+            Ui.Click(variable, "buttonOK");
+            DialogDomain domain = new DialogDomain(project);
+            ((Control)Ui.Field(domain, "textBoxShortLabel")).Text = "SOC";
+            ((Control)Ui.Field(domain, "textBoxLongLabel")).Text = "Society";
+            Ui.Click(domain, "buttonOK");
+
+            Assert.Equal(0, project.ScenarioList.Count);
+            string file = Path.Combine(Path.GetTempPath(), "morphol_nohypothesis.xml");
+            project.SaveFile(file);
+            Assert.Equal(6, new Project(file, ProjectFileTests.MainWindow).VariableList.Count);
+        }
+
+        [Fact]
         public void ProbabilitiesSetInTheirDialogSumToOne()
         {
             Project project = ProjectFileTests.Open("energy.xml");

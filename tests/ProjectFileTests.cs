@@ -1,5 +1,7 @@
 using System.IO;
+using System.Linq;
 using Morphol;
+using Morphol.ElementLists;
 using Morphol.Elements;
 using Xunit;
 
@@ -62,6 +64,36 @@ namespace Morphol.Tests
             Assert.Equal(396, project.ScenarioList.Count);
             Assert.Equal(0, project.ScenarioList.NbPreferred());
             Assert.Equal("1 2 1 1 1", project.ScenarioList[0].ToString());
+        }
+
+        static Scenario Constraint(Project project, params string[] hypotheses)
+        {
+            HypothesisList list = new HypothesisList();
+            foreach (string h in hypotheses)
+                list.Add(project.HypothesisList.Get(project.HypothesisList.GetByShortLabel(h)));
+            return new Scenario(list);
+        }
+
+        [Fact]
+        public void PreferredScenariosHoldNoExclusion()
+        {
+            // {NRJ2, DEM2} excludes 4*3*3 = 36 more, 9 of them among the 27 of the preference {GRO2, DEM2}
+            Project project = Open("energy.xml");
+            project.ExclusionList.Add(Constraint(project, "NRJ2", "DEM2"));
+            project.BuildScenarios();
+            Assert.Equal(432 - 36 - 36, project.ScenarioList.Count);
+            Assert.Equal(18, project.ScenarioList.NbPreferred());
+            Assert.DoesNotContain(project.ScenarioList.Cast<Scenario>(), s => s.ToString().StartsWith("2 2 2 "));
+        }
+
+        [Fact]
+        public void OverlappingExclusionsLeaveEveryOtherScenario()
+        {
+            // {DEM3, URB1} excludes 4*3*3 = 36, 3 of them (GRO1 NRJ1 DEM3 URB1 *) already excluded by {GRO1, NRJ1}
+            Project project = Open("energy.xml");
+            project.ExclusionList.Add(Constraint(project, "DEM3", "URB1"));
+            project.BuildScenarios();
+            Assert.Equal(432 - 36 - 36 + 3, project.ScenarioList.Count);
         }
 
         [Fact]

@@ -129,7 +129,7 @@ namespace Morphol
                 {
                     if (_nbScenarioBuilded + j >= 5000 - nbScenario)
                         return _globalPreferredScenarioList;
-                    if (!ContainsKept(_partialScenarioList[j].HypothesisList) && !ContainsOldPreferences(_partialScenarioList[j].HypothesisList, GetOldPreferenceList(i)))
+                    if (!ContainsExclusion(_partialScenarioList[j].HypothesisList) && !ContainsKept(_partialScenarioList[j].HypothesisList) && !ContainsOldPreferences(_partialScenarioList[j].HypothesisList, GetOldPreferenceList(i)))
                     {
                         _partialScenarioList[j].IsPreferred = true;
                         _globalPreferredScenarioList.Add(_partialScenarioList[j]);
@@ -235,6 +235,16 @@ namespace Morphol
             _nbScenarioExcluded = GetNbScenarioExcluded(_keptList);
             _scenarioList = (ScenarioList)_keptList.Clone();
             _totalScenarios = GetTotalScenarios();
+
+            // no scenario while a variable has no hypothesis yet
+            foreach (Variable var in _variableList)
+            {
+                if (var.HypothesisList.Count == 0)
+                {
+                    InitViewScenarioList();
+                    return;
+                }
+            }
             
             #region Build Preferences
             
@@ -250,7 +260,7 @@ namespace Morphol
 
             int nbScenario = Convert.ToInt32(_totalScenarios);
             _totalNbScenario = Math.Min(nbScenario, 5000);
-            _nbScenario = Math.Min(_totalNbScenario, GetNbNonExcluded(VariableList));
+            _nbScenario = _totalNbScenario;
             int[] indexVarList = new int[_variableList.Count];
             
             Scenario scenario;
@@ -302,36 +312,6 @@ namespace Morphol
             return nbScenarioExcluded;
         }
 
-        private int GetNbNonExcluded(VariableList varList)
-        {
-            int nbScenario = 0;
-            int tmp;
-            
-            
-            foreach(Scenario constraint in ExclusionList)
-            {
-				tmp = 1;
-            
-                foreach (Variable v in varList)
-                {
-                    if (!ContainsExcludedHypothesis(v.HypothesisList, constraint))
-                        tmp *= v.HypothesisList.Count;
-                }
-                nbScenario += tmp;
-            }
-            return (_totalScenarios - nbScenario);
-        }
-
-        private bool ContainsExcludedHypothesis(HypothesisList hypothesisList, Scenario constraint)
-        {
-            foreach (Hypothesis hypothesis in constraint.HypothesisList)
-            {
-                if (hypothesisList[hypothesis.ShortLabel] != -1)
-                    return true;
-            }
-            return false;
-        }
-
         public ScenarioList BuildScenarios(VariableList variableList)
         {
             int _nbScenarioBuilded = 0;
@@ -344,7 +324,7 @@ namespace Morphol
             
             int nbScenario = GetTotalScenarios(variableList);
             _totalNbScenario = Math.Min(nbScenario, 5000);
-            _nbScenario = Math.Min(_totalNbScenario, GetNbNonExcluded(variableList));
+            _nbScenario = _totalNbScenario;
             int[] indexVarList = new int[variableList.Count];
             
             HypothesisList _hypList;

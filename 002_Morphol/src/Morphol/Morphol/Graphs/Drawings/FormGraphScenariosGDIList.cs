@@ -619,7 +619,8 @@ namespace Morphol.FormGraphs
 				startX		+= width+_spaceBetweenLists;
 				columnIndex++;
 			}
-			g.DrawRectangle(Pens.Black, _dataAreaCoordX, _dataAreaCoordY, (int)_columnWidthList[0], (int)_lineHeightList[0]);
+			if (_columnWidthList.Count != 0)
+				g.DrawRectangle(Pens.Black, _dataAreaCoordX, _dataAreaCoordY, (int)_columnWidthList[0], (int)_lineHeightList[0]);
 		}
 		private void drawScenariosLists(Graphics g)
 		{
@@ -697,7 +698,8 @@ namespace Morphol.FormGraphs
 				startX		+= width+_spaceBetweenLists;
 				columnIndex++;
 			}
-			g.DrawRectangle(Pens.Black, _dataAreaCoordX, _dataAreaCoordY, (int)_columnWidthList[0], (int)_lineHeightList[0]);
+			if (_columnWidthList.Count != 0)
+				g.DrawRectangle(Pens.Black, _dataAreaCoordX, _dataAreaCoordY, (int)_columnWidthList[0], (int)_lineHeightList[0]);
 		}
 
 		#endregion
