@@ -19,6 +19,14 @@ namespace Morphol.Tests
             return rows;
         }
 
+        static string Labels(System.Collections.IEnumerable elements)
+        {
+            string labels = "";
+            foreach (Element e in elements)
+                labels += e.ShortLabel + " ";
+            return labels;
+        }
+
         [Fact]
         public void DomainAddedInItsDialogShowsInTheOpenListAndIsSaved()
         {
@@ -119,10 +127,52 @@ namespace Morphol.Tests
             ((Control)Ui.Field(domain, "textBoxLongLabel")).Text = "Society";
             Ui.Click(domain, "buttonOK");
 
-            Assert.Equal(0, project.ScenarioList.Count);
+            Assert.Empty(project.ScenarioList);
             string file = Path.Combine(Path.GetTempPath(), "morphol_nohypothesis.xml");
             project.SaveFile(file);
             Assert.Equal(6, new Project(file, ProjectFileTests.MainWindow).VariableList.Count);
+        }
+
+        [Fact]
+        public void DeletedOrRefusedVariableLeavesItsDomain()
+        {
+            Project project = ProjectFileTests.Open("mobility.xml");
+            Domain policy = project.DomainList[2];
+            // VEH already exists: refused, with one error box
+            DialogVariable refused = new DialogVariable(project);
+            ((ComboBox)Ui.Field(refused, "comboBoxDomain")).Text = "Policy";
+            ((Control)Ui.Field(refused, "textBoxShortLabel")).Text = "VEH";
+            ((Control)Ui.Field(refused, "textBoxLongLabel")).Text = "Vehicle rules";
+            Ui.Answer<Form>(box => box.Close());
+            Ui.Click(refused, "buttonOK");
+            Assert.Equal("REG ", Labels(policy.VariableList));
+
+            // TAX, added with no hypothesis yet, then deleted from the list of variables
+            DialogVariable added = new DialogVariable(project);
+            ((ComboBox)Ui.Field(added, "comboBoxDomain")).Text = "Policy";
+            ((Control)Ui.Field(added, "textBoxShortLabel")).Text = "TAX";
+            ((Control)Ui.Field(added, "textBoxLongLabel")).Text = "Fuel tax";
+            Ui.Click(added, "buttonOK");
+            Assert.Equal("REG TAX ", Labels(policy.VariableList));
+            Form list = Ui.Window(project, typeof(GraphAdaptatorVariableList));
+            list.Show();
+            ((ListView)Ui.Field(list, "listView")).Items[5].Selected = true;
+            Ui.Answer<DialogConfirmation>(d => d.DialogResult = DialogResult.Yes);
+            Ui.Click(list, "buttonDelete");
+            list.Close();
+            Assert.Equal(5, project.VariableList.Count);
+            Assert.Equal("REG ", Labels(policy.VariableList));
+        }
+
+        [Fact]
+        public void AutomaticNamesPastNineHaveTwoDigits()
+        {
+            Project project = ProjectFileTests.Open("energy.xml");
+            DialogAutoCreate dialog = new DialogAutoCreate(project, project.DomainList, typeof(Domain),
+                XmlLabelHandler.GetMsg("Domain"), XmlLabelHandler.GetMsg("DomAbbreviation"), XmlLabelHandler.GetMsg("Domain"));
+            ((NumericUpDown)Ui.Field(dialog, "numericUpDown")).Value = 9;
+            Ui.Click(dialog, "buttonOK");
+            Assert.Equal("ECO SOC ENV DOM04 DOM05 DOM06 DOM07 DOM08 DOM09 DOM10 DOM11 DOM12 ", Labels(project.DomainList));
         }
 
         [Fact]

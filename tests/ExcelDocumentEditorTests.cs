@@ -1,4 +1,5 @@
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Morphol.Tests
@@ -26,6 +27,22 @@ namespace Morphol.Tests
             Assert.Equal("Economy", cells[1, 0]);
             Assert.Equal("SOC", cells[0, 1]);
             Assert.Equal("Society", cells[1, 1]);
+        }
+
+        [Fact]
+        public void BothScansEndAtTheSheetsCapacity()
+        {
+            ExcelDocumentEditor.DocumentEditor editor = new ExcelDocumentEditor.DocumentEditor();
+            editor.New(false);
+            System.Drawing.Rectangle rect = System.Drawing.Rectangle.Empty;
+            // an empty sheet: nothing to import
+            Assert.True(Task.Run(() => rect = editor.GetPossibleRectangle()).Wait(20000));
+            Assert.Null(editor.ImportFromExcel(rect.X, rect.Y, rect.Right + 1, rect.Bottom + 1));
+            // C1 lies right of the diagonal, which the second scan looks at
+            editor.ExportToExcel(new object[,] { { "C1" } }, 2, 0);
+            Assert.True(Task.Run(() => rect = editor.GetPossibleRectangle()).Wait(20000));
+            editor.Close();
+            Assert.Equal(new System.Drawing.Rectangle(2, 0, 0, 0), rect);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Morphol;
 using Morphol.ElementLists;
 using Morphol.Elements;
@@ -64,6 +65,27 @@ namespace Morphol.Tests
             Assert.Equal(396, project.ScenarioList.Count);
             Assert.Equal(0, project.ScenarioList.NbPreferred());
             Assert.Equal("1 2 1 1 1", project.ScenarioList[0].ToString());
+        }
+
+        [Fact]
+        public void FailedSaveAsKeepsTheProjectOpenAndChanged()
+        {
+            global::Morphol.Morphol main = MainWindow;
+            Ui.Call(main, "LoadFile", Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "data", "energy.xml"));
+            Project project = (Project)Ui.Field(main, "_project");
+            Project.HasChanged = true;
+            SaveFileDialog dialog = (SaveFileDialog)Ui.Field(main, "saveFileDialog");
+            Ui.Answer<Form>(form =>
+            {
+                ((ComboBox)Ui.Field(dialog, "fileNameComboBox")).Text = "/proc/morphol.xml";
+                Ui.Answer<Form>(error => error.Close());
+                Ui.Click(dialog, "openSaveButton");
+            });
+            main.FileSaveProjectAs();
+
+            Assert.Same(project, Ui.Field(main, "_project"));
+            Assert.True(Project.HasChanged);
+            Assert.EndsWith("energy.xml", project.FileName);
         }
 
         static Scenario Constraint(Project project, params string[] hypotheses)

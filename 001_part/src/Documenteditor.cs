@@ -40,7 +40,7 @@ namespace ExcelDocumentEditor
             int sheetRowsCapacity = 128;
             int startWidthCapacity = 0;
             int startHeightCapacity = 0;
-            while (leftX == -1)
+            while (leftX == -1 && startHeightCapacity < sheetRowsCapacity)
             {
                 for (int i = 0, j = startHeightCapacity; i < capacity && j < sheetRowsCapacity && leftX == -1; i++, j++)   //go diagonaly from left Y
                     if (((Range) this[i, j]).Value != null)
@@ -50,7 +50,7 @@ namespace ExcelDocumentEditor
                     }
                 ++startHeightCapacity;
             }
-            while (leftX == -1)
+            while (leftX == -1 && startWidthCapacity < capacity)
             {
                 for (int i = startWidthCapacity, j = 0; i < capacity && j < sheetRowsCapacity && leftX == -1; i++, j++)   //go diagonaly from left X
                     if (((Range) this[i, j]).Value != null)

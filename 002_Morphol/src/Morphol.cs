@@ -948,8 +948,8 @@ namespace Morphol
 		{
 			if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
-				_project.SaveFile(saveFileDialog.FileName);
-				LoadFile(saveFileDialog.FileName);
+				if (_project.SaveFile(saveFileDialog.FileName))
+					LoadFile(saveFileDialog.FileName);
 			}
 		}
 
@@ -1093,7 +1093,16 @@ namespace Morphol
 
 		private void menuItemFileDel_Click(object sender, System.EventArgs e)
 		{
-			SendKeys.Send("{DEL}");
+			// in a text box, deleted here: Mono's SendKeys also types a "." for {DEL}
+			TextBoxBase textBox = ActiveMdiChild == null ? null : ActiveMdiChild.ActiveControl as TextBoxBase;
+			if (textBox == null)
+				SendKeys.Send("{DEL}");
+			else
+			{
+				if (textBox.SelectionLength == 0)
+					textBox.SelectionLength = 1;
+				textBox.SelectedText = "";
+			}
 		}
 
 		private void menuItemCancel_Click(object sender, System.EventArgs e)

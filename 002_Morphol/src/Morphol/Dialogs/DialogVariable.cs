@@ -102,7 +102,11 @@ namespace Morphol.Dialogs
 			}
 			else
 			{
-				theVar = new Variable(this.textBoxShortLabel.Text, this.textBoxLongLabel.Text,this.textBoxDescription.Text,domain);
+				theVar = new Variable(this.textBoxShortLabel.Text, this.textBoxLongLabel.Text,this.textBoxDescription.Text,null);
+				// refused if its labels already exist; else it joins its domain
+				if (_project.VariableList.Add(theVar) == null)
+					return false;
+				theVar.Domain = domain;
 				//if use Other
 				if (_project.UseOther)
 				{
@@ -111,7 +115,6 @@ namespace Morphol.Dialogs
 					_project.HypothesisList.Add(h);
 				}
 
-				_project.VariableList.Add(theVar);
 				
 				if (_project.KeptList.Count>0)
 					_project.KeptList.Clear();

@@ -590,7 +590,7 @@ namespace Morphol
         }
 
         
-        public void SaveFile(string fileName)
+        public bool SaveFile(string fileName)
         {
             try
             {
@@ -636,10 +636,12 @@ namespace Morphol
                 
                 XMLData.Instance.XMLDocument.Save(fileName);
                 _hasChanged = false;
+                return true;
             }
             catch(Exception e)
             {
                 MessageBox.Show(e.Message);
+                return false;
             }
     
         }

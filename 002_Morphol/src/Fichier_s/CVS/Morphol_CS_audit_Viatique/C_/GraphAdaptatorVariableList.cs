@@ -142,6 +142,8 @@ namespace Morphol.GraphAdaptators
 				i--;
 			}
 
+			foreach (int idx in indexList)
+				_project.VariableList[idx].Domain = null;	// leaves its domain's list
 			_project.VariableList.RemoveElementsByIndex(indexList);
 			return indexList;
 		}
@@ -163,8 +165,9 @@ namespace Morphol.GraphAdaptators
 
 			if (_project.DomainList.Get(indexVarList).VariableList.Count < 12)
 			{
-				_project.VariableList.Add(new Variable(
-					data[0], data[1], data[2],_project.DomainList.Get(indexVarList)));
+				Variable variable = new Variable(data[0], data[1], data[2], null);
+				if (_project.VariableList.Add(variable) != null)
+					variable.Domain = _project.DomainList.Get(indexVarList);
 				return true;
 			}
 			else

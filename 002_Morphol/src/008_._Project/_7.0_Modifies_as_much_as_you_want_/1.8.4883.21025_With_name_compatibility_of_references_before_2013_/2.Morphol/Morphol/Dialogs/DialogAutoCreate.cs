@@ -118,7 +118,7 @@ namespace Morphol
 			for (int i = 1; i <= numericUpDown.Value ; i++)
 			{
 				elt = (Element)Activator.CreateInstance(_type, new object[] {_shortPrefix, _longPrefix, ""});
-				if (i < 10)
+				if ((dom == null ? _list.Count : dom.VariableList.Count) + 1 < 10)	// the number appended
 					num = "0";
 				else
 					num = "";
