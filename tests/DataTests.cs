@@ -97,22 +97,6 @@ namespace Morphol.Tests
         }
 
         [Fact]
-        public void ConstraintDeletedFromItsListChangesTheScenarios()
-        {
-            Project project = ProjectFileTests.Open("energy.xml");
-            Form list = Ui.Window(project, typeof(GraphAdaptatorPreferenceList));
-            ListView view = (ListView)Ui.Field(list, "listView");
-            list.Show();
-            view.Items[0].Selected = true;
-            Ui.Answer<DialogConfirmation>(d => d.DialogResult = DialogResult.Yes);
-            Ui.Click(list, "buttonDelete");
-
-            Assert.Empty(project.PreferenceList);
-            Assert.Empty(view.Items);
-            Assert.Equal(0, project.ScenarioList.NbPreferred());
-        }
-
-        [Fact]
         public void VariableWithNoHypothesisYetLeavesNoScenarioAndReopens()
         {
             // mobility.xml uses no "Other": a new variable has no hypothesis until the grid gives it some

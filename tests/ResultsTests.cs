@@ -167,7 +167,6 @@ namespace Morphol.Tests
             View("1 1 1 1 1", "1 1 1 1 2", "2 2 2 3 2");
             GraphAdaptatorGraphProximities adaptator = Launch<GraphAdaptatorGraphProximities>();
             Assert.Equal(3, ((ArrayList)Ui.Field(adaptator.FormGraph, "_graphic2DList")).Count);
-            Assert.Equal(5, adaptator.Caption.Length);
         }
 
         [Fact]

@@ -320,7 +320,6 @@ namespace Morphol.GraphAdaptators
 	public abstract class GraphAdaptatorListAdvancedRO : GraphAdaptatorListAdvanced
 	{
 		protected abstract void ItemMove(int from, int to);
-		protected abstract IList ItemRemove(IList indexList);
 
 		#region Constructor
 
@@ -342,7 +341,6 @@ namespace Morphol.GraphAdaptators
 			//Appliquation de l'icone
 			formGraph.Icon = ((Morphol)_project.ParentForm).ResultListIcon;
 			formGraph.ItemMoveDelegate = new FormGraphListAdvanced.ItemMove(this.ItemMove);
-			formGraph.ItemRemoveDelegate = new FormGraphListAdvanced.ItemRemove(this.ItemRemove);
 			formGraph.ToWordDelegate = new FormGraphList.ToWord(this._project.CreateWordDocument);
 
 			_project.ObservedObjectAdd(this.GetType(), this);
@@ -363,20 +361,6 @@ namespace Morphol.GraphAdaptators
 				data.Add(new string[] {scenario.HypothesisList.ToString()});
 
 			return data;
-		}
-
-		/// <summary>
-		/// Removes the constraints at the indexes given, then rebuilds the scenarios
-		/// </summary>
-		protected IList RemoveConstraints(ScenarioList scenarioList, IList indexList)
-		{
-			ArrayList sorted = new ArrayList(indexList);
-			sorted.Sort();
-			for (int i = sorted.Count - 1; i >= 0; i--)
-				scenarioList.RemoveAt((int)sorted[i]);
-			Project.HasChanged = true;
-			_project.BuildScenarios();
-			return indexList;
 		}
 	}
 
@@ -425,11 +409,6 @@ namespace Morphol.GraphAdaptators
 
 			this._project.ExclusionList[to] = itemFrom;
 			this._project.ExclusionList[from] = itemTmp;
-		}
-
-		protected override IList ItemRemove(IList indexList)
-		{
-			return RemoveConstraints(this._project.ExclusionList, indexList);
 		}
 
 		#endregion

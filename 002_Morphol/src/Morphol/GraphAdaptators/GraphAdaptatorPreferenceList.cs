@@ -33,10 +33,5 @@ namespace Morphol.GraphAdaptators
             this._project.PreferenceList[to] = tmp1;
             this._project.PreferenceList[from] = tmp;
         }
-
-        protected override System.Collections.IList ItemRemove(System.Collections.IList indexList)
-        {
-            return RemoveConstraints(this._project.PreferenceList, indexList);
-        }
     }
 }
