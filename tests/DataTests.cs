@@ -27,6 +27,16 @@ namespace Morphol.Tests
             return labels;
         }
 
+        // Data > Variables > Add, filled in and validated
+        static void AddVariable(Project project, string domain, string shortLabel, string longLabel)
+        {
+            DialogVariable dialog = new DialogVariable(project);
+            ((ComboBox)Ui.Field(dialog, "comboBoxDomain")).Text = domain;
+            ((Control)Ui.Field(dialog, "textBoxShortLabel")).Text = shortLabel;
+            ((Control)Ui.Field(dialog, "textBoxLongLabel")).Text = longLabel;
+            Ui.Click(dialog, "buttonOK");
+        }
+
         [Fact]
         public void DomainAddedInItsDialogShowsInTheOpenListAndIsSaved()
         {
@@ -101,11 +111,7 @@ namespace Morphol.Tests
         {
             // mobility.xml uses no "Other": a new variable has no hypothesis until the grid gives it some
             Project project = ProjectFileTests.Open("mobility.xml");
-            DialogVariable variable = new DialogVariable(project);
-            ((ComboBox)Ui.Field(variable, "comboBoxDomain")).Text = "Technology";
-            ((Control)Ui.Field(variable, "textBoxShortLabel")).Text = "SHA";
-            ((Control)Ui.Field(variable, "textBoxLongLabel")).Text = "Sharing";
-            Ui.Click(variable, "buttonOK");
+            AddVariable(project, "Technology", "SHA", "Sharing");
             DialogDomain domain = new DialogDomain(project);
             ((Control)Ui.Field(domain, "textBoxShortLabel")).Text = "SOC";
             ((Control)Ui.Field(domain, "textBoxLongLabel")).Text = "Society";
@@ -123,20 +129,12 @@ namespace Morphol.Tests
             Project project = ProjectFileTests.Open("mobility.xml");
             Domain policy = project.DomainList[2];
             // VEH already exists: refused, with one error box
-            DialogVariable refused = new DialogVariable(project);
-            ((ComboBox)Ui.Field(refused, "comboBoxDomain")).Text = "Policy";
-            ((Control)Ui.Field(refused, "textBoxShortLabel")).Text = "VEH";
-            ((Control)Ui.Field(refused, "textBoxLongLabel")).Text = "Vehicle rules";
             Ui.Answer<Form>(box => box.Close());
-            Ui.Click(refused, "buttonOK");
+            AddVariable(project, "Policy", "VEH", "Vehicle rules");
             Assert.Equal("REG ", Labels(policy.VariableList));
 
             // TAX, added with no hypothesis yet, then deleted from the list of variables
-            DialogVariable added = new DialogVariable(project);
-            ((ComboBox)Ui.Field(added, "comboBoxDomain")).Text = "Policy";
-            ((Control)Ui.Field(added, "textBoxShortLabel")).Text = "TAX";
-            ((Control)Ui.Field(added, "textBoxLongLabel")).Text = "Fuel tax";
-            Ui.Click(added, "buttonOK");
+            AddVariable(project, "Policy", "TAX", "Fuel tax");
             Assert.Equal("REG TAX ", Labels(policy.VariableList));
             Form list = Ui.Window(project, typeof(GraphAdaptatorVariableList));
             list.Show();
