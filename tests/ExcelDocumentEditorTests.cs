@@ -44,5 +44,29 @@ namespace Morphol.Tests
             editor.Close();
             Assert.Equal(new System.Drawing.Rectangle(2, 0, 0, 0), rect);
         }
+
+        [Fact]
+        public void AListViewItemWithoutItsLastSubitemsIsExported()
+        {
+            System.Windows.Forms.ListView listView = new System.Windows.Forms.ListView();
+            listView.Columns.Add("Short label");
+            listView.Columns.Add("Description");
+            listView.Items.Add("ECO");
+            ExcelDocumentEditor.DocumentEditor editor = new ExcelDocumentEditor.DocumentEditor();
+            editor.New(false);
+            editor.ExportToExcel(listView, 0, 0);
+            object[,] cells = editor.ImportFromExcel(0, 0, 2, 2);
+            editor.Close();
+            Assert.Equal("Description", cells[1, 0]);
+            Assert.Equal("ECO", cells[0, 1]);
+            Assert.Null(cells[1, 1]);
+        }
+
+        [Fact]
+        public void ColumnLettersPastYZAreZAToZZ()
+        {
+            Assert.Equal("ZA", ExcelDocumentEditor.DocumentEditor.IntToExcelColumn(676));
+            Assert.Equal("ZZ", ExcelDocumentEditor.DocumentEditor.IntToExcelColumn(701));
+        }
     }
 }

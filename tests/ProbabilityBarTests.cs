@@ -35,5 +35,28 @@ namespace Morphol.Tests
             Assert.Equal(1f, bar[0] + bar[1] + bar[2], 2);
             form.Close();
         }
+
+        [Fact]
+        public void ABarResizedBeforeItsLoadDragsItsLastSplitter()
+        {
+            Form form = new Form();
+            ProbabilityBar.ProbabilityBar bar = new ProbabilityBar.ProbabilityBar();
+            bar.ElementAdd("H1", "", 0.2f, System.Drawing.Color.White, System.Drawing.Color.Black);
+            bar.ElementAdd("H2", "", 0.3f, System.Drawing.Color.White, System.Drawing.Color.Black);
+            bar.ElementAdd("H3", "", 0.5f, System.Drawing.Color.White, System.Drawing.Color.Black);
+            bar.Width = 400;
+            form.Controls.Add(bar);
+            form.Show();
+
+            Control panel = bar.Controls[0];
+            int splitterX = panel.Controls[1].Right + 1;
+            Mouse(panel, "OnMouseDown", splitterX, 5);
+            Mouse(panel, "OnMouseMove", splitterX + 20, 5);
+            Mouse(panel, "OnMouseUp", splitterX + 20, 5);
+
+            Assert.True(bar[1] > 0.3f);
+            Assert.Equal(1f, bar[0] + bar[1] + bar[2], 2);
+            form.Close();
+        }
     }
 }

@@ -107,8 +107,14 @@ namespace ExcelDocumentEditor
             try
             {
                 object misValue = System.Reflection.Missing.Value;
-                ((Microsoft.Office.Interop.Excel._Workbook)_workBook).Close(misValue, misValue, misValue);
-                _excelApp.Quit();
+                try
+                {
+                    ((Microsoft.Office.Interop.Excel._Workbook)_workBook).Close(misValue, misValue, misValue);
+                }
+                finally
+                {
+                    _excelApp.Quit();
+                }
             }
             catch {}
         }
@@ -139,7 +145,7 @@ namespace ExcelDocumentEditor
             object[,] table = new object[listView.Items.Count, listView.Columns.Count];
             for (int i = 0; i < table.GetLength(1); i++)
                 for (int j = 0; j < table.GetLength(0); j++)
-                    table[j, i] = listView.Items[j].SubItems[i].Text;
+                    table[j, i] = i < listView.Items[j].SubItems.Count ? listView.Items[j].SubItems[i].Text : "";
             ExportToExcel(table, whereX, whereY + 1);
             object[,] head = new object[1, listView.Columns.Count];
             for (int i = 0; i < table.GetLength(1); i++)
@@ -157,10 +163,11 @@ namespace ExcelDocumentEditor
                 for (int j = 0; j < selectedColumnsByIndex.Count; j++)
                 {
                     int index = (int)selectedColumnsByIndex[j];
+                    string text = index < listView.Items[i].SubItems.Count ? listView.Items[i].SubItems[index].Text : "";
                     if (j == 0)
-                        tempListView.Items.Add(listView.Items[i].SubItems[index].Text);
+                        tempListView.Items.Add(text);
                     else
-                        tempListView.Items[i].SubItems.Add(listView.Items[i].SubItems[index].Text);
+                        tempListView.Items[i].SubItems.Add(text);
                 }
             ExportToExcel(tempListView, whereX, whereY);
         }
@@ -195,8 +202,8 @@ namespace ExcelDocumentEditor
             n /= 26;
             while (n > 0)
             {
-                s = Convert.ToString(Convert.ToChar(64 + (n % 26))) + s;
-                n = n / 26;
+                s = Convert.ToString(Convert.ToChar(65 + ((n - 1) % 26))) + s;
+                n = (n - 1) / 26;
             }
             return s;
         }

@@ -249,9 +249,9 @@ namespace WordDocumentEditor
                 object doNotSave = WdSaveOptions.wdDoNotSaveChanges;
                 object misValue = System.Reflection.Missing.Value;
                 _document.Close(ref doNotSave, ref misValue, ref misValue);
-                _wordApp.Quit(ref doNotSave, ref misValue, ref misValue);
             }
             catch {}
+            Quit();
         }
         public void Quit()
         {

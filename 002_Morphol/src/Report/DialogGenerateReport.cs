@@ -587,38 +587,43 @@ namespace Morphol.Dialogs
 
 			DocumentEditor oWordEditor = _project.CreateWordDocument(openWord);
 
-			// En-tête de chaque page
-			WriteTitle(oWordEditor);
+			try
+			{
+				// En-tête de chaque page
+				WriteTitle(oWordEditor);
 
-			// Première page
-			WriteFirstPage(oWordEditor);
+				// Première page
+				WriteFirstPage(oWordEditor);
 
-			// Version préliminaire des matières
-			WriteTOC(oWordEditor);
+				// Version préliminaire des matières
+				WriteTOC(oWordEditor);
 			
-			// Users
-			WriteUsers(oWordEditor);
+				// Users
+				WriteUsers(oWordEditor);
 
-			// Données
-			WriteData(oWordEditor);
+				// Données
+				WriteData(oWordEditor);
 
-			// Résultats / écriture dynamique
-			WriteDataFromXml(oWordEditor);
+				// Résultats / écriture dynamique
+				WriteDataFromXml(oWordEditor);
 
-			// Synthèse
-			WriteSynthese(oWordEditor);
+				// Synthèse
+				WriteSynthese(oWordEditor);
 
-			// Mise à jour des matières
-			oWordEditor.UpdateTOC();
+				// Mise à jour des matières
+				oWordEditor.UpdateTOC();
 
-			// Sauvegarde du fichier dans le dossier de résultat
-			oWordEditor.SaveAs(_filename);
+				// Sauvegarde du fichier dans le dossier de résultat
+				oWordEditor.SaveAs(_filename);
 
-			if(checkBoxPrint.Checked)
-				oWordEditor.Print();
-
-			if(!checkBoxCloseWord.Checked)
-				oWordEditor.Quit();
+				if(checkBoxPrint.Checked)
+					oWordEditor.Print();
+			}
+			finally
+			{
+				if(!openWord)
+					oWordEditor.Quit();
+			}
 
 			MessageBox.Show(XmlLabelHandler.GetMsg("DialogGenerateReport.Success.Label"), XmlLabelHandler.GetMsg("DialogGenerateReport.Success.Title"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
@@ -683,18 +688,21 @@ namespace Morphol.Dialogs
 		{
 			DialogConfiguration oDialogConfiguration = new DialogConfiguration(_project, typeof(GraphAdaptatorDataGrid));
 			oDialogConfiguration.ShowDialog();
+			oDialogConfiguration.Dispose();
 		}
 
 		private void buttonConfPlan_Click(object sender, System.EventArgs e)
 		{
 			DialogConfiguration oDialogConfiguration = new DialogConfiguration(_project, typeof(GraphAdaptatorPlan));
 			oDialogConfiguration.ShowDialog();
+			oDialogConfiguration.Dispose();
 		}
 
 		private void buttonConfGraph_Click(object sender, System.EventArgs e)
 		{
 			DialogConfiguration oDialogConfiguration = new DialogConfiguration(_project, _project.GraphAdaptatorGetByType(typeof(GraphAdaptatorGraphProximities)));
 			oDialogConfiguration.ShowDialog();
+			oDialogConfiguration.Dispose();
 		}
 
 		private void checkBoxEverything_CheckedChanged(object sender, System.EventArgs e)

@@ -223,6 +223,7 @@ namespace ProbabilityBar {
             for (int i = 0; i < _buttonList.Count - 1; )
                 totalProba += ((ProbabilityButton) _buttonList[i++]).Probability;
             last.Probability = 1 - totalProba;
+            _splitterList.Clear();
             _error = 0;
 
             //Calcule l'erreur dûe à la mise en pixel
