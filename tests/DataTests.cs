@@ -147,6 +147,25 @@ namespace Morphol.Tests
         }
 
         [Fact]
+        public void VariableOfAFullDomainIsEditedButNoThirteenthJoinsIt()
+        {
+            // Policy holds REG and eleven more: twelve, the most a domain takes
+            Project project = ProjectFileTests.Open("mobility.xml");
+            for (int i = 1; i <= 11; i++)
+                AddVariable(project, "Policy", "P" + i, "Policy " + i);
+            Variable regulation = project.VariableList.Get(project.VariableList.GetByShortLabel("REG"));
+            Ui.Answer<Form>(box => box.Close());
+            DialogVariable dialog = new DialogVariable(project, regulation);
+            ((Control)Ui.Field(dialog, "textBoxLongLabel")).Text = "Rules";
+            Ui.Click(dialog, "buttonOK");
+            Assert.Equal("Rules", regulation.LongLabel);
+
+            // a thirteenth is refused, with one box
+            AddVariable(project, "Policy", "P12", "Policy 12");
+            Assert.Equal(12, regulation.Domain.VariableList.Count);
+        }
+
+        [Fact]
         public void AutomaticNamesPastNineHaveTwoDigits()
         {
             Project project = ProjectFileTests.Open("energy.xml");

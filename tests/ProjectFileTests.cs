@@ -88,6 +88,30 @@ namespace Morphol.Tests
             Assert.EndsWith("energy.xml", project.FileName);
         }
 
+        [Fact]
+        public void CancelledSaveAsOnCloseKeepsTheNewProject()
+        {
+            global::Morphol.Morphol main = MainWindow;
+            Project.HasChanged = false;
+            Ui.Answer<DialogProjectName>(d =>
+            {
+                ((Control)Ui.Field(d, "textBoxName")).Text = "Trial";
+                Ui.Click(d, "buttonOk");
+            });
+            Project project = main.FileNewProject();
+            // "save the changes?" Yes, then the Save As dialog is cancelled
+            SaveFileDialog dialog = (SaveFileDialog)Ui.Field(main, "saveFileDialog");
+            Ui.Answer<DialogConfirmation>(d =>
+            {
+                d.DialogResult = DialogResult.Yes;
+                Ui.Answer<Form>(form => Ui.Click(dialog, "cancelButton"));
+            });
+
+            Assert.False(main.FileCloseCurrentProject());
+            Assert.Same(project, Ui.Field(main, "_project"));
+            Assert.True(Project.HasChanged);
+        }
+
         static Scenario Constraint(Project project, params string[] hypotheses)
         {
             HypothesisList list = new HypothesisList();

@@ -196,12 +196,39 @@ namespace Morphol.Tests
             Ui.Call(main, "menuItemSimulation_Click", null, EventArgs.Empty);
             Assert.Equal(20, project.ScenarioList.Count);
             Assert.Equal("1 1 1 1|1 1 1 2|1 2 1 1|1 2 1 2", string.Join("|", project.ScenarioList.GetPreferred().Cast<Scenario>()));
+            Assert.False(((ToolBarButton)Ui.Field(main, "toolBarButtonFileSave")).Enabled); // no save of the simulated lists
 
             Ui.Call(main, "buttonEscapeSimulation_Click", null, EventArgs.Empty);
             Assert.Same(preferences, project.PreferenceList);
             Assert.Equal("1 1 1", project.ExclusionList.Count + " " + project.PreferenceList.Count + " " + project.KeptList.Count);
             Assert.Equal(60, project.ScenarioList.Count);
             Assert.Equal(12, project.ScenarioList.NbPreferred());
+            Assert.True(((ToolBarButton)Ui.Field(main, "toolBarButtonFileSave")).Enabled);
+        }
+
+        [Fact]
+        public void ClosingInASimulationSavesTheProjectNotTheSimulation()
+        {
+            global::Morphol.Morphol main = ProjectFileTests.MainWindow;
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "morphol_simulation.xml");
+            _project.SaveFile(file);
+            Ui.Call(main, "LoadFile", file);
+            ((Project)Ui.Field(main, "_project")).ProjectName = "Mobility 2040";
+
+            // simulate on Vehicles and Automation, then close and save the changes
+            Ui.Answer<DialogSimulation>(d =>
+            {
+                CheckedListBox variables = (CheckedListBox)Ui.Field(d, "checkedListBoxVars");
+                variables.SetItemChecked(0, true);
+                variables.SetItemChecked(1, true);
+                Ui.Click(d, "buttonOK");
+            });
+            Ui.Call(main, "menuItemSimulation_Click", null, EventArgs.Empty);
+            Ui.Answer<DialogConfirmation>(d => d.DialogResult = DialogResult.Yes);
+            Assert.True(main.FileCloseCurrentProject());
+
+            Project saved = new Project(file, ProjectFileTests.MainWindow);
+            Assert.Equal("Mobility 2040|5", saved.ProjectName + "|" + saved.VariableList.Count);
         }
 
         [Fact]

@@ -555,7 +555,13 @@ namespace Morphol
 				DialogResult result = ConfirmationAsk();
 				if( result == DialogResult.Yes)
 				{
+					// en simulation (menu Simulation désactivé), on enregistre le projet et non les listes simulées
+					if (!menuItemSimulation.Enabled)
+						buttonEscapeSimulation_Click(this, EventArgs.Empty);
 					this.FileSaveProject();
+					// non enregistré (Enregistrer sous annulé ou en échec) : le projet reste ouvert
+					if (Project.HasChanged)
+						return false;
 				}
 				else if(result == DialogResult.Cancel)
 				{
@@ -1066,6 +1072,7 @@ namespace Morphol
 				buttonEscapeSimulation.Visible = true;
 				menuItemSimulation.Enabled = false;
 				menuItemFileSave.Enabled = false;
+				toolBarButtonFileSave.Enabled = false;
 			}
 		}
 
@@ -1250,6 +1257,7 @@ namespace Morphol
 
 			menuItemSimulation.Enabled = true;
 			menuItemFileSave.Enabled = true;
+			toolBarButtonFileSave.Enabled = true;
 		}
 
 		private void Morphol_Load(object sender, System.EventArgs e)

@@ -30,6 +30,7 @@ namespace Morphol.Dialogs
             InterfaceHelp.DynamicHelp(this,XmlLabelHandler.GetMsg("Morphol.Menu.Data.Hypothesis.Add"));
             this.buttonExportWord.Visible = false;
             this.buttonPrint.Visible = false;
+            this.buttonProbability.Visible = false;
         }
 
         public DialogHypothesis(Project project, Hypothesis hypothesis)

@@ -83,8 +83,8 @@ namespace Morphol.Dialogs
 
 			Domain domain = _project.DomainList.Get(_project.DomainList.GetByLongLabel(this.comboBoxDomain.Text));
 
-			// Max 12 variables per Domains
-			if (domain.VariableList.Count >= 12)
+			// Max 12 variables per Domains (a variable staying in its domain is already counted)
+			if (domain.VariableList.Count >= 12 && (_element == null || ((Variable)_element).Domain != domain))
 			{
 				MessageBox.Show(XmlLabelHandler.GetMsg("DialogVariable.DomainFull"));
 				return false;

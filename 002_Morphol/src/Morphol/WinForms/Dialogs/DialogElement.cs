@@ -75,7 +75,7 @@ namespace Morphol.Dialogs
 
 		protected virtual void CommonTasks()
 		{
-			InitializeComponent();		
+			// les contrôles sont créés par le constructeur : une fiche dérivée y ajoute les siens
 		}
 
 		private void SetXmlLabels()
@@ -130,16 +130,24 @@ namespace Morphol.Dialogs
 
 		private void buttonExportWord_Click(object sender, System.EventArgs e)
 		{
+			if (_element == null) return;
 			WordDocumentEditor.DocumentEditor doc = _project.CreateWordDocument(true);
 			_element.ToWordDetailed(doc,"Morphol Heading 3","Morphol Text Heading 3",false);
 		}
 
 		private void buttonPrint_Click(object sender, System.EventArgs e)
 		{
+			if (_element == null) return;
 			WordDocumentEditor.DocumentEditor doc = _project.CreateWordDocument(false);
-			_element.ToWordDetailed(doc,"Morphol Heading 3","Morphol Text Heading 3",false);
-			doc.Print();
-			doc.CloseWithoutSaving();
+			try
+			{
+				_element.ToWordDetailed(doc,"Morphol Heading 3","Morphol Text Heading 3",false);
+				doc.Print();
+			}
+			finally
+			{
+				doc.CloseWithoutSaving();
+			}
 		}
 		#endregion
 
