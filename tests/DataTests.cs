@@ -70,6 +70,16 @@ namespace Morphol.Tests
         }
 
         [Fact]
+        public void SortingTheDomainsKeepsAVariableWhoseDomainIsNotInTheFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "morphol_nodomain.xml");
+            File.WriteAllText(file, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "energy.xml")).Replace("<domainShortLabel>ENV<", "<domainShortLabel>ENX<"));
+            Project project = new Project(file, ProjectFileTests.MainWindow);
+            Ui.Click(Ui.Window(project, typeof(GraphAdaptatorDomainList)), "buttonSort");
+            Assert.Equal("GRO NRJ DEM URB CLI ", Labels(project.VariableList));
+        }
+
+        [Fact]
         public void PreferenceDefinedInTheGridIsListedAndCounted()
         {
             Project project = ProjectFileTests.Open("energy.xml");

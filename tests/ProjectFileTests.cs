@@ -119,6 +119,33 @@ namespace Morphol.Tests
         }
 
         [Fact]
+        public void PreferenceOfEveryVariableIsOnePreferredScenario()
+        {
+            Project project = Open("energy.xml");
+            project.PreferenceList.Add(Constraint(project, "GRO3", "NRJ2", "DEM3", "URB2", "CLI2"));
+            project.BuildScenarios();
+            Assert.Equal(396, project.ScenarioList.Count);
+            Assert.Equal(27 + 1, project.ScenarioList.NbPreferred());
+        }
+
+        [Fact]
+        public void PreferenceLeavingMoreCombinationsThanAnIntHoldsIsBuilt()
+        {
+            // 13 variables of 7 hypotheses and an "Other": the preference {V1H1, V2H1} leaves 8^11 = 2^33 combinations
+            string xml = "<morphol><name>Big</name><useOther>True</useOther><domains><domain><shortLabel>D1</shortLabel><longLabel>D1</longLabel></domain><domain><shortLabel>D2</shortLabel><longLabel>D2</longLabel></domain></domains><variables>";
+            for (int v = 1; v <= 13; v++)
+                xml += "<variable><shortLabel>V" + v + "</shortLabel><longLabel>Variable " + v + "</longLabel><domainShortLabel>D" + (v <= 7 ? 1 : 2) + "</domainShortLabel></variable>";
+            xml += "</variables><hypotheses>";
+            for (int v = 1; v <= 13; v++)
+                for (int h = 1; h <= 7; h++)
+                    xml += "<hypothesis><shortLabel>V" + v + "H" + h + "</shortLabel><longLabel>Hypothesis " + v + "." + h + "</longLabel><variableShortLabel>V" + v + "</variableShortLabel></hypothesis>";
+            xml += "</hypotheses><preferences><preference><hypothesis>V1H1</hypothesis><hypothesis>V2H1</hypothesis></preference></preferences></morphol>";
+            string file = Path.Combine(Path.GetTempPath(), "morphol_big.xml");
+            File.WriteAllText(file, xml);
+            Assert.Equal(5000, new Project(file, MainWindow).ScenarioList.NbPreferred());
+        }
+
+        [Fact]
         public void UnknownLabelKeyGivesTheKey()
         {
             System.GC.KeepAlive(MainWindow); // it loads the labels

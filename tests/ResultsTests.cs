@@ -154,6 +154,10 @@ namespace Morphol.Tests
             // four scenarios two variables apart two by two, one apart otherwise: eigenvalues 2, 2, 0 and -1,
             // whose inertia is shared among the positive ones
             View("1 1 1 1 1", "1 1 1 1 2", "1 1 1 2 1", "1 1 1 2 2");
+            x = new DistanceAnalyse(_project.MatrixP, true).AnalyseDistance();
+            // both axes take eigenvalue 2: the four make a square, whose diagonals (the pairs two variables apart) are as long
+            Func<int, int, double> distance = (a, b) => Math.Sqrt(Math.Pow(x[a, 0] - x[b, 0], 2) + Math.Pow(x[a, 1] - x[b, 1], 2));
+            Assert.Equal(distance(0, 3), distance(1, 2), 3);
             FormGraph plan = _project.GraphAdaptatorGetByType(typeof(GraphAdaptatorPlanProximities)).FormGraph;
             Ui.Call(plan, "buttonVP_Click", null, EventArgs.Empty);
             Ui.Call(plan, "buttonVP_Click", null, EventArgs.Empty); // the values shown again, not those the first window sorted away

@@ -60,6 +60,7 @@ namespace Morphol
 			
 			// Recupération de la position des valeurs max 1 et 2
 			int pos1EigenValues = GetPosValue(matrixDiag , (float) max1EigenValue);
+			matrixDiag [ pos1EigenValues , pos1EigenValues ] = float.NaN; // la valeur propre max 2 peut égaler la max 1 : on la cherche à une autre position
 			int pos2EigenValues = GetPosValue(matrixDiag , (float) max2EigenValue);
 				
 			// Recupération de colonnes correspondantes dans la matrice de passage
@@ -302,7 +303,7 @@ namespace Morphol
 
 			for(int i=0;i<eigenValues.Length;i++)
 			{
-				if ( eigenValues [ i ] > max && eigenValues [ i ] != max1 ) 
+				if ( eigenValues [ i ] > max && i != Array.IndexOf ( eigenValues , max1 ) ) 
 				{
 					max = eigenValues [ i ];
 				}

@@ -163,11 +163,17 @@ namespace Morphol.ElementLists
             {
                 foreach(Variable variable in this)
                 {
-                    if(variable.Domain.ShortLabel==domain.ShortLabel)
+                    if(variable.Domain != null && variable.Domain.ShortLabel==domain.ShortLabel)
                     {
                         sortedVarList.Add(variable);
                     }
                 }
+            }
+            // a variable whose domain was not found stays, after the others
+            foreach(Variable variable in this)
+            {
+                if(variable.Domain == null)
+                    sortedVarList.Add(variable);
             }
             return sortedVarList;
         }

@@ -274,7 +274,7 @@ namespace Morphol.Matrix
 				for ( int j = 0 ; j < Width ; j ++ )
 				{
 					string val = cols [ j ].InnerText;
-					this [ i , j ] = Convert.ToInt16 ( val );
+					this [ i , j ] = Convert.ToSingle ( val );
 				}
 				docRoot.RemoveAll ();
 			}
@@ -577,6 +577,7 @@ namespace Morphol.Matrix
 					}
 				}
 			}
+			catch ( DivideByZeroException ) { throw; }
 			catch ( Exception ) {}
 			return result;
 		}

@@ -289,7 +289,7 @@ namespace Morphol
 				else
 					return elt;
 			}
-			catch (IndexOutOfRangeException iore)
+			catch (ArgumentOutOfRangeException iore)
 			{
 				MessageBox.Show(XmlLabelHandler.GetMsg("Error.IndexOutOfRange")+"\r\n"+iore.Message,
 					XmlLabelHandler.GetMsg("Error"),MessageBoxButtons.OK,MessageBoxIcon.Error);
@@ -318,7 +318,7 @@ namespace Morphol
 				{
 					return (Element) List[idx];
 				} 
-				catch (IndexOutOfRangeException) 
+				catch (ArgumentOutOfRangeException) 
 				{
 					MessageBox.Show(XmlLabelHandler.GetMsg("Error.IndexOutOfRange"),
 						XmlLabelHandler.GetMsg("Error"),MessageBoxButtons.OK,MessageBoxIcon.Error);
@@ -331,7 +331,7 @@ namespace Morphol
 				{
 					List[idx]=value;
 				} 
-				catch (IndexOutOfRangeException) 
+				catch (ArgumentOutOfRangeException) 
 				{
 					MessageBox.Show(XmlLabelHandler.GetMsg("Error.IndexOutOfRange"),
 						XmlLabelHandler.GetMsg("Error"),MessageBoxButtons.OK,MessageBoxIcon.Error);

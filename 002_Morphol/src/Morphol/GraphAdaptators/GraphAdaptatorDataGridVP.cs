@@ -79,6 +79,7 @@ namespace Morphol.GraphAdaptators
         private VectorDefault SortEigenValues()
         {
             VectorDefault result = new VectorDefault(_eigenValues.Height);
+            _eigenValues = (VectorDefault)new VectorDefault(_eigenValues.Height).Fill(_eigenValues); // sorts a copy: the caller's values stay
             double max = -5000;
             int index = 0;
 

@@ -61,7 +61,7 @@ namespace Morphol.GraphAdaptators
 		{
 			if (_distanceAnalyse == null)
 				return;
-			// the eigenvalues window sorts the values it is given in place: it gets a copy
+			// the eigenvalues window gets a copy of the values
 			VectorDefault eigenValues = new VectorDefault(_distanceAnalyse.EigenValues.Height);
 			for (int i = 0; i < eigenValues.Height; i++)
 				eigenValues[i] = _distanceAnalyse.EigenValues[i];

@@ -330,7 +330,11 @@ namespace Morphol
             HypothesisList _hypList;
 
             if (variableList.Count == 0)
-                return null;
+            {
+                // a preference fixes every variable: one combination, the empty one
+                scenarioList.Add(new Scenario(new HypothesisList()));
+                return scenarioList;
+            }
 
             scenarioList.Clear();
 
@@ -443,7 +447,7 @@ namespace Morphol
 
         private int GetTotalScenarios(VariableList variableList)
         {
-            int total;
+            double total;
             if (variableList.Count != 0)
             {
                 total = 1;
@@ -455,7 +459,7 @@ namespace Morphol
             else
                 total = 0;
 
-            return total;
+            return Convert.ToInt32(Math.Min(int.MaxValue, total));
         }
         
         // update

@@ -203,8 +203,8 @@ namespace Morphol.Elements
 
 			HypothesisList hList = (HypothesisList) _scenario.Clone();
 			Scenario s= new Scenario(hList);
-			s._exclusionList = _exclusionList;
-			s._preferenceList = _preferenceList;
+			s._exclusionList = _exclusionList == null ? null : (ArrayList) _exclusionList.Clone();
+			s._preferenceList = _preferenceList == null ? null : (ArrayList) _preferenceList.Clone();
 			s._isKept = _isKept;
 			s._isPreferred = _isPreferred;
 			s._isExcluded = _isExcluded;			
