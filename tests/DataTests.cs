@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Morphol.Dialogs;
@@ -35,6 +37,26 @@ namespace Morphol.Tests
             ((Control)Ui.Field(dialog, "textBoxShortLabel")).Text = shortLabel;
             ((Control)Ui.Field(dialog, "textBoxLongLabel")).Text = longLabel;
             Ui.Click(dialog, "buttonOK");
+        }
+
+        // a click on a mode button of the hypotheses grid: 0 hypotheses, 1 preferences, 2 exclusions, 3 kept
+        static void Mode(Form grid, int button)
+        {
+            ToolBar modes = (ToolBar)Ui.Field(grid, "toolBar2");
+            typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(modes, new object[] { new ToolBarButtonClickEventArgs(modes.Buttons[button]) });
+        }
+
+        // the grid's display settings, numbers chosen for the labels of the combo boxes named
+        static void Numbers(Form grid, params string[] labels)
+        {
+            Ui.Answer<DialogGDIView>(d =>
+            {
+                foreach (string label in labels)
+                    ((ComboBox)Ui.Field(d, label)).SelectedItem = XmlLabelHandler.GetMsg("Num");
+                Ui.Click(d, "buttonOk");
+            });
+            Ui.Call(grid, "ConfigTab");
         }
 
         [Fact]
@@ -75,9 +97,7 @@ namespace Morphol.Tests
             Project project = ProjectFileTests.Open("energy.xml");
             Form preferences = Ui.Window(project, typeof(GraphAdaptatorPreferenceList));
             Form grid = Ui.Window(project, typeof(GraphAdaptatorTabHypothesis));
-            ToolBar modes = (ToolBar)Ui.Field(grid, "toolBar2");
-            typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(modes, new object[] { new ToolBarButtonClickEventArgs(modes.Buttons[1]) });
+            Mode(grid, 1);
             // what clicking the cells "Recession" and "Urban sprawl" selects
             System.Collections.ArrayList selected = (System.Collections.ArrayList)Ui.Field(grid, "_preferenceListTemp");
             System.Collections.ArrayList variables = (System.Collections.ArrayList)Ui.Field(grid, "_varSelectedList");
@@ -91,6 +111,43 @@ namespace Morphol.Tests
             Assert.Equal("GRO2;DEM2 GRO3;URB2 ", Rows(preferences));
             // {GRO3, URB2} leaves NRJ, DEM, CLI free: 3*4*3 = 36 more preferred scenarios
             Assert.Equal(27 + 36, project.ScenarioList.NbPreferred());
+        }
+
+        [Fact]
+        public void PreferencePickedAmongNumbersIsListed()
+        {
+            Project project = ProjectFileTests.Open("energy.xml");
+            Form grid = Ui.Window(project, typeof(GraphAdaptatorTabHypothesis));
+            grid.Show();
+            Mode(grid, 1);
+            Numbers(grid, "comboBoxVariableLabel", "comboBoxHypothesisLabel");
+            // clicks on "3" of Growth (Recession) and on "2" of Demography (Stable population)
+            DataGrid cells = (DataGrid)Ui.Field(grid, "dataGrid");
+            Assert.Equal("3", cells[0, 4]);
+            foreach (Rectangle cell in new[] { cells.GetCellBounds(0, 4), cells.GetCellBounds(2, 3) })
+            {
+                Cursor.Position = cells.PointToScreen(new Point(cell.X + 5, cell.Y + 5));
+                Ui.Call(grid, "dataGrid_MouseDown", cells, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            }
+            Ui.Click(grid, "buttonAdd");
+
+            Assert.Contains(" 1:3 3:2", ((ComboBox)Ui.Field(grid, "comboBoxListConstraints")).Items.Cast<string>());
+            Assert.Equal("GRO3;DEM2", project.PreferenceList[1].HypothesisList.ToString());
+            grid.Close();
+        }
+
+        [Fact]
+        public void NumbersShownInTheGridLeaveTheHypothesesAsTheyAre()
+        {
+            Project project = ProjectFileTests.Open("energy.xml");
+            Form grid = Ui.Window(project, typeof(GraphAdaptatorTabHypothesis));
+            Mode(grid, 1);
+            Numbers(grid, "comboBoxHypothesisLabel");
+            Assert.Equal("3", ((System.Data.DataTable)Ui.Field(grid, "_dataTable")).Rows[0][4]);
+            Assert.Equal(0, Ui.Boxes(() => Ui.Click(grid, "buttonOk")));
+
+            Assert.Equal("GRO1 GRO2 GRO3 Other (GRO) ", Labels(project.VariableList[0].HypothesisList));
+            Assert.Equal(396, project.ScenarioList.Count);
         }
 
         [Fact]

@@ -97,6 +97,16 @@ namespace Morphol.Tests
         }
 
         [Fact]
+        public void ScenarioArrayShowsNumbers()
+        {
+            GraphAdaptatorScenariosGDIArray array = Launch<GraphAdaptatorScenariosGDIArray>();
+            new DialogGDIView(array, _project).ComboBoxHypothesisLabel.SelectedItem = XmlLabelHandler.GetMsg("Num");
+            Assert.Equal(RepresentationType.numberRepresentation, array.RepresentationTypeHypothesis);
+            // the settings open again on the numbers
+            Assert.Equal(XmlLabelHandler.GetMsg("Num"), new DialogGDIView(array, _project).ComboBoxHypothesisLabel.SelectedItem);
+        }
+
+        [Fact]
         public void ScenariosWithArrows()
         {
             FormGraph form = Launch<GraphAdaptatorScenariosGDI>().FormGraph;

@@ -47,6 +47,33 @@ namespace Morphol.Tests
             timer.Start();
         }
 
+        // what the user does, each message box it shows closed: how many there were
+        internal static int Boxes(Action act)
+        {
+            int boxes = 0;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Visible && f.Modal)
+                    {
+                        boxes++;
+                        f.Close();
+                        return;
+                    }
+            };
+            timer.Start();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return boxes;
+        }
+
         // the window the main menu opens for an adaptator, not shown
         internal static Form Window(Project project, Type adaptatorType)
         {

@@ -136,15 +136,18 @@ namespace Morphol.Dialogs
             // On affecte les éléments des combo box dans chaque langue.
             comboBoxHypothesisLabel.Items.AddRange
             (new object[] {XmlLabelHandler.GetMsg("Element.LongLabel"),
-                          XmlLabelHandler.GetMsg("Element.ShortLabel")});
+                          XmlLabelHandler.GetMsg("Element.ShortLabel"),
+                          XmlLabelHandler.GetMsg("Num")});
 
             comboBoxVariableLabel.Items.AddRange
              (new object[] {XmlLabelHandler.GetMsg("Element.LongLabel"),
-                           XmlLabelHandler.GetMsg("Element.ShortLabel")});
+                           XmlLabelHandler.GetMsg("Element.ShortLabel"),
+                           XmlLabelHandler.GetMsg("Num")});
 
             comboBoxDomainLabel.Items.AddRange
             (new object[] {XmlLabelHandler.GetMsg("Element.LongLabel"),
-                          XmlLabelHandler.GetMsg("Element.ShortLabel")});
+                          XmlLabelHandler.GetMsg("Element.ShortLabel"),
+                          XmlLabelHandler.GetMsg("Num")});
         }
 
         /// <summary>

@@ -93,10 +93,10 @@ namespace Morphol.FormGraphs {
             _color = Color.SkyBlue;
 
             _firstCol = 0;
-            _lastCol = project.ScenarioList.Count;
+            _lastCol = -1;
 
             _firstRow = 0;
-            _lastRow = project.ScenarioList.Count;
+            _lastRow = -1;
 
             SetXmlText();
         }
@@ -702,7 +702,7 @@ namespace Morphol.FormGraphs {
                 
                 for (int i = 1; i < items.GetLength(0); i++) {
                     //Utilisation du font du Graphics
-                    SizeF sizeF = g.MeasureString(items[1].ToString(), GraphAdaptatorDataGrid.Font);
+                    SizeF sizeF = g.MeasureString(items[i].ToString(), GraphAdaptatorDataGrid.Font);
 
                     if (sizeF.Height > maxSize.Height) {
                         maxSize.Height = sizeF.Height;
@@ -713,6 +713,8 @@ namespace Morphol.FormGraphs {
                 }
             }
             maxSize.Width += 5;
+            g.Dispose();
+            panel.Dispose();
             return maxSize;
         }
 
@@ -780,7 +782,7 @@ namespace Morphol.FormGraphs {
                 variable = variable.Substring(variable.IndexOf("-")+2);
                 if (_dataTable.Rows[hti.Row][hti.Column] != null && _dataTable.Rows[hti.Row][hti.Column].ToString() != "" && _dataTable.Rows[hti.Row][hti.Column].ToString() != " " && hti.Column != 0 && hti.Column != 1) {
                     int index = hti.Column - 2;
-                    if (((Variable) _variableList[hti.Row]).HypothesisList[hyp] != -1) {
+                    if (((Variable) _variableList[hti.Row]).HypothesisList[hyp] != -1 || _representationTypeH == RepresentationType.numberRepresentation && hyp == _dataTable.Rows[hti.Row][hti.Column, DataRowVersion.Original].ToString()) {
                         hypothesis = (Hypothesis) ((Variable) _variableList[hti.Row]).HypothesisList[index];
                     }
                 }
@@ -936,7 +938,7 @@ namespace Morphol.FormGraphs {
                 for (int j = 0; j < _preferenceListTemp.Count; j++) {
                     if (dr[i].ToString() == ((Hypothesis)_preferenceListTemp[j]).LongLabel
                         || dr[i].ToString() == ((Hypothesis)_preferenceListTemp[j]).ShortLabel
-                        || dr[i].ToString() == (((Hypothesis)_preferenceListTemp[j]).IndexVar).ToString()) {
+                        || dr[i].ToString() == (((Hypothesis)_preferenceListTemp[j]).IndexVar + 1).ToString() && ((Hypothesis)_preferenceListTemp[j]).Variable.Index == numRow) {
                         return (Hypothesis)_preferenceListTemp[j];
                     }
                 }
@@ -1054,15 +1056,18 @@ namespace Morphol.FormGraphs {
         private void buttonOk_Click(object sender, EventArgs e) {
             try {
                 ValidateData();
-            } catch (Exception) {
+            } catch (Exception ex) {
+                //the edits stay in the grid
+                MessageBox.Show(ex.Message);
+                return;
             }
             finally {
                 if (_hypothesisList.Count != 0) {
                     //This menu will be enabled only if hypothesis are defined
                     ((Morphol)_project.ParentForm).ActivateMenuResult();
                 }
-                Close();
             }
+            Close();
         }
 
         private void FillHypothesisList() {
@@ -1080,6 +1085,9 @@ namespace Morphol.FormGraphs {
                 for (int j = 2; j < _dataTable.Columns.Count; j++) {
                     if (dr[j] != null && dr[j].ToString().Trim() != "" && dr[j].ToString().Trim() != " " && dr[j].ToString() != "_") {
                         value = dr[j].ToString();
+                        //a number left as drawn stands for the hypothesis at its place
+                        if (_representationTypeH == RepresentationType.numberRepresentation && value == dr[j, DataRowVersion.Original].ToString())
+                            value = ((Variable)_variableList[indexVar]).HypothesisList[j - 2].LongLabel;
 
                         if (((Variable)_variableList[indexVar]).HypothesisList[value] == -1)
                         {
@@ -1294,7 +1302,7 @@ namespace Morphol.FormGraphs {
                 }
                 int index = _hypothesisList[((Hypothesis)_preferenceListTemp[i]).LongLabel];
                 hyp = (Hypothesis)_hypothesisList[index];
-                indexVar = (int)_variableList[_varSelectedList[i].ToString()];
+                indexVar = hyp.Variable.Index;
                 indexHyp = GetIndexHypothesis(hyp);
                 key = key + "  " + (indexVar + 1) + ":" + indexHyp;
                 hypList.Add(hyp);
@@ -1648,7 +1656,7 @@ namespace Morphol.FormGraphs {
         public int LastCol {
             get {
                 if(_lastCol==-1) {
-                    return _project.ScenarioList.Count;
+                    return _dataTable.Columns.Count-1;
                 } else {
                     return _lastCol;
                 }
@@ -1686,19 +1694,20 @@ namespace Morphol.FormGraphs {
 
         public SizeF RowHeaderGDISize {
             get {
-                Panel panel = new Panel();
-                Graphics g = Graphics.FromHwnd(panel.Handle);
-                return GetMaxCellSize(g,_dataTable,this.Font);
+                using (Panel panel = new Panel())
+                using (Graphics g = Graphics.FromHwnd(panel.Handle))
+                    return GetMaxCellSize(g,_dataTable,this.Font);
             }
         }
 
         public SizeF ColHeaderGDISize {
             get {
-                Panel panel = new Panel();
-                Graphics g = Graphics.FromHwnd(panel.Handle);
-                StringFormat drawFormat = new StringFormat();
-                drawFormat.FormatFlags=StringFormatFlags.DirectionRightToLeft|StringFormatFlags.DirectionVertical;
-                return GetMaxTitleSize(g,GraphAdaptatorDataGrid.Font,drawFormat);
+                using (Panel panel = new Panel())
+                using (Graphics g = Graphics.FromHwnd(panel.Handle))
+                using (StringFormat drawFormat = new StringFormat()) {
+                    drawFormat.FormatFlags=StringFormatFlags.DirectionRightToLeft|StringFormatFlags.DirectionVertical;
+                    return GetMaxTitleSize(g,GraphAdaptatorDataGrid.Font,drawFormat);
+                }
             }
         }
 
@@ -1726,7 +1735,10 @@ namespace Morphol.FormGraphs {
                     width = Convert.ToInt32(colHeaderSize.Width);
                 }
 
-                return new SizeF(width,GetMaxCellSize(g,mat,font).Height);
+                SizeF cellSize = new SizeF(width,GetMaxCellSize(g,mat,font).Height);
+                g.Dispose();
+                panel.Dispose();
+                return cellSize;
             }
         }
         #endregion

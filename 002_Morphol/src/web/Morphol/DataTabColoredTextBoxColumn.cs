@@ -16,8 +16,6 @@ namespace Morphol {
         private Color[] _tabColor;
         private static int _modeTab;
         private static ArrayList _listHypSelected;
-
-        private int _currentIteration;
 		
 		public DataTabColoredTextBoxColumn(PropertyDescriptor pd, DataGrid grid, int columnIndex, bool columnColored, Color color) : base(pd) {
 			this._grid = grid;
@@ -55,7 +53,7 @@ namespace Morphol {
                                || 
                                ((Hypothesis)_listHypSelected[i]).LongLabel == this._grid[rowNum, columnNum].ToString()
                                ||
-                               ((Hypothesis)_listHypSelected[i]).IndexVar.ToString() == this._grid[rowNum, columnNum].ToString()
+                               (((Hypothesis)_listHypSelected[i]).IndexVar + 1).ToString() == this._grid[rowNum, columnNum].ToString() && ((Hypothesis)_listHypSelected[i]).Variable.Index == rowNum
                                )
                                 {
                                     return true;
@@ -75,16 +73,10 @@ namespace Morphol {
                 return base.GetMinimumHeight();
             }
 
-            _currentIteration++;
-
+            //no row is given: the height that fits the text of every row
                 int max = base.GetMinimumHeight();
-                max = Math.Max(this.GetColumnValueAtRow(cm,_currentIteration-1).ToString().Length, base.GetMinimumHeight());
-
-
-                if (_currentIteration == cm.Count)
-                {
-                    _currentIteration = 0;
-                }
+                for (int row = 0; row < cm.Count; row++)
+                    max = Math.Max(TextRenderer.MeasureText(this.GetColumnValueAtRow(cm, row).ToString(), this._grid.HeaderFont, new Size(this.Width, 0), TextFormatFlags.WordBreak).Height, max);
                 
                 return max;
         }
@@ -96,6 +88,7 @@ namespace Morphol {
 		protected override void Paint (Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, 
 			Brush backBrush, Brush foreBrush, bool alignToRight)
 		{
+           Brush givenBrush = backBrush;
            try{
 			    if (_columnIndex == 0 || _columnIndex == 1)
 			    {
@@ -120,6 +113,7 @@ namespace Morphol {
                          Console.WriteLine(ex.ToString());
             }finally{
 		      g.FillRectangle(backBrush, bounds);
+              if (backBrush != givenBrush) backBrush.Dispose();
               g.DrawString(this._grid[rowNum,this._columnIndex].ToString(), this._grid.HeaderFont, foreBrush, bounds);
             }
         }
