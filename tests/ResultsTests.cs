@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -75,6 +76,7 @@ namespace Morphol.Tests
             selection.ScenarioList = dialog.SelectedScenarioList;
             selection.UpdateData();
             FormGraphSelectScenarios form = (FormGraphSelectScenarios)selection.FormGraph;
+            form.SendToWord(_project.CreateWordDocument(false)); // the list stays the one shown
             // ranked by probability: 0.5 x 0.6 x 0.6 x 0.5 x 0.7 = 0.063, x 72 scenarios = 4.54 times the average
             Assert.Equal("1 2 1 1 1 P", form.ListView.Items[0].SubItems[1].Text);
             Assert.Equal("4.54", form.ListView.Items[0].SubItems[2].Text);
@@ -125,8 +127,19 @@ namespace Morphol.Tests
             View("1 1 1 1 1", "1 1 1 1 2", "2 2 2 3 2");
             DataTable table = Table(adaptator.FormGraph);
             Assert.Equal("_|4|0", string.Join("|", table.Rows[0].ItemArray.Skip(1)));
+            // the table drawn for the clipboard shades every other row, the third and last one too
+            using (Bitmap picture = new Bitmap(800, 800))
+            using (Graphics g = Graphics.FromImage(picture))
+            {
+                Ui.Call(adaptator.FormGraph, "DrawTable", g, null, null);
+                Size cell = (Size)Ui.Field(adaptator.FormGraph, "_rowNameSize"), header = (Size)Ui.Field(adaptator.FormGraph, "_colNameSize");
+                Assert.Equal(Color.LightYellow.ToArgb(), picture.GetPixel(cell.Width + 3 * header.Width - 2, header.Height + 3 * cell.Height - 2).ToArgb());
+            }
             adaptator.SendToClipboard(); // draws the three columns, not the 50 first shown
             adaptator.FormGraph.SendToPrinter(null);
+            FormGraph form = adaptator.FormGraph;
+            adaptator.SendToWord(_project.CreateWordDocument(false)); // as the report does: the open window stays
+            Assert.Same(form, adaptator.FormGraph);
         }
 
         [Fact]
@@ -159,6 +172,7 @@ namespace Morphol.Tests
             Ui.Call(plan, "buttonVP_Click", null, EventArgs.Empty); // the values shown again, not those the first window sorted away
             Form eigenValues = Array.Find(ProjectFileTests.MainWindow.MdiChildren, f => f.Text == XmlLabelHandler.GetMsg("EigenValues"));
             Assert.Equal("2 50 50|2 50 100|0 0 100", string.Join("|", Table((FormGraph)eigenValues).Rows.Cast<DataRow>().Take(3).Select(r => string.Join(" ", r.ItemArray.Skip(1)))));
+            ((FormGraph)eigenValues).SendToWord(_project.CreateWordDocument(false)); // three columns, not one a scenario
         }
 
         [Fact]

@@ -427,8 +427,10 @@ namespace Morphol.FormGraphs
 				this.Refresh();
 				this.ResumeLayout();
 			}
-			catch(Exception)
+			catch(Exception e)
 			{
+				this.ResumeLayout();
+				MessageBox.Show(e.Message, XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			// unbound only now: on Mono, a table style added while the grid is unbound leaves the former one in use
 			this.dataGrid.DataSource = null;
@@ -725,7 +727,7 @@ namespace Morphol.FormGraphs
 			//on le calcul automatiquement en fonction des cellulles a afficher et des marges de word
 			this._firstCol = 0;
 			this._firstRow = 0;
-			this._lastCol = _project.ViewScenarioList.Count-1;
+			this._lastCol = this._colsNameList.Count-1;
 			this._lastRow = _project.ViewScenarioList.Count-1;
 			if (this._matrix.Type == MatrixType.MatrixIndicators)
 			{// CaractĂ©risations
@@ -737,6 +739,9 @@ namespace Morphol.FormGraphs
 				graphicSize = this.DrawTable(graphics,this._rowsNameList,this._colsNameList);
 				nbParts = ScaleNbParts(graphicSize,docEditor);
 			}
+			graphics.Dispose();
+			metaFile.Dispose();
+			panel01.Dispose();
 			//et on reglele nombre de lignes par part en fonction
 			//si on a pour 100 lignes, 4 parts,on calculera automatiquement le nombre de lignes par part
 			//par exemple 26
@@ -755,6 +760,8 @@ namespace Morphol.FormGraphs
 				this.ExportToClipBoard(this.dataGrid.Font);
 				docEditor.Paste();
 			}
+			// le tableau entier de nouveau, pour la fenêtre que le rapport laisse ouverte
+			this.AutoSettingDataToExport(1,this._rowsNameList.Count-1,this._colsNameList.Count-1);
 
 			if (GraphAdaptatorDataGrid.LegendVisible == true)
 			{
@@ -1161,6 +1168,7 @@ namespace Morphol.FormGraphs
 			SizeF tSize = g.MeasureString(this.Text, titleFont);
 			titleSize.Height = (int)tSize.Height;
 			titleSize.Width = (int) g.MeasureString(this.Text, titleFont).Width ;
+			titleFont.Dispose();
 
 			return titleSize;
 		}
@@ -1169,7 +1177,7 @@ namespace Morphol.FormGraphs
 			int pushDown = 0;
 			if (GraphAdaptatorDataGrid.Alternating == true)
 			{
-				for (int i=this._firstRow;i<this._lastRow;i++)
+				for (int i=this._firstRow;i<=this._lastRow;i++)
 				{
 					if (i%2 == 0)
 						g.FillRectangle(Brushes.LightYellow,0, nameColSize.Height + pushDown * cellSize.Height, tableSize.Width, cellSize.Height);
@@ -1186,6 +1194,8 @@ namespace Morphol.FormGraphs
 			String copyright = "© WELVETEC-QUANENIX-MORPHOL";
 			g.DrawString(copyright, font, Brushes.Black, tableSize.Width,
 				(tableSize.Height - Convert.ToInt32(g.MeasureString(copyright, font).Width) + 1) , sf);
+			font.Dispose();
+			sf.Dispose();
 		}
 		private void DrawTableStruct(Graphics g, Size tableSize, Size cellSize, Size nameColSize, Size nameRowSize, Size titleSize)
 		{
@@ -1249,6 +1259,7 @@ namespace Morphol.FormGraphs
 
 				push++;
 			}
+			stringFormat.Dispose();
 		}
 
 		private void FillIndHeadersCol(Graphics g, Size nameRowSize, Size cellSize, Point originTable)
@@ -1303,7 +1314,11 @@ namespace Morphol.FormGraphs
 			Clipboard.SetDataObject(new Object());
 			IntPtr windowHandle = p1.Handle;
 			if(!Win32.OpenClipboard(windowHandle))
+			{
+				p1.Dispose();
+				metaFile.Dispose();
 				return;
+			}
 
 			Win32.EmptyClipboard();
 			IntPtr hClipboardData = metaFile.GetHenhmetafile();
@@ -1358,7 +1373,8 @@ namespace Morphol.FormGraphs
 			get
 			{
 				int maxLen = 0;
-				Graphics graphics = Graphics.FromHwnd(new Panel().Handle);
+				Panel panel = new Panel();
+				Graphics graphics = Graphics.FromHwnd(panel.Handle);
 				DataTable dataTable = this._dataTable;
 				Font f = GraphAdaptatorDataGrid.Font;
 				for (int i = 0; i < dataTable.Rows.Count; i++)
@@ -1372,6 +1388,8 @@ namespace Morphol.FormGraphs
 						}
 					}
 				}
+				graphics.Dispose();
+				panel.Dispose();
 				SizeF hSize = this.ColHeaderGDISize;
 				if (maxLen < hSize.Width)
 				{

@@ -457,6 +457,7 @@ namespace Morphol.FormGraphs
 
 				UpdateData();	//Mettre la liste à jours
 			}
+			dialog.Dispose();
 		}
 
 		/// <summary>
@@ -525,91 +526,99 @@ namespace Morphol.FormGraphs
 				int n = 0;
 				ExcelDocumentEditor.DocumentEditor	excelEditor	=	new ExcelDocumentEditor.DocumentEditor();
 				DialogExcelFilePropertiesColumned	dfpc		=	new DialogExcelFilePropertiesColumned();
-				excelEditor.Open(false, openFileDialog.FileName);
-				Rectangle rect = excelEditor.GetPossibleRectangle();
-
-				foreach(string str in _column)
-					dfpc.ItemAdd(str);
-				for(int i=0, j=0 ; i<_column.Length ; ++i)
+				try
 				{
-					dfpc.EnabledSet(j, (i>=2)); //Attention : desactiver les deux premieres, non changable.
-					dfpc.CheckedSet(i, true);
-					dfpc.FirstSet(i, rect.X + j++);
-					dfpc.SecondSet(i, rect.Y+1);
-					dfpc.ThirdSet(i, rect.Bottom);
-				}
-				dfpc.Filename = openFileDialog.FileName;
+					excelEditor.Open(false, openFileDialog.FileName);
+					Rectangle rect = excelEditor.GetPossibleRectangle();
+
+					foreach(string str in _column)
+						dfpc.ItemAdd(str);
+					for(int i=0, j=0 ; i<_column.Length ; ++i)
+					{
+						dfpc.EnabledSet(j, (i>=2)); //Attention : desactiver les deux premieres, non changable.
+						dfpc.CheckedSet(i, true);
+						dfpc.FirstSet(i, rect.X + j++);
+						dfpc.SecondSet(i, rect.Y+1);
+						dfpc.ThirdSet(i, rect.Bottom);
+					}
+					dfpc.Filename = openFileDialog.FileName;
 				
-				if(dfpc.ShowDialog() == DialogResult.OK && _fromExcel != null)
-				{
-					int m;
-					ArrayList objAccum = new ArrayList();
-
-					for(int i=0 ; i<_column.Length ; ++i)
+					if(dfpc.ShowDialog() == DialogResult.OK && _fromExcel != null)
 					{
-						if(dfpc.CheckedGet(i))
-						{
-							objAccum.Add(
-								excelEditor.ImportFromExcel(dfpc.FirstGet(i), dfpc.SecondGet(i), dfpc.FirstGet(i)+1, dfpc.ThirdGet(i)+1) );
-						}
-						else
-							objAccum.Add(null);
-					}
+						int m;
+						ArrayList objAccum = new ArrayList();
 
-					n = 0;
-					for(int i=0 ; i<_column.Length ; ++i)
-					{
-						object[,] o = (object[,]) objAccum[i];
-						if(o != null && o.GetLength(1) > n)
-							n = o.GetLength(1);
-					}
-
-					bool bAccept = false;
-					string[] strTab = new string[_column.Length];
-					//Linear Tab => rectangular Tab
-					string[,] stringTab2 = new string[_column.Length, n]; //Sauter les nulls !! -> ""
-					for(int i=0 ; i<_column.Length ; ++i)
-					{
-						object[,] o = (object[,]) objAccum[i];
-						if(o == null) //Correspond a la case a cocher non cliquee!
+						for(int i=0 ; i<_column.Length ; ++i)
 						{
-							for(int j=0 ; j<n ; ++j)
-								stringTab2[i,j] = "";
-						}
-						else
-						{
-							for(int j=0 ; j<o.GetLength(1) ; ++j)
-								stringTab2[i,j] = o[0, j]==null ? "" : o[0, j].ToString();
-							for(int j=o.GetLength(1) ; j<n ; ++j)
-								stringTab2[i,j] = "";
-						}
-					}
-
-					//Valeur des cases a null -> manquantes, on saute
-					for(int m2=0 ; m2<stringTab2.GetLength(1) ; ++m2)
-					{
-						for(m=0 ; m<2 ; ++m)
-						{
-							if(stringTab2[m, m2] == "")
-								break;
-							strTab[m] = stringTab2[m, m2];
+							if(dfpc.CheckedGet(i))
+							{
+								objAccum.Add(
+									excelEditor.ImportFromExcel(dfpc.FirstGet(i), dfpc.SecondGet(i), dfpc.FirstGet(i)+1, dfpc.ThirdGet(i)+1) );
+							}
+							else
+								objAccum.Add(null);
 						}
 
-						if(m == 2)
+						n = 0;
+						for(int i=0 ; i<_column.Length ; ++i)
 						{
-							for(m=2 ; m<_column.Length ; ++m)
+							object[,] o = (object[,]) objAccum[i];
+							if(o != null && o.GetLength(1) > n)
+								n = o.GetLength(1);
+						}
+
+						bool bAccept = false;
+						string[] strTab = new string[_column.Length];
+						//Linear Tab => rectangular Tab
+						string[,] stringTab2 = new string[_column.Length, n]; //Sauter les nulls !! -> ""
+						for(int i=0 ; i<_column.Length ; ++i)
+						{
+							object[,] o = (object[,]) objAccum[i];
+							if(o == null) //Correspond a la case a cocher non cliquee!
+							{
+								for(int j=0 ; j<n ; ++j)
+									stringTab2[i,j] = "";
+							}
+							else
+							{
+								for(int j=0 ; j<o.GetLength(1) ; ++j)
+									stringTab2[i,j] = o[0, j]==null ? "" : o[0, j].ToString();
+								for(int j=o.GetLength(1) ; j<n ; ++j)
+									stringTab2[i,j] = "";
+							}
+						}
+
+						//Valeur des cases a null -> manquantes, on saute
+						for(int m2=0 ; m2<stringTab2.GetLength(1) ; ++m2)
+						{
+							for(m=0 ; m<2 && m<_column.Length ; ++m)
+							{
+								if(stringTab2[m, m2] == "")
+									break;
 								strTab[m] = stringTab2[m, m2];
+							}
 
-							bAccept = true;
-							if(_fromExcel(strTab) == false)
-								break;
+							if(m == Math.Min(2, _column.Length))
+							{
+								for(m=2 ; m<_column.Length ; ++m)
+									strTab[m] = stringTab2[m, m2];
+
+								bAccept = true;
+								if(_fromExcel(strTab) == false)
+									break;
+							}
 						}
+						if(bAccept)
+							f.UpdateData();
 					}
-					if(bAccept)
-						f.UpdateData();
 				}
-				excelEditor.Close();
+				finally
+				{
+					dfpc.Dispose();
+					excelEditor.Close();
+				}
 			}
+			openFileDialog.Dispose();
 		}
 
 		#endregion Méthodes événementielles

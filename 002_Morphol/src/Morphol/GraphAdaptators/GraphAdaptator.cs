@@ -506,7 +506,8 @@ namespace Morphol.GraphAdaptators
 			_formGraph = new FormGraphDataGrid(_project, this);
 			if (_project.ParentForm != null && _showFormGraph)
 				_formGraph.MdiParent = _project.ParentForm;
-			_formGraph.Show();
+			if (_showFormGraph)
+				_formGraph.Show();
 			_project.ObservedObjectAdd(this.GetType(), this);
 			return _formGraph;
 		}
@@ -523,18 +524,23 @@ namespace Morphol.GraphAdaptators
 
 		public void ConstructFormAndPasteEmfToClipBoard()
 		{
+			FormGraph formGraphSave = _formGraph;
 			if (_formGraph == null)
 				_formGraph = new FormGraphDataGrid(this._project, this);
 			
 			ComputeAndDrawGraph(_formGraph);
 
 			_formGraph.SendToClipboard();
-			_formGraph.Close();
-			_formGraph = null;
+			if (formGraphSave == null)
+			{
+				_formGraph.Close();
+				_formGraph = null;
+			}
 		}
 
 		public override void SendToWord(DocumentEditor wordEditor)
 		{
+			FormGraph formGraphSave = _formGraph;
 			// if the form have'nt been shown
 			if (this._formGraph == null)
 			{
@@ -544,8 +550,11 @@ namespace Morphol.GraphAdaptators
 			}
 
 			this._formGraph.SendToWord(wordEditor);
-			this._formGraph.Close();
-			this._formGraph = null;
+			if (formGraphSave == null)
+			{
+				this._formGraph.Close();
+				this._formGraph = null;
+			}
 			
 		}
 

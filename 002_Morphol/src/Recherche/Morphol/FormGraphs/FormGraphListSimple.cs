@@ -199,6 +199,7 @@ namespace Morphol.FormGraphs
             {
                 this.listView.Columns.Add(this._column[indexColumn], columnsWidth[indexColumn], HorizontalAlignment.Left);
             }
+            g.Dispose();
         }
         /// <summary>
         /// Write the list view to Word
@@ -209,7 +210,10 @@ namespace Morphol.FormGraphs
         public override void SendToWord(WordDocumentEditor.DocumentEditor wordEditor)
         {
             if (this.f.GetType().ToString() == "Morphol.GraphAdaptators.GraphAdaptatorScenarioSelection")
+            {
                 ListviewExportToWord(wordEditor, this.CreateListView(this._project.ViewScenarioList.ToArrayList(this._project.TotalScenarios)));
+                this.UpdateData(); // the list shows its own scenarios again
+            }
             else
                 ListviewExportToWord(wordEditor, listView);
         }
@@ -301,6 +305,7 @@ namespace Morphol.FormGraphs
             {
                 this.listView.Columns.Add(this._column[indexColumn], columnsWidth[indexColumn], HorizontalAlignment.Left);
             }
+            g.Dispose();
             return this.listView;
         }
 
