@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -9,6 +11,7 @@ using Morphol.ElementLists;
 using Morphol.Elements;
 using Morphol.FormGraphs;
 using Morphol.GraphAdaptators;
+using WordDocumentEditor;
 using Xunit;
 
 namespace Morphol.Tests
@@ -162,11 +165,40 @@ namespace Morphol.Tests
         }
 
         [Fact]
+        public void ProximityPlanSentToWordInHalvesThatFitThePage()
+        {
+            // 900 x 1200 pixels, on an A4 page of 642 x 971 inside its margins: a top and a bottom half of 900 x 600, on a landscape page
+            FormGraph plan = Launch<GraphAdaptatorPlanProximities>().FormGraph;
+            ((Panel)Ui.Field(plan, "graphPanel")).Size = new Size(900, 1200);
+            DocumentEditor document = _project.CreateWordDocument(false);
+            plan.SendToWord(document);
+            string file = Path.Combine(Path.GetTempPath(), "morphol_plan.doc");
+            document.SaveAs(file);
+            Assert.Contains("<div class=\"section landscape\">", File.ReadAllText(file));
+        }
+
+        [Fact]
         public void ProximityGraph()
         {
             View("1 1 1 1 1", "1 1 1 1 2", "2 2 2 3 2");
             GraphAdaptatorGraphProximities adaptator = Launch<GraphAdaptatorGraphProximities>();
             Assert.Equal(3, ((ArrayList)Ui.Field(adaptator.FormGraph, "_graphic2DList")).Count);
+
+            // a percentage over 100 is refused, and the graph keeps its own
+            Ui.Answer<Form>(message => message.DialogResult = DialogResult.OK);
+            Ui.Call(adaptator.FormGraph, "PercentCalc", "150%");
+            Assert.Equal(0.5F, adaptator.Percent);
+        }
+
+        [Fact]
+        public void ProximityGraphDrawsTheLinkedLabelsTogether()
+        {
+            // at 50 %, of the arcs C-B (1 hypothesis in common) and A-B (4), A-B is kept: C, first, is not drawn
+            View("2 2 2 3 2", "1 1 1 1 1", "1 1 1 1 2");
+            FormGraph graph = Launch<GraphAdaptatorGraphProximities>().FormGraph;
+            Assert.Equal(2, ((ArrayList)Ui.Field(graph, "_bestLabelDisposition")).Count);
+            MethodInfo attraction = graph.GetType().GetMethod("ForceAttraction", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(PointF), typeof(int) }, null);
+            Assert.NotEqual(0F, (float)attraction.Invoke(graph, new object[] { new PointF(-100, -100), 0 })); // A, away from B
         }
 
         [Fact]

@@ -284,7 +284,8 @@ namespace Morphol
             _bestLabelDisposition = new Graphic2DTextList(_graphic2DList);
             foreach (Graphic2DText label in _bestLabelDisposition)
             {
-                label.Size = Graphics.FromHwnd(graphPanel.Handle).MeasureString(label.Text, _font);
+                using (Graphics lg = Graphics.FromHwnd(graphPanel.Handle))
+                    label.Size = lg.MeasureString(label.Text, _font);
             }
 
             // ---------------------------------------------
@@ -536,12 +537,12 @@ namespace Morphol
             try
             {
                 _percent = (float.Parse(str) / 100);
-                _graphAdaptator.Percent = _percent;
 
                 if (_percent < 0 || _percent > 1)
                 {
                     throw new InvalidOperationException(XmlLabelHandler.GetMsg("Error.Percent"));
                 }
+                _graphAdaptator.Percent = _percent;
 
                 // ---------------------------------------------
                 // il faut plus prendre en compte les noeuds non sélectionnés
@@ -659,7 +660,8 @@ namespace Morphol
                         _bestLabelDisposition.Add(_graphic2DList.Get(i));
                 }
 
-                LabelCalculation(DrawingBound(Graphics.FromHwnd(graphPanel.Handle)));
+                using (Graphics g = Graphics.FromHwnd(graphPanel.Handle))
+                    LabelCalculation(DrawingBound(g));
 
                 for (i = 0; i < _edge.Count; i++)
                 {
@@ -669,7 +671,8 @@ namespace Morphol
                     p.Second = _graphic2DList.Get((int)p.Second);
                 }
 
-                this.UpdateGraphic(Graphics.FromHwnd(graphPanel.Handle), _font, false);
+                using (Graphics g = Graphics.FromHwnd(graphPanel.Handle))
+                    this.UpdateGraphic(g, _font, false);
             }
             catch
             {
@@ -821,7 +824,7 @@ namespace Morphol
                 SizeF size = label.Size;
                 RectangleF truncZone = new RectangleF(zone.Location, zone.Size);
                 truncZone.Width = Math.Max(truncZone.Width, label.Width);
-                truncZone.Height = Math.Max(truncZone.Width, label.Width);
+                truncZone.Height = Math.Max(truncZone.Height, label.Height);
                 return new PointF(zone.Left + _rnd.Next((int)(truncZone.Width - size.Width)),
                                  zone.Top + _rnd.Next((int)(truncZone.Height - size.Height)));
             }
@@ -856,12 +859,18 @@ namespace Morphol
         private float ForceAttraction(PointF pt, int srcIndex)
         {
             float energy = 0;
+            // les labels affichés sont une partie des noeuds, dans leur ordre : _graph suit la liste complète des noeuds
+            int src = 0, j = 0;
+            while (_graphic2DList.Get(src).Text != _bestLabelDisposition.Get(srcIndex).Text)
+                src++;
 
-            for (int i = 0; i < _bestLabelDisposition.Count; i++)
+            for (int i = 0; i < _bestLabelDisposition.Count; i++, j++)
             {
-                if (_graph[srcIndex, i] != 0 || _graph[i, srcIndex] != 0)
+                while (_graphic2DList.Get(j).Text != _bestLabelDisposition.Get(i).Text)
+                    j++;
+                if (_graph[src, j] != 0 || _graph[j, src] != 0)
                 {
-                    energy += (int)(_arcMap[_graph[srcIndex, i]])
+                    energy += (int)(_arcMap[_graph[src, j]])
                               * ForceAttraction(pt, _bestLabelDisposition.Get(i).PointPosition);
                 }
             }
@@ -1275,6 +1284,8 @@ namespace Morphol
 
             // label's text
             g.DrawString(label.Text, font, Brushes.Black, labelRect.Location.X, labelRect.Location.Y);
+            radicalBrush.Dispose();
+            radicalPen.Dispose();
         }
 
         private void PaintTitle(Graphics g, string title)
@@ -1335,7 +1346,8 @@ namespace Morphol
             {
                 if (_selectedLabel != null)
                 {
-                    PaintLabel(Graphics.FromHwnd(graphPanel.Handle), _selectedLabel, _font, Color.LightYellow, Color.Black); // unselect label
+                    using (Graphics g = Graphics.FromHwnd(graphPanel.Handle))
+                        PaintLabel(g, _selectedLabel, _font, Color.LightYellow, Color.Black); // unselect label
                     _selectedLabel = null;
                 }
                 return;
@@ -1346,10 +1358,12 @@ namespace Morphol
                 {
                     if (_selectedLabel != null)
                     {
-                        PaintLabel(Graphics.FromHwnd(graphPanel.Handle), _selectedLabel, _font, Color.LightYellow, Color.Black); // unselect last label
+                        using (Graphics g = Graphics.FromHwnd(graphPanel.Handle))
+                            PaintLabel(g, _selectedLabel, _font, Color.LightYellow, Color.Black); // unselect last label
                     }
                     _selectedLabel = current;
-                    PaintLabel(Graphics.FromHwnd(graphPanel.Handle), current, _font, Color.Yellow, Color.Black); // select current label
+                    using (Graphics g = Graphics.FromHwnd(graphPanel.Handle))
+                        PaintLabel(g, current, _font, Color.Yellow, Color.Black); // select current label
                 }
             }
         }

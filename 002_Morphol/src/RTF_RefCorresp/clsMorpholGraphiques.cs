@@ -516,12 +516,18 @@ namespace Morphol
 			wordEditor.SetTextStyle("Morphol Block Text Centered");
 
 			this._labelListUpdate=true;
-			this.PaintPanel(System.Drawing.Graphics.FromHwnd(graphPanel.Handle),this._exportFont,0,0);
+			using(Graphics g=System.Drawing.Graphics.FromHwnd(graphPanel.Handle))
+			{
+				this.PaintPanel(g,this._exportFont,0,0);
+			}
 			if(GraphAdaptatorPlan.UseCut)
 			{
 				nbImage=this.AutoWndSize();
 				this._labelListUpdate=true;
-				this.PaintPanel(System.Drawing.Graphics.FromHwnd(graphPanel.Handle),this._exportFont,0,0);
+				using(Graphics g=System.Drawing.Graphics.FromHwnd(graphPanel.Handle))
+				{
+					this.PaintPanel(g,this._exportFont,0,0);
+				}
 			}
 			this._labelListUpdate=true;
 			Rectangle bound=new Rectangle(new Point(0,0),new Size(_backBufferImage.Width,_backBufferImage.Height));
@@ -633,12 +639,13 @@ namespace Morphol
 				nbImage+=this.SendToClipboard(wordEditor,ref g,ref metafile,src,new Rectangle(Spt,new Size(bound.Width,S2.Height)));
 				nbImage+=this.SendToClipboard(wordEditor,ref g,ref metafile,src,new Rectangle(Cpt,new Size(bound.Width,C2.Height)));
 			}
-			else if( (A2.Width <=size.Width && bound.Height <=size.Height) || (A2.Width <=size.Height && bound.Width <=size.Height))
+			else if( (A2.Width <=size.Width && bound.Height <=size.Height) || (A2.Width <=size.Height && bound.Height <=size.Width))
 			{
+				landscape=A2.Width >size.Width || bound.Height >size.Height;
 				nbImage+=this.SendToClipboard(wordEditor,ref g,ref metafile,src,new Rectangle(Spt,new Size(S2.Width,bound.Height)));
 				nbImage+=this.SendToClipboard(wordEditor,ref g,ref metafile,src,new Rectangle(Apt,new Size(A2.Width,bound.Height)));
 			}
-			else if( C2.Height <=size.Width && bound.Height <=size.Height)
+			else if( C2.Height <=size.Width && bound.Width <=size.Height)
 			{
 				landscape=true;
 				nbImage+=this.SendToClipboard(wordEditor,ref g,ref metafile,src,new Rectangle(Spt,new Size(bound.Width,S2.Height)));
@@ -657,6 +664,8 @@ namespace Morphol
 			{
 				wordEditor.SetImageSelectionLandscape(nbImage);
 			}
+			g.Dispose();
+			metafile.Dispose();
 		}
 
 		//export graph to Printer
@@ -1527,8 +1536,8 @@ namespace Morphol
 
 		private void comboBoxPercent_SelectionChangeCommitted(object sender, System.EventArgs e)
 		{
-			//get percent from the text
-			string percent=comboBoxPercent.Text.Substring(0,comboBoxPercent.Text.Length-1);
+			//get percent from the selected item (the text still holds the previous one)
+			string percent=((string) comboBoxPercent.SelectedItem).Replace("%","");
 			try
 			{
 				this._percent=int.Parse(percent)/100F;
@@ -1569,6 +1578,7 @@ namespace Morphol
 		{
 			// memorize key
 			_lastKey=e.KeyValue;
+			comboBoxPercent_TextChanged(sender,e);
 		}
 
 		private void FormGraphPlan_Paint(object sender, System.Windows.Forms.PaintEventArgs e)

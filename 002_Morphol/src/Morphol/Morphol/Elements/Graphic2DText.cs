@@ -125,6 +125,7 @@ namespace Morphol.Elements
             this._slide = elt._slide;
             this._backColor = elt._backColor;
             this._selectColor = elt._selectColor;
+            this._visible = elt._visible;
             this._angles = (ArrayList)elt._angles.Clone();
         }
 
@@ -160,6 +161,8 @@ namespace Morphol.Elements
         public void CalcGoodAngles(RectangleF bound)
         {
             _angle = 0;
+            _angleDegree = 0;
+            _angles.Clear();
             while (_angleDegree < 360)
             {
                 _needUpdate = true;
