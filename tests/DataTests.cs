@@ -28,7 +28,7 @@ namespace Morphol.Tests
         }
 
         // Data > Variables > Add, filled in and validated
-        static void AddVariable(Project project, string domain, string shortLabel, string longLabel)
+        internal static void AddVariable(Project project, string domain, string shortLabel, string longLabel)
         {
             DialogVariable dialog = new DialogVariable(project);
             ((ComboBox)Ui.Field(dialog, "comboBoxDomain")).Text = domain;

@@ -97,6 +97,17 @@ namespace Morphol.Tests
         }
 
         [Fact]
+        public void ScenarioListRowsFitTheHighestLabel()
+        {
+            // long labels: the second scenario's vehicle takes two lines, the first's (Electric) one
+            View("1 1 1 1 1", "2 1 1 1 1");
+            _project.HypothesisList.Get(_project.HypothesisList.GetByShortLabel("VEH2")).LongLabel = "Hydrogen fuel cells for trucks and buses";
+            ((GraphAdaptatorScenariosGDIList)_project.GraphAdaptatorGetByType(typeof(GraphAdaptatorScenariosGDIList))).RepresentationTypeHypothesis = RepresentationType.longRepresentation;
+            ArrayList rows = (ArrayList)Ui.Field(Launch<GraphAdaptatorScenariosGDIList>().FormGraph, "_lineHeightList");
+            Assert.Equal(2 * (int)rows[3], (int)rows[2]); // the vehicle row, the automation row below it
+        }
+
+        [Fact]
         public void ScenariosWithArrows()
         {
             FormGraph form = Launch<GraphAdaptatorScenariosGDI>().FormGraph;
@@ -116,6 +127,26 @@ namespace Morphol.Tests
 
             View("1 1 1 1 1", "1 1 1 1 2"); // redraws the open window
             Assert.Equal(new[] { 0, 1 }, arrows.Cast<int>());
+        }
+
+        [Fact]
+        public void ScenariosWithArrowsDrawTheVariablesAfterOneWithNoHypothesis()
+        {
+            // Regulation moves to a new domain after a variable with no hypothesis yet: the chart keeps its five rows
+            Label legend = (Label)Ui.Field(Launch<GraphAdaptatorScenariosGDI>().FormGraph, "label1");
+            int top = legend.Top;
+            DialogDomain domain = new DialogDomain(_project);
+            ((Control)Ui.Field(domain, "textBoxShortLabel")).Text = "SOC";
+            ((Control)Ui.Field(domain, "textBoxLongLabel")).Text = "Society";
+            Ui.Click(domain, "buttonOK");
+            DataTests.AddVariable(_project, "Society", "SHA", "Sharing");
+            DialogVariable regulation = new DialogVariable(_project, _project.VariableList[4]);
+            ((ComboBox)Ui.Field(regulation, "comboBoxDomain")).Text = "Society";
+            Ui.Click(regulation, "buttonOK");
+            Assert.Equal("SHA REG", string.Join(" ", _project.DomainList[3].VariableList.Cast<Variable>().Select(v => v.ShortLabel)));
+
+            Launch<GraphAdaptatorScenariosGDI>();
+            Assert.Equal(top, legend.Top);
         }
 
         [Fact]

@@ -157,7 +157,10 @@ namespace Morphol.FormGraphs
 			// then Set the clipboard info;
 			IntPtr r = panelDrawing.Handle;
 			if (!Win32.OpenClipboard(r))
+			{
+				mf.Dispose();
 				return;
+			}
 			Win32.EmptyClipboard();
 			
 			// mf is a GDI+ object...
@@ -183,7 +186,8 @@ namespace Morphol.FormGraphs
 
 			cleanUp();
 			calculatesCoord();
-			panelDrawing_Paint(Graphics.FromHwnd(panelDrawing.Handle));
+			using(Graphics g = Graphics.FromHwnd(panelDrawing.Handle))
+				panelDrawing_Paint(g);
 		
 		}
 		private void SendToClipboard(IntPtr data,int type)
@@ -333,7 +337,6 @@ namespace Morphol.FormGraphs
 			int i = rect.Height;
 			while(i < src.Height)
 			{
-				i += rect.Height;
 				// an exception might occured for newLineNo + size.Height > src.Height
 				if(size.Height > src.Height)
 				{
@@ -341,18 +344,19 @@ namespace Morphol.FormGraphs
 				}
 				else if((newStartLine=getRightHeight(startLine,i,size.Height))!=null)
 				{
-					startLine += (int)newStartLine.First;
+					startLine = (int)newStartLine.First;
 					rect.Height = (int)newStartLine.Second;
 				}
 				else 
 					// modulo value
-					rect.Height = src.Height - rect.Height;
+					rect.Height = src.Height - i;
 
 				gFirst.DrawImage(src,
 					new Rectangle(new Point(0,0),
 					new Size(src.Width,rect.Height)),
 					new Rectangle(new Point(0,i),
 					new Size(src.Width,rect.Height)),GraphicsUnit.Pixel);
+				i += rect.Height;
 				gFirst.Dispose();
 				
 				SendToClipboard(src2.GetHenhmetafile(),(int)Format.EmfData);
@@ -370,6 +374,7 @@ namespace Morphol.FormGraphs
 				
 			}// end loop
 			gFirst.Dispose();
+			src2.Dispose();
 			stolenGraph.ReleaseHdc(hdc);
 
 			stolenGraph.Dispose();
@@ -416,7 +421,10 @@ namespace Morphol.FormGraphs
 			Graphics stolenGraph = Graphics.FromHwnd(panelDrawing.Handle);  //we need it in order to get the same resolution
 			stolenGraph.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 			stolenGraph.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-			Size szText = stolenGraph.MeasureString(_GDICaption,new Font(_adaptatorScenariosGDI.FontText.FontFamily,_adaptatorScenariosGDI.FontText.Size + 2,FontStyle.Bold)).ToSize();
+			Size szText;
+			using(Font font = new Font(_adaptatorScenariosGDI.FontText.FontFamily,_adaptatorScenariosGDI.FontText.Size + 2,FontStyle.Bold))
+				szText = stolenGraph.MeasureString(_GDICaption,font).ToSize();
+			stolenGraph.Dispose();
 			_GDICaptionHeight = szText.Height;
 			_GDICaptionWidth = szText.Width;
 
@@ -636,6 +644,7 @@ namespace Morphol.FormGraphs
 				numLine++;
 
 			}
+			stolenGraph.Dispose();
 		}
 		// compute width for each column
 		private void fillColumnWidthList()
@@ -664,6 +673,7 @@ namespace Morphol.FormGraphs
 				w = w > wt ? w : wt;
 				i++;
 			}
+			stolenGraph.Dispose();
 			return w;
 		}
 		private int calcMaxWidthVariableColumn()
@@ -684,6 +694,7 @@ namespace Morphol.FormGraphs
 				w = w > wt ? w : wt;
 				i++;
 			}
+			stolenGraph.Dispose();
 			return w;
 		}
 		private void fillHypColumns()
@@ -713,6 +724,7 @@ namespace Morphol.FormGraphs
 			// add a margin
 			for(int i = 0; i< this._columnWidthList.Count;i++)
 				this._columnWidthList[i] = (int)this._columnWidthList[i]  + 1; 
+			stolenGraph.Dispose();
 		}
 
 
@@ -746,7 +758,7 @@ namespace Morphol.FormGraphs
 					currBrush = this._brushFillBGColor1;
 				else
 					currBrush = this._brushFillBGColor2;
-				if((bool)(this._lineHeightList[i_line+2] as Pair).Second == false)
+				if(d.VariableList.Count == 0)
 				{
 					i_line++;
 					c_domain++;
@@ -801,7 +813,7 @@ namespace Morphol.FormGraphs
 				else
 					currBrush = this._brushFillBGColor2;
 				c_domain++;
-				if((bool)(this._lineHeightList[i_line+2] as Pair).Second == false)
+				if(d.VariableList.Count == 0)
 				{
 					i_line++;
 					continue;
@@ -828,7 +840,8 @@ namespace Morphol.FormGraphs
 		}
 		private void drawGDICaption(Graphics g)
 		{
-			g.DrawString(this._GDICaption,new Font(_adaptatorScenariosGDI.FontText.FontFamily,_adaptatorScenariosGDI.FontText.Size + 2,FontStyle.Bold),Brushes.Black,
+			using(Font font = new Font(_adaptatorScenariosGDI.FontText.FontFamily,_adaptatorScenariosGDI.FontText.Size + 2,FontStyle.Bold))
+				g.DrawString(this._GDICaption,font,Brushes.Black,
 					new RectangleF(this._coordXWorkingArea,this._coordYWorkingArea,this._widthWorkingArea,this._GDICaptionHeight),this._strFormatCenter); // no shadow
 		}
 		private int getMaxNbHypothesisPerVariable()
@@ -890,7 +903,7 @@ namespace Morphol.FormGraphs
 
 			foreach(Domain d in this._domainList)
 			{
-				if((bool)(this._lineHeightList[i_line+2] as Pair).Second == false)
+				if(d.VariableList.Count == 0)
 				{
 					i_line++;
 					continue;
@@ -938,8 +951,9 @@ namespace Morphol.FormGraphs
 			StringFormat strFormatCenter = new StringFormat();  // useful stuf to draw string
 			strFormatCenter.Alignment = StringAlignment.Far;
 			strFormatCenter.FormatFlags = StringFormatFlags.DirectionVertical;
-			g.DrawString("© WELVETEC-QUANENIX-MORPHOL",new Font("Arial Unicode Ms",6),Brushes.Black,
-				this._coordXWorkingArea + this._widthWorkingArea,this._coordYWorkingArea + this._heightWorkingArea,strFormatCenter);
+			using(Font font = new Font("Arial Unicode Ms",6))
+				g.DrawString("© WELVETEC-QUANENIX-MORPHOL",font,Brushes.Black,
+					this._coordXWorkingArea + this._widthWorkingArea,this._coordYWorkingArea + this._heightWorkingArea,strFormatCenter);
 		}
 
 		private int getPosHypScenar(Hypothesis hypToMatch)
@@ -1114,6 +1128,8 @@ namespace Morphol.FormGraphs
 				
 				l++;
 			}
+			foreach(Pen pen in penList)
+				pen.Dispose();
 
 		}
 		
@@ -1500,6 +1516,7 @@ namespace Morphol.FormGraphs
 			drawVariableCells(stolenGraph);
 			drawAllScenariosPath(stolenGraph);
 			drawHypothesisCells(stolenGraph);
+			stolenGraph.Dispose();
 		}
 
 		#region Toolbar Functions

@@ -354,14 +354,15 @@ namespace Morphol.FormGraphs
 			Graphics g2 = Graphics.FromHwnd(panelDrawing.Handle); 
 			g2.Clear(Color.White);
 			// On modifie la qualité de l'image
-			Graphics.FromHwnd(panelDrawing.Handle).InterpolationMode = InterpolationMode.HighQualityBicubic;
-			Graphics.FromHwnd(panelDrawing.Handle).SmoothingMode = SmoothingMode.AntiAlias;
+			g2.InterpolationMode = InterpolationMode.HighQualityBicubic;
+			g2.SmoothingMode = SmoothingMode.AntiAlias;
 
 			// On recalcule les tailles des offset des cellules
-			sizeCalc(Graphics.FromHwnd(panelDrawing.Handle));
+			sizeCalc(g2);
 
 			// On redessine
-			panelDrawing_Paint(Graphics.FromHwnd(panelDrawing.Handle));
+			panelDrawing_Paint(g2);
+			g2.Dispose();
 
 			InterfaceHelp.DynamicHelp(this, XmlLabelHandler.GetMsg("Morphol.Menu.Results.ScenarioArray"));
 		}
@@ -721,7 +722,9 @@ namespace Morphol.FormGraphs
 		{
 			StringFormat stringformat = new StringFormat();
 			stringformat.Alignment = StringAlignment.Center;
-			Size sizeCaption = Graphics.FromHwnd(panelDrawing.Handle).MeasureString(_adaptatorScenariosGDIArray.GDICaptionText, _adaptatorScenariosGDIArray.GDICaptionFont, _widthArray, stringformat).ToSize();
+			Graphics g = Graphics.FromHwnd(panelDrawing.Handle);
+			Size sizeCaption = g.MeasureString(_adaptatorScenariosGDIArray.GDICaptionText, _adaptatorScenariosGDIArray.GDICaptionFont, _widthArray, stringformat).ToSize();
+			g.Dispose();
 
 			// calcul de la position max horizontale du dessin, c'est l'origine horizontale de notre dessin cqfd
 			_locationMaxX = coordX;
@@ -809,6 +812,7 @@ namespace Morphol.FormGraphs
 			// on positionne la cellule drawing comme faisant la taille de la boîte ci dessus
 			_locationMaxX = sizeItem.Width+4;
 			_locationMaxY = sizeItem.Height+4;
+			g.Dispose();
 		}
 
 		/// <summary>
@@ -898,6 +902,7 @@ namespace Morphol.FormGraphs
 			
 			Pen pen = new Pen(Color.Black, 2);
 			g.DrawRectangle(pen,new Rectangle(coordX, coordY, width, height));
+			pen.Dispose();
 			// Dans le cas ou le label n'existe pas on passe le label sans le print (par securité)
 			if (label == null || label == "")
 				return;
@@ -956,12 +961,14 @@ namespace Morphol.FormGraphs
 		{
 			StringFormat stringformat = new StringFormat();
 			stringformat.Alignment = StringAlignment.Center;
-			Size sizeCaption = Graphics.FromHwnd(this.panelDrawing.Handle).MeasureString(this._adaptatorScenariosGDIArray.GDICaptionText, this._adaptatorScenariosGDIArray.GDICaptionFont, this._widthArray, stringformat).ToSize();
+			Graphics g = Graphics.FromHwnd(this.panelDrawing.Handle);
+			Size sizeCaption = g.MeasureString(this._adaptatorScenariosGDIArray.GDICaptionText, this._adaptatorScenariosGDIArray.GDICaptionFont, this._widthArray, stringformat).ToSize();
 			
 			stringformat.Alignment = StringAlignment.Far;			
 			stringformat.FormatFlags = StringFormatFlags.DirectionVertical;
 
-			Graphics.FromHwnd(this.panelDrawing.Handle).DrawString(_adaptatorScenariosGDIArray.GDICopyrightText, _adaptatorScenariosGDIArray.GDICopyrightFont , Brushes.Black, this._widthArray + 20 + 10, this._heightArray + 20 + 10 + sizeCaption.Height, stringformat);
+			g.DrawString(_adaptatorScenariosGDIArray.GDICopyrightText, _adaptatorScenariosGDIArray.GDICopyrightFont , Brushes.Black, this._widthArray + 20 + 10, this._heightArray + 20 + 10 + sizeCaption.Height, stringformat);
+			g.Dispose();
 		}
 		
 		/// <summary>
@@ -1121,6 +1128,7 @@ namespace Morphol.FormGraphs
 		/// <param name="indexDomain">Index de domaine visé . Permet de choisir alors quelle couleur doit avoir le domaine en question.</param>
 		private void SetDomainBrush(int indexDomain)
 		{
+			this._brushFillBGColorDomain.Dispose();
 			if (indexDomain % 2 == 0)
 				this._brushFillBGColorDomain = new System.Drawing.SolidBrush(Color.LightYellow);
 			else
@@ -1133,6 +1141,7 @@ namespace Morphol.FormGraphs
 		/// <param name="indexDomain"></param>
 		private void SetVariableBrush(int indexDomain)
 		{
+			this._brushFillBGColorVariable.Dispose();
 			if (indexDomain % 2 == 0)
 				this._brushFillBGColorVariable = new System.Drawing.SolidBrush(Color.LightYellow);
 			else
@@ -1798,7 +1807,8 @@ namespace Morphol.FormGraphs
 			// Ajout de copyright en vertical dessous le cadre général
 			stringformat2.Alignment = StringAlignment.Far;
 			stringformat2.FormatFlags = StringFormatFlags.DirectionVertical;
-			g.DrawString("© EXAMPLE-LAB-MORPHOL", new Font("Arial Unicode Ms", 6), Brushes.Black, this._widthArray + 20 + 10, this._heightArray + 20 + 10 + sizeCaption.Height, stringformat2);
+			using (Font font = new Font("Arial Unicode Ms", 6))
+				g.DrawString("© EXAMPLE-LAB-MORPHOL", font, Brushes.Black, this._widthArray + 20 + 10, this._heightArray + 20 + 10 + sizeCaption.Height, stringformat2);
 
 			setLocationMaxValues(refX, refY);
 		}
@@ -1833,7 +1843,10 @@ namespace Morphol.FormGraphs
 			IntPtr hClipmemory = this.panelDrawing.Handle;			
 		
 			if(!Win32.OpenClipboard(hClipmemory))
+			{
+				m.Dispose();
 				return;
+			}
 
 			Win32.EmptyClipboard();
 
@@ -1953,6 +1966,7 @@ namespace Morphol.FormGraphs
 			}
 
 			g2.Dispose();
+			m.Dispose();
 
 
 			g.ReleaseHdc(dc);
@@ -1970,7 +1984,9 @@ namespace Morphol.FormGraphs
 		{
 			StringFormat stringformat = new StringFormat();
 			stringformat.Alignment = StringAlignment.Center;
-			Size sizeCaption = Graphics.FromHwnd(panelDrawing.Handle).MeasureString(_GDITitle, _adaptatorScenariosGDIArray.GDICaptionFont, _widthArray, stringformat).ToSize();
+			Graphics gWindow = Graphics.FromHwnd(panelDrawing.Handle);
+			Size sizeCaption = gWindow.MeasureString(_GDITitle, _adaptatorScenariosGDIArray.GDICaptionFont, _widthArray, stringformat).ToSize();
+			gWindow.Dispose();
 
 			// On determine une image temporaire de la taille du client pour dessiner
 			Bitmap dst = new Bitmap(this._locationMaxX, this._locationMaxY, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
@@ -2077,6 +2093,7 @@ namespace Morphol.FormGraphs
 			if (_domainList.Count == 0)
             {
                 noItems_Paint();
+                brush2.Dispose();
                 return;
             }
 			// On associe les dimensions des rectangles associées a chaque champs du GDI+ (X * Y). Cette méthode a pour but de calculer les tailles des colonnes X par colonne puis les tailles des lignes Y par ligne.
@@ -2136,6 +2153,7 @@ namespace Morphol.FormGraphs
 			this.drawCopyright();
 
 			this.setAutoScroll(refX, refY);
+			brush2.Dispose();
 		}
 
 		/// <summary>

@@ -157,7 +157,8 @@ namespace Morphol.FormGraphs
 			_lineHeightList.Clear();
 			_columnWidthList.Clear();
 			calculateCoord(true, true);
-			panelDrawing_Paint(Graphics.FromHwnd(panelDrawing.Handle));
+			panelDrawing_Paint(g);
+			g.Dispose();
 
 			InterfaceHelp.DynamicHelp(this, XmlLabelHandler.GetMsg("Morphol.Menu.Results.ScenarioList"));
 		}
@@ -196,7 +197,10 @@ namespace Morphol.FormGraphs
 			System.Windows.Forms.Clipboard.SetDataObject(new object());
 			IntPtr hwnd	= panelDrawing.Handle;
 			if(!Win32.OpenClipboard(hwnd))
+			{
+				metafile.Dispose();
 				return;
+			}
 			Win32.EmptyClipboard();                                
 			IntPtr hEMetafile	= metafile.GetHenhmetafile();
 			Win32.SetClipboardData(14, hEMetafile);
@@ -229,6 +233,7 @@ namespace Morphol.FormGraphs
 			Graphics graph = Graphics.FromHwnd(panelDrawing.Handle);
 
 			int					captionHeight = graph.MeasureString(_adaptatorScenariosGDIList.GDICaptionText, _adaptatorScenariosGDIList.GDICaptionFont, COLUMN_MAX_WIDTH_PIXEL, stringFormat).ToSize().Height;
+			graph.Dispose();
 			Bitmap				bmp				= new Bitmap(_locationMaxX, _locationMaxY, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
 			Graphics	g	= Graphics.FromImage(bmp);
@@ -364,7 +369,7 @@ namespace Morphol.FormGraphs
 			Graphics dst		= Graphics.FromHwnd(panelDrawing.Handle); 
 			StringFormat		stringFormat	= new StringFormat();
 			stringFormat.Alignment				= StringAlignment.Center;
-			int					captionHeight	= Graphics.FromHwnd(panelDrawing.Handle).MeasureString(_adaptatorScenariosGDIList.GDICaptionText, _adaptatorScenariosGDIList.GDICaptionFont, COLUMN_MAX_WIDTH_PIXEL, stringFormat).ToSize().Height;
+			int					captionHeight	= dst.MeasureString(_adaptatorScenariosGDIList.GDICaptionText, _adaptatorScenariosGDIList.GDICaptionFont, COLUMN_MAX_WIDTH_PIXEL, stringFormat).ToSize().Height;
 
 			Rectangle			srcRect			= new Rectangle(_workingAreaCoordX, _workingAreaCoordY, _workingAreaWidth, _workingAreaHeight);
 			Rectangle			dstRect			= new Rectangle(0, 0, 0, src.Height);
@@ -438,6 +443,7 @@ namespace Morphol.FormGraphs
 			}
 
 			g.Dispose();
+			metafile.Dispose();
 
 			dst.ReleaseHdc(thdc);
 			dst.Dispose();
@@ -469,6 +475,7 @@ namespace Morphol.FormGraphs
 				_workingAreaCoordY,
 				_workingAreaWidth,
 				_workingAreaHeight);
+			g.Dispose();
 		}
 		private void drawWorkingArea(Graphics g)
 		{
@@ -488,6 +495,7 @@ namespace Morphol.FormGraphs
 			stringFormat.FormatFlags			= StringFormatFlags.DirectionVertical;
 
 			g.DrawString(_adaptatorScenariosGDIList.GDICopyrightText, _adaptatorScenariosGDIList.GDICopyrightFont, Brushes.Black, _workingAreaWidth+_workingAreaCoordX, _workingAreaHeight+_workingAreaCoordY, stringFormat);
+			g.Dispose();
 			
 		}
 		private void drawCopyright(Graphics g)
@@ -521,6 +529,7 @@ namespace Morphol.FormGraphs
 				captionHeight), 
 
 				stringFormat);
+			g.Dispose();
 		}
 		private void drawCaption(Graphics g)
 		{
@@ -621,6 +630,7 @@ namespace Morphol.FormGraphs
 			}
 			if (_columnWidthList.Count != 0)
 				g.DrawRectangle(Pens.Black, _dataAreaCoordX, _dataAreaCoordY, (int)_columnWidthList[0], (int)_lineHeightList[0]);
+			g.Dispose();
 		}
 		private void drawScenariosLists(Graphics g)
 		{
@@ -755,10 +765,10 @@ namespace Morphol.FormGraphs
 
 					if (_lineHeightList.Count < (hypothesisList.Count+2))
 						_lineHeightList.Add(size.Height);
-					else if (lineIndex != 0 && lineIndex != 1)
-						_lineHeightList[lineIndex]	= ((int)_lineHeightList[lineIndex] < size.Height) 
+					else
+						_lineHeightList[lineIndex+2]	= ((int)_lineHeightList[lineIndex+2] < size.Height) 
 							? size.Height 
-							: (int)_lineHeightList[lineIndex];
+							: (int)_lineHeightList[lineIndex+2];
 
 					lineIndex++;
 				}
@@ -774,6 +784,7 @@ namespace Morphol.FormGraphs
 			if (_lineHeightList.Count > (_project.VariableList.Count+2)) 
 				System.Windows.Forms.MessageBox.Show(XmlLabelHandler.GetMsg("Error"), XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error); 
 
+			g.Dispose();
 			updateCoord();
 		}
 
@@ -796,6 +807,7 @@ namespace Morphol.FormGraphs
 
 			_locationMaxX		= _workingAreaCoordX + _workingAreaWidth + NB_SCENARIOS;
 			_locationMaxY		= _workingAreaCoordY + _workingAreaHeight + 20;
+			g.Dispose();
 		}
 
 		private int getDataAreaWidth()
