@@ -33,6 +33,7 @@ namespace Morphol
             // Check matrix is square
             if( size != symmetricMatrix.Width) {
                 
+                MessageBox.Show("La matrice n'est pas une matrice carrée");
                 throw new ArgumentException("La matrice n'est pas une matrice carrée");
             }
 
