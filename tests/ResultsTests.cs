@@ -113,12 +113,16 @@ namespace Morphol.Tests
         [Fact]
         public void ScenarioListRowsFitTheHighestLabel()
         {
-            // long labels: the second scenario's vehicle takes two lines, the first's (Electric) one
+            // long labels: the second scenario's vehicle takes several lines, the first's (Electric) one
             View("1 1 1 1 1", "2 1 1 1 1");
             _project.HypothesisList.Get(_project.HypothesisList.GetByShortLabel("VEH2")).LongLabel = "Hydrogen fuel cells for trucks and buses";
-            ((GraphAdaptatorScenariosGDIList)_project.GraphAdaptatorGetByType(typeof(GraphAdaptatorScenariosGDIList))).RepresentationTypeHypothesis = RepresentationType.longRepresentation;
-            ArrayList rows = (ArrayList)Ui.Field(Launch<GraphAdaptatorScenariosGDIList>().FormGraph, "_lineHeightList");
-            Assert.Equal(2 * (int)rows[3], (int)rows[2]); // the vehicle row, the automation row below it
+            GraphAdaptatorScenariosGDIList list = (GraphAdaptatorScenariosGDIList)_project.GraphAdaptatorGetByType(typeof(GraphAdaptatorScenariosGDIList));
+            list.RepresentationTypeHypothesis = RepresentationType.longRepresentation;
+            FormGraph form = Launch<GraphAdaptatorScenariosGDIList>().FormGraph;
+            ArrayList rows = (ArrayList)Ui.Field(form, "_lineHeightList");
+            // the vehicle row is as high as the window measures that label in a column (100 pixels wide), whatever the fonts
+            using (Graphics g = ((Control)Ui.Field(form, "panelDrawing")).CreateGraphics())
+                Assert.Equal(g.MeasureString("Hydrogen fuel cells for trucks and buses", list.GDIFont, 100).ToSize().Height, (int)rows[2]);
         }
 
         [Fact]
