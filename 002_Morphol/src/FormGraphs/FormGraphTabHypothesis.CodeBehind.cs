@@ -1540,7 +1540,8 @@ namespace Morphol.FormGraphs {
             try {
                 ValidateData();
                 UpdateData();
-            } catch (Exception) {
+            } catch (Exception ex) {
+                MessageBox.Show(ex.Message);
             }
         }
 
