@@ -1556,7 +1556,7 @@ namespace Morphol
 			if(_lastKey==13)
 			{
 				string percent=(string) comboBoxPercent.Text.Clone();
-				if(percent[percent.Length-1]=='%')
+				if(percent.EndsWith("%"))
 				{
 					percent=percent.Substring(0,percent.Length-1);
 				}
