@@ -558,6 +558,7 @@ namespace Morphol
 
 			this.SendToClipboard(metafile.GetHenhmetafile(),14);
 			wordEditor.Paste();
+			metafile.Dispose();
 			g=Graphics.FromHwnd(this.panelContainer.Handle);
 			IntPtr ptr=g.GetHdc();
 			metafile=new Metafile(ptr,EmfType.EmfOnly);
