@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Office.Interop.Excel (Excel cannot run on this platform).
-// Only the members that 001_part/src/Documenteditor.cs calls. Cells are held in memory;
+// Only the members that 001_part/src/ExcelDocumentEditor.cs calls. Cells are held in memory;
 // SaveAs writes them to the named file as tab-separated text and Open reads that back;
 // a workbook made visible is written to a file in the temp folder whose path goes to standard output.
 using System;

@@ -34,15 +34,15 @@ namespace ExcelDocumentEditor
         {
             int leftX = -1;
             int leftY = -1;
-            int rightX = -1;
             int rightY = -1;
-            int capacity = 128;
+            int rightX = -1;
+            int sheetColumnsCapacity = 128;
             int sheetRowsCapacity = 128;
             int startWidthCapacity = 0;
             int startHeightCapacity = 0;
             while (leftX == -1 && startHeightCapacity < sheetRowsCapacity)
             {
-                for (int i = 0, j = startHeightCapacity; i < capacity && j < sheetRowsCapacity && leftX == -1; i++, j++)   //go diagonaly from left Y
+                for (int i = 0, j = startHeightCapacity; i < sheetColumnsCapacity && j < sheetRowsCapacity && leftX == -1; i++, j++)   //go diagonaly from left Y
                     if (((Range) this[i, j]).Value != null)
                     {
                         leftX = i;
@@ -50,9 +50,9 @@ namespace ExcelDocumentEditor
                     }
                 ++startHeightCapacity;
             }
-            while (leftX == -1 && startWidthCapacity < capacity)
+            while (leftX == -1 && startWidthCapacity < sheetColumnsCapacity)
             {
-                for (int i = startWidthCapacity, j = 0; i < capacity && j < sheetRowsCapacity && leftX == -1; i++, j++)   //go diagonaly from left X
+                for (int i = startWidthCapacity, j = 0; i < sheetColumnsCapacity && j < sheetRowsCapacity && leftX == -1; i++, j++)   //go diagonaly from left X
                     if (((Range) this[i, j]).Value != null)
                     {
                         leftX = i;
@@ -70,17 +70,17 @@ namespace ExcelDocumentEditor
                 leftY = 0;
             if (leftX == -1)
                 leftX = 0;
-            for (int i = leftY; i < Math.Min(leftY + sheetRowsCapacity, sheetRowsCapacity) && rightX == -1; i++)
+            for (int i = leftY; i < Math.Min(leftY + sheetRowsCapacity, sheetRowsCapacity) && rightY == -1; i++)
                 if (((Range) this[leftX, i]).Value == null)
-                    rightX = i;
-            for (int i = leftX; i < Math.Min(leftX + capacity, capacity) && rightY == -1; i++)
-                if (((Range) this[i, leftY]).Value == null)
                     rightY = i;
-            if (rightY == -1)
-                rightY = 1;
+            for (int i = leftX; i < Math.Min(leftX + sheetColumnsCapacity, sheetColumnsCapacity) && rightX == -1; i++)
+                if (((Range) this[i, leftY]).Value == null)
+                    rightX = i;
             if (rightX == -1)
                 rightX = 1;
-            return new System.Drawing.Rectangle(leftX, leftY, rightY - leftX - 1, rightX - leftY - 1);
+            if (rightY == -1)
+                rightY = 1;
+            return new System.Drawing.Rectangle(leftX, leftY, rightX - leftX - 1, rightY - leftY - 1);
         }
         public void Open(bool visible, string filename)
         {
@@ -125,7 +125,7 @@ namespace ExcelDocumentEditor
         public void ExportToExcel(object[,] table, int whereX, int whereY)
         {
             Microsoft.Office.Interop.Excel.Worksheet sheet = (Microsoft.Office.Interop.Excel.Worksheet) _excelApp.Sheets[1];
-            Microsoft.Office.Interop.Excel.Range range = (Microsoft.Office.Interop.Excel.Range) sheet.Range[GetExcelCell(whereX,whereY), GetExcelCell(table.GetLength(1) + whereX - 1, table.GetLength(0) + whereY - 1)];
+            Microsoft.Office.Interop.Excel.Range range = sheet.Range[GetExcelCell(whereX,whereY), GetExcelCell(table.GetLength(1) + whereX - 1, table.GetLength(0) + whereY - 1)];
             range.Value2 = table;
             range.Borders[XlBordersIndex.xlEdgeTop].Weight = XlBorderWeight.xlMedium;
             range.Borders[XlBordersIndex.xlEdgeBottom].Weight = XlBorderWeight.xlMedium;
@@ -191,7 +191,7 @@ namespace ExcelDocumentEditor
         public Range GetSheetCells()
         {
             Microsoft.Office.Interop.Excel.Worksheet sheet = (Microsoft.Office.Interop.Excel.Worksheet)_excelApp.Sheets[1];
-            return (Microsoft.Office.Interop.Excel.Range)sheet.Cells;
+            return sheet.Cells;
         }
         public static string IntToExcelColumn(int n)
         {
@@ -228,13 +228,12 @@ namespace ExcelDocumentEditor
             get
             {
                 Microsoft.Office.Interop.Excel.Worksheet sheet = (Microsoft.Office.Interop.Excel.Worksheet)_excelApp.Sheets[1];
-                object obj = sheet.Cells[(j + 1), (i + 1)];
-                return obj;
+                return sheet.Cells[(j + 1), (i + 1)];
             }
             set
             {
                 Microsoft.Office.Interop.Excel.Worksheet sheet = (Microsoft.Office.Interop.Excel.Worksheet)_excelApp.Sheets[1];
-                sheet.Cells[(j+1), (i+1)] = (object)value;
+                sheet.Cells[(j+1), (i+1)] = value;
             }
         }
         public string Filename
@@ -255,7 +254,7 @@ namespace ExcelDocumentEditor
             float tempValue;
             for (int i = firstX; i < lastX; i++)
             {
-                tempValue = Convert.ToSingle(Convert.ToSingle(((Microsoft.Office.Interop.Excel.Range)this[i, 0]).EntireColumn.ColumnWidth));
+                tempValue = Convert.ToSingle(((Microsoft.Office.Interop.Excel.Range)this[i, 0]).EntireColumn.ColumnWidth);
 
                 if (tempValue > maxValue)
                     maxValue = tempValue;
