@@ -1,5 +1,5 @@
 /* Stand-in for Windows' user32.dll clipboard calls (user32.dll does not exist on this platform).
- * Only the calls System.Win32 (002_Morphol/src/Morphol/Morphol/WinClipboard.cs) makes: OpenClipboard,
+ * Only the calls System.Win32 (002_Morphol/src/Win32.cs) makes: OpenClipboard,
  * EmptyClipboard, SetClipboardData, CloseClipboard; GetClipboardData reads back what was set.
  * The clipboard holds one format and its handle, in this process only; the handle is kept, never read.
  * Each call succeeds or fails as Win32's does: the clipboard must be open to use it, and another window
