@@ -108,7 +108,7 @@ namespace Morphol
 					MessageBox.Show(XmlLabelHandler.GetMsg("DialogVariable.DomainError"), XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return false;
 				}
-				dom = (Domain)_project.DomainList.Get(_project.DomainList[comboBoxDomains.Text]);
+				dom = _project.DomainList.Get(_project.DomainList[comboBoxDomains.Text]);
 				if (dom.VariableList.Count >= 12)
 				{
 					MessageBox.Show(XmlLabelHandler.GetMsg("Error.CreateVar"), XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -204,9 +204,7 @@ namespace Morphol
 
 		private void comboBoxDomains_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			Domain dom;
-			dom = (Domain)_project.DomainList.Get(comboBoxDomains.SelectedIndex);
-			numericUpDown.Maximum = 12 - dom.VariableList.Count;
+			numericUpDown.Maximum = 12 - _project.DomainList.Get(comboBoxDomains.SelectedIndex).VariableList.Count;
 			buttonApply.Enabled = true;
 		}
 

@@ -41,9 +41,7 @@ namespace Morphol
 			
 			// Calcul des valeurs et vecteurs propres, et ainsi récupération des valeurs propres maximum
 			SymmetricMatrixSVD svd = new SymmetricMatrixSVD (matrixB);
-			double[,] eigenVectors = svd.Eigenvectors;
-			double[] eigenValues = svd.Eigenvalues;
-			_eigenValues = CreateVector (eigenValues);
+			_eigenValues = CreateVector (svd.Eigenvalues);
 
 			// Génération de la matrice de passage (vecteurs propres)
 			MatrixDefault passageMatrix = GetPassageMatrix (svd);
@@ -67,9 +65,7 @@ namespace Morphol
 			MatrixDefault reducePassageMatrix = GetReducePassageMatrix (passageMatrix , pos1EigenValues , pos2EigenValues);
 			
 			// Récupération de la matrice x
-			MatrixDefault X = GetX (reducedMatrixDiag , reducePassageMatrix);
-
-			return X;		
+			return GetX (reducedMatrixDiag , reducePassageMatrix);
 		}
 
 		private VectorDefault CreateVector (double[] eigenValues)

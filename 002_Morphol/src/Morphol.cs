@@ -630,7 +630,6 @@ namespace Morphol
 		/// <param name="e"></param>
 		private void toolBar_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e) 
 		{
-			ToolBarButton toolBarButton = e.Button;
 			string s = e.Button.Tag.ToString();
 			s = s.Substring(13);
 
@@ -2122,7 +2121,7 @@ namespace Morphol
 		private void menuItemVariableAutoCreate_Click(object sender, System.EventArgs e)
 		{
 			DialogAutoCreate diagAutoCreate = new DialogAutoCreate(_project,
-				(ElementList) _project.VariableList,
+				_project.VariableList,
 				typeof(global::Morphol.Elements.Variable),
 				XmlLabelHandler.GetMsg("Variable"),
 				XmlLabelHandler.GetMsg("VarAbbreviation"),
@@ -2170,7 +2169,7 @@ namespace Morphol
 		private void menuItemDomainAutoCreate_Click(object sender, System.EventArgs e)
 		{
 			DialogAutoCreate diagAutoCreate = new DialogAutoCreate(_project,
-				(ElementList) _project.DomainList,
+				_project.DomainList,
 				typeof(global::Morphol.Elements.Domain),
 				XmlLabelHandler.GetMsg("Domain"),
 				XmlLabelHandler.GetMsg("DomAbbreviation"),

@@ -173,12 +173,10 @@ namespace Morphol
         private ScenarioList BuildFullScenarios(ScenarioList sList, Scenario preference)
         {
             ScenarioList fullScenarioList = new ScenarioList();
-            Scenario s;
 
             for(int i = 0; i < sList.Count ; i++)
             {
-                s = new Scenario(CreateHypothesisList(sList[i].HypothesisList, preference));
-                fullScenarioList.Add(s);
+                fullScenarioList.Add(new Scenario(CreateHypothesisList(sList[i].HypothesisList, preference)));
             }
 
             return fullScenarioList;
@@ -211,9 +209,8 @@ namespace Morphol
 
         public void BuildScenarios()
         {
-            int _nbScenarioBuilded = 0;
+            int indexVar = 0;
             int _nbBlocScenario = 0;
-            int _totalNbScenario;
             int _nbScenario;
             int _nbScenarioExcluded = 0;
             int _nbScenarioPreference = 0;
@@ -258,12 +255,9 @@ namespace Morphol
                 return;
             }
 
-            int nbScenario = Convert.ToInt32(_totalScenarios);
-            _totalNbScenario = Math.Min(nbScenario, 5000);
-            _nbScenario = _totalNbScenario;
+            _nbScenario = Math.Min(_totalScenarios, 5000);
             int[] indexVarList = new int[_variableList.Count];
             
-            Scenario scenario;
             HypothesisList hypList;
 
             if (_variableList.Count == 0 || _hypothesisList.Count == 0 )
@@ -277,21 +271,20 @@ namespace Morphol
                 else
                     indexVarList = GetIndexVarList(indexVarList);
 
-                _nbScenarioBuilded = 0;
+                indexVar = 0;
                 hypList = new HypothesisList();
                 
                 foreach (Variable var in _variableList)
                 {
-                    hypList.Add(var.HypothesisList[indexVarList[_nbScenarioBuilded]]);
-                    _nbScenarioBuilded++;
+                    hypList.Add(var.HypothesisList[indexVarList[indexVar]]);
+                    indexVar++;
                 }
 
                 
                 
                 if (!ContainsExclusion(hypList) && !ContainsPreference(hypList) && !ContainsKept(hypList))
                 {
-                    scenario = new Scenario(hypList);
-                    _scenarioList.Add(scenario);
+                    _scenarioList.Add(new Scenario(hypList));
                 }
 
                 _nbBlocScenario = _scenarioList.Count;
@@ -314,17 +307,15 @@ namespace Morphol
 
         public ScenarioList BuildScenarios(VariableList variableList)
         {
-            int _nbScenarioBuilded = 0;
+            int indexVar = 0;
             int _nbBlocScenario = 0;
-            int _totalNbScenario;
             int _nbScenario;
             Scenario _scenario;
             
             ScenarioList scenarioList = new ScenarioList();
             
             int nbScenario = GetTotalScenarios(variableList);
-            _totalNbScenario = Math.Min(nbScenario, 5000);
-            _nbScenario = _totalNbScenario;
+            _nbScenario = Math.Min(nbScenario, 5000);
             int[] indexVarList = new int[variableList.Count];
             
             HypothesisList _hypList;
@@ -346,14 +337,14 @@ namespace Morphol
                 else
                     indexVarList = GetIndexVarList(indexVarList, variableList);
 
-                _nbScenarioBuilded = 0;
+                indexVar = 0;
 
                 _hypList = new HypothesisList();
 
                 foreach (Variable var in variableList)
                 {
-                    _hypList.Add(var.HypothesisList[indexVarList[_nbScenarioBuilded]]);
-                    _nbScenarioBuilded++;
+                    _hypList.Add(var.HypothesisList[indexVarList[indexVar]]);
+                    indexVar++;
 
                 }
                 _scenario = new Scenario(_hypList);
@@ -489,15 +480,15 @@ namespace Morphol
             return document;
         }
 
-        public ScenarioList GetGeptList()
+        public ScenarioList GetKeptList()
         {
-            ScenarioList geptList = new ScenarioList();
+            ScenarioList keptList = new ScenarioList();
             foreach(Scenario s in _viewScenarioList)
             {
                 if (s.IsKept)
-                    geptList.Add(s);
+                    keptList.Add(s);
             }
-            return geptList;
+            return keptList;
         }
 
         // property
@@ -505,7 +496,7 @@ namespace Morphol
         {
             GraphAdaptatorListAdvanced adaptatorAdvanced = (GraphAdaptatorListAdvanced) adaptator;
             DialogChooseItems dialog = new DialogChooseItems(adaptatorAdvanced.VisibleColumns, adaptatorAdvanced.ColumnList, new DialogChooseItems.Property(PropertyFontSelection), adaptatorAdvanced);
-            ((CheckBox)dialog.CheckBoxSelectAll).Checked = true;
+            dialog.CheckBoxSelectAll.Checked = true;
 
             if( dialog.ShowDialog() == DialogResult.OK)
                 return true;                        
@@ -564,16 +555,16 @@ namespace Morphol
         public Form WndOpen(WndType type, object[] arg)
         {
 
-            string cat = "Morphol." + type.ToString();
+            string typeName = "Morphol." + type.ToString();
 
             // if wnd exists, activate it;
-            Form wnd = (Form) _wndMap[cat];
+            Form wnd = (Form) _wndMap[typeName];
             if(wnd == null)
             {
                 // create a new form
-                wnd = (Form) Activator.CreateInstance( Type.GetType(cat), arg);
+                wnd = (Form) Activator.CreateInstance( Type.GetType(typeName), arg);
                 // add to list
-                _wndMap.Add(cat, wnd);
+                _wndMap.Add(typeName, wnd);
                 // create as MDI form
                 wnd.MdiParent = _parentForm;
                 // activate
@@ -701,7 +692,7 @@ namespace Morphol
         {
             HypothesisList hypList = new HypothesisList();
             for (int i = 0; i < _hypothesisList.Count; i++)
-                if (!((Hypothesis)_hypothesisList[i]).IsOther)
+                if (!_hypothesisList[i].IsOther)
                     hypList.Add(_hypothesisList[i]);
             return hypList;
         }
@@ -785,7 +776,7 @@ namespace Morphol
             ViewScenarioList = newList;
         }
 
-        private void LoadList(XmlNodeList node, string rootName, ScenarioList listToUpdate)
+        private void LoadList(XmlNodeList node, string childName, ScenarioList listToUpdate)
         {
             if(node == null || node.Count != 1) 
                 return;
@@ -795,7 +786,7 @@ namespace Morphol
             foreach(XmlNode n in scenarios)
             {
                 HypothesisList hypothesisList;
-                if(n.Name == rootName)
+                if(n.Name == childName)
                 {
                     hypothesisList = new HypothesisList();
                     foreach(XmlNode m in n.ChildNodes)
@@ -809,15 +800,15 @@ namespace Morphol
             } 
         }
 
-        private XmlNode SaveList(ScenarioList scenario, string rootName, string childName)
+        private XmlNode SaveList(ScenarioList scenarioList, string rootName, string childName)
         {
             XmlNode xmlChild, xmlHypo;
 
             XmlNode xmlRet = XMLData.Instance.MarkupCreate(rootName);
-            foreach(Scenario e in scenario)
+            foreach(Scenario scenario in scenarioList)
             {
                 xmlChild = XMLData.Instance.MarkupCreate(childName);
-                foreach(Hypothesis h in e.HypothesisList)
+                foreach(Hypothesis h in scenario.HypothesisList)
                 {
                     xmlHypo = XMLData.Instance.MarkupCreate("hypothesis");
                     xmlHypo.InnerText = h.ShortLabel;

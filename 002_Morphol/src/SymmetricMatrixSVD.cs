@@ -163,12 +163,12 @@ namespace Morphol
                     {
                         for (int j = i + 1; j < size; j++)
                         {
-                            double tranSjk = Math.Abs(S[i, j]);
+                            double absSij = Math.Abs(S[i, j]);
                             double t, c, s, tau;
 
                             if (iter > 5 && 
-                                tranSjk < epsPrec * Math.Abs(diagonal[i]) &&                
-                                tranSjk < epsPrec * Math.Abs(diagonal[j])) 
+                                absSij < epsPrec * Math.Abs(diagonal[i]) &&                
+                                absSij < epsPrec * Math.Abs(diagonal[j])) 
                             {
                                 S[i, j] = 0;
                             }
@@ -176,15 +176,15 @@ namespace Morphol
                             {
                                 tau = diagonal[j] - diagonal[i];
 
-                                if(tranSjk < epsPrec * Math.Abs(tau)) {
+                                if(absSij < epsPrec * Math.Abs(tau)) {
                                     t = S[i, j] / tau;
                                 }
                                 else
                                 {        // Calculate rotation angle.
-                                    double tangentSd = 0.5 * tau / S[i, j];
-                                    t = 1.0 / (Math.Abs(tangentSd) + Math.Sqrt(1.0 + tangentSd * tangentSd));
+                                    double theta = 0.5 * tau / S[i, j];
+                                    t = 1.0 / (Math.Abs(theta) + Math.Sqrt(1.0 + theta * theta));
 
-                                    if (tangentSd < 0.0)
+                                    if (theta < 0.0)
                                         t = -t;
                                 }
 
@@ -245,14 +245,14 @@ namespace Morphol
             }
         }
 
-        private void jacobiRotate(double[,] m, double rot, double dil, int j1, int k1, int j2, int k2)
+        private void jacobiRotate(double[,] m, double rot, double s, int j1, int k1, int j2, int k2)
         {
             double temp1 = m[j1, k1];
             double temp2 = m[j2, k2];
 
             // New temporary values.
-            m[j1, k1] = temp1 - dil * (temp2 + temp1 * rot);  
-            m[j2, k2] = temp2 + dil * (temp1 - temp2 * rot);
+            m[j1, k1] = temp1 - s * (temp2 + temp1 * rot);  
+            m[j2, k2] = temp2 + s * (temp1 - temp2 * rot);
         }
 
         public double[] Eigenvalues 

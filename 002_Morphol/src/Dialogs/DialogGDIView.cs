@@ -380,10 +380,7 @@ namespace Morphol.Dialogs
         {
             if (_tabHyp == false)
             {
-                int selectedIndex;
-
-                selectedIndex = this.comboBoxDomainLabel.SelectedIndex;
-                string strItem = (string)this.comboBoxDomainLabel.Items[selectedIndex];
+                string strItem = (string)this.comboBoxDomainLabel.Items[this.comboBoxDomainLabel.SelectedIndex];
 
                 if (this._graphAdaptatorGDIArray != null)
                 {
@@ -464,10 +461,7 @@ namespace Morphol.Dialogs
         {
             if (_tabHyp == false)
             {
-                int selectedIndex;
-
-                selectedIndex = this.comboBoxVariableLabel.SelectedIndex;
-                string strItem = (string)this.comboBoxVariableLabel.Items[selectedIndex];
+                string strItem = (string)this.comboBoxVariableLabel.Items[this.comboBoxVariableLabel.SelectedIndex];
 
                 if (this._graphAdaptatorGDIArray != null)
                 {
@@ -537,10 +531,7 @@ namespace Morphol.Dialogs
         {
             if (_tabHyp == false)
             {
-                int selectedIndex;
-
-                selectedIndex = this.comboBoxHypothesisLabel.SelectedIndex;
-                string strItem = (string)this.comboBoxHypothesisLabel.Items[selectedIndex];
+                string strItem = (string)this.comboBoxHypothesisLabel.Items[this.comboBoxHypothesisLabel.SelectedIndex];
 
                 if (this._graphAdaptatorGDIArray != null)
                 {

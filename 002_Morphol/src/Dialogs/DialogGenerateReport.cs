@@ -28,7 +28,7 @@ namespace Morphol.Dialogs
 		private System.Windows.Forms.CheckBox		checkBoxUser;
 		private System.Windows.Forms.CheckBox		checkBoxData;
 		private System.Windows.Forms.CheckBox		checkBoxResult;
-		private System.Windows.Forms.CheckBox		checkBoxCloseWord;
+		private System.Windows.Forms.CheckBox		checkBoxOpenWord;
 		private System.Windows.Forms.CheckBox		checkBoxPrint;
 		private System.Windows.Forms.Label			labelPrint;
 		private System.Windows.Forms.Label			labelOpenWord;
@@ -95,7 +95,7 @@ namespace Morphol.Dialogs
 			checkBoxResult.Text			= XmlLabelHandler.GetMsg("SelectAll");
 			checkBoxUser.Text			= XmlLabelHandler.GetMsg("SelectAll");
 			checkBoxEverything.Text		= XmlLabelHandler.GetMsg("DialogGenerateReport.CompleteReport") + " (" + XmlLabelHandler.GetMsg("SelectAll") + ")";
-			checkBoxCloseWord.Text		= XmlLabelHandler.GetMsg("DialogGenerateReport.OpenWord");
+			checkBoxOpenWord.Text		= XmlLabelHandler.GetMsg("DialogGenerateReport.OpenWord");
 			checkBoxXML.Text			= XmlLabelHandler.GetMsg("DialogGenerateReport.InsertDefinitions");
 			checkBoxPrint.Text			= XmlLabelHandler.GetMsg("DialogGenerateReport.Print");
 			groupBoxConf.Text			= XmlLabelHandler.GetMsg("DialogGenerateReport.Configuration");
@@ -583,7 +583,7 @@ namespace Morphol.Dialogs
 			if(_printFlag)
 				openWord		= false;
 			else
-				openWord		= checkBoxCloseWord.Checked;
+				openWord		= checkBoxOpenWord.Checked;
 
 			DocumentEditor oWordEditor = _project.CreateWordDocument(openWord);
 
@@ -739,7 +739,7 @@ namespace Morphol.Dialogs
 			this.groupBoxOptions = new System.Windows.Forms.GroupBox();
 			this.labelPrint = new System.Windows.Forms.Label();
 			this.labelOpenWord = new System.Windows.Forms.Label();
-			this.checkBoxCloseWord = new System.Windows.Forms.CheckBox();
+			this.checkBoxOpenWord = new System.Windows.Forms.CheckBox();
 			this.checkBoxPrint = new System.Windows.Forms.CheckBox();
 			this.groupBoxConf = new System.Windows.Forms.GroupBox();
 			this.buttonConfMatrix = new System.Windows.Forms.Button();
@@ -796,7 +796,7 @@ namespace Morphol.Dialogs
 				| System.Windows.Forms.AnchorStyles.Right));
 			this.groupBoxOptions.Controls.Add(this.labelPrint);
 			this.groupBoxOptions.Controls.Add(this.labelOpenWord);
-			this.groupBoxOptions.Controls.Add(this.checkBoxCloseWord);
+			this.groupBoxOptions.Controls.Add(this.checkBoxOpenWord);
 			this.groupBoxOptions.Controls.Add(this.checkBoxPrint);
 			this.groupBoxOptions.Location = new System.Drawing.Point(0, 224);
 			this.groupBoxOptions.Name = "groupBoxOptions";
@@ -826,16 +826,16 @@ namespace Morphol.Dialogs
 				"\'enregistrer le rapport en tache de fond.";
 			this.labelOpenWord.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			// 
-			// checkBoxCloseWord
+			// checkBoxOpenWord
 			// 
-			this.checkBoxCloseWord.Checked = true;
-			this.checkBoxCloseWord.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.checkBoxCloseWord.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.checkBoxCloseWord.Location = new System.Drawing.Point(48, 56);
-			this.checkBoxCloseWord.Name = "checkBoxCloseWord";
-			this.checkBoxCloseWord.Size = new System.Drawing.Size(400, 24);
-			this.checkBoxCloseWord.TabIndex = 12;
-			this.checkBoxCloseWord.Text = "Ouvrir Word";
+			this.checkBoxOpenWord.Checked = true;
+			this.checkBoxOpenWord.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.checkBoxOpenWord.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.checkBoxOpenWord.Location = new System.Drawing.Point(48, 56);
+			this.checkBoxOpenWord.Name = "checkBoxOpenWord";
+			this.checkBoxOpenWord.Size = new System.Drawing.Size(400, 24);
+			this.checkBoxOpenWord.TabIndex = 12;
+			this.checkBoxOpenWord.Text = "Ouvrir Word";
 			// 
 			// checkBoxPrint
 			// 

@@ -145,7 +145,7 @@ namespace Morphol.Dialogs
 
             int idx = _project.VariableList[checkedListBoxVar.CheckedItems[0].ToString()]; 
 
-            _var = (Elements.Variable)_project.VariableList[idx]; //on ne sait jamais comment le short label peut evoluer
+            _var = _project.VariableList[idx]; //on ne sait jamais comment le short label peut evoluer
             DialogResult = DialogResult.OK;
         }
 

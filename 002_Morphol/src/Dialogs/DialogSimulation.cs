@@ -132,7 +132,7 @@ namespace Morphol.Dialogs
 				keptListSimul.Clear();
 				for (int i = 0; i < checkedListBoxVars.CheckedIndices.Count; i++)
 				{
-					Variable var = (Variable)_variableListClone[checkedListBoxVars.CheckedIndices[i]];
+					Variable var = _variableListClone[checkedListBoxVars.CheckedIndices[i]];
 					//Recherche du domaine contenant la variable dans domainListSimul
 					int dP;
 					Domain d;

@@ -132,7 +132,7 @@ namespace Morphol.ElementLists
 			{
 				iVar = variableList.GetByShortLabel(h.VariableShortLabel);
 				if (iVar != -1)
-					h.Variable = (Variable)variableList.Get(iVar);
+					h.Variable = variableList.Get(iVar);
 			}
 		}
 
@@ -151,8 +151,7 @@ namespace Morphol.ElementLists
 
 		public void RemoveHypothesis(Hypothesis hypothesis)
 		{
-			int i = this[hypothesis.ShortLabel];
-			RemoveAt(i);
+			RemoveAt(this[hypothesis.ShortLabel]);
 			hypothesis.Variable.HypothesisList.RemoveAt(hypothesis.IndexVar);
 		}
 

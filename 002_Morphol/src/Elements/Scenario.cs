@@ -201,8 +201,7 @@ namespace Morphol.Elements
 		public Scenario Clone()
 		{
 
-			HypothesisList hList = (HypothesisList) _scenario.Clone();
-			Scenario s= new Scenario(hList);
+			Scenario s= new Scenario((HypothesisList) _scenario.Clone());
 			s._exclusionList = _exclusionList == null ? null : (ArrayList) _exclusionList.Clone();
 			s._preferenceList = _preferenceList == null ? null : (ArrayList) _preferenceList.Clone();
 			s._isKept = _isKept;

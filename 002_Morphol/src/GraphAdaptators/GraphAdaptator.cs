@@ -389,8 +389,7 @@ namespace Morphol.GraphAdaptators
 			//Give some new param
 			formGraph.Text = XmlLabelHandler.GetMsg("ExclusionsList");
 			formGraph.Columns = this._column;
-			System.Collections.ArrayList data = this.MakeData(this._project.ExclusionList);
-			formGraph.Data = data;
+			formGraph.Data = this.MakeData(this._project.ExclusionList);
 
 			//We order the data
 			formGraph.UpdateData();
@@ -405,10 +404,8 @@ namespace Morphol.GraphAdaptators
 			Scenario itemFrom = this._project.ExclusionList[from];
 			Scenario itemTo = this._project.ExclusionList[to];
 
-			Scenario itemTmp = itemTo;
-
 			this._project.ExclusionList[to] = itemFrom;
-			this._project.ExclusionList[from] = itemTmp;
+			this._project.ExclusionList[from] = itemTo;
 		}
 
 		#endregion
@@ -761,13 +758,11 @@ namespace Morphol.GraphAdaptators
 		#region Overrides
 		protected override void ComputeAndDrawGraph(FormGraph formGraph)
 		{
-			System.Collections.ArrayList _tmp = new System.Collections.ArrayList();
 			System.Collections.ArrayList rowAndColHeader = new System.Collections.ArrayList();
 			for(int i = 0; i < _project.ViewScenarioList.Count; i++)
-			    _tmp.Add(_project.ViewScenarioList[i].ToArray()[0]);
-			rowAndColHeader = _tmp;
+			    rowAndColHeader.Add(_project.ViewScenarioList[i].ToArray()[0]);
 
-            ((FormGraphDataGrid)formGraph).DrawGraph(_project.MatrixP, rowAndColHeader, _tmp);
+            ((FormGraphDataGrid)formGraph).DrawGraph(_project.MatrixP, rowAndColHeader, rowAndColHeader);
 		 }
 		#endregion
 		}

@@ -65,15 +65,15 @@ namespace Morphol.GraphAdaptators
             return matrix;
         }
 
-        private float ComputeCumul(MatrixDefault result, int j)
+        private float ComputeCumul(MatrixDefault matrix, int j)
         {
-            float result2 = 0.0F;
+            float cumul = 0.0F;
             for (int i = 0; i <= j; i++)
             {
-                result2 += result[i, 1];
+                cumul += matrix[i, 1];
             }
 
-            return Math.Min(100.0F, result2);
+            return Math.Min(100.0F, cumul);
         }
 
         private VectorDefault SortEigenValues()

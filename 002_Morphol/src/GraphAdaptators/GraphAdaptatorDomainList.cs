@@ -66,9 +66,7 @@ namespace Morphol.GraphAdaptators
         private bool ItemAdd()
         {
             DialogDomain d = new DialogDomain(_project);
-            DialogResult r = d.ShowDialog();
-
-            if (r == DialogResult.OK)
+            if (d.ShowDialog() == DialogResult.OK)
             {
                 ComputeAndDrawGraph();
                 return true;
@@ -85,9 +83,7 @@ namespace Morphol.GraphAdaptators
         private bool ItemModify(int idx)
         {
             DialogDomain d = new DialogDomain(_project, _project.DomainList.Get(idx));
-            DialogResult r = d.ShowDialog();
-
-            if (r == DialogResult.OK)
+            if (d.ShowDialog() == DialogResult.OK)
             {
                 return true;
             }
@@ -104,9 +100,9 @@ namespace Morphol.GraphAdaptators
             Domain e = _project.DomainList[from];
             Domain t = _project.DomainList[to];
 
-            Domain swap = t;
+
             _project.DomainList[to] = e;
-            _project.DomainList[from] = swap;
+            _project.DomainList[from] = t;
 
             _project.VariableList = _project.VariableList.SortByDomain(_project.DomainList);
         }
@@ -125,7 +121,7 @@ namespace Morphol.GraphAdaptators
             int pos = 0;
             foreach (int idx in indexExcludedList)
             {
-                Domain d = (Domain)_project.DomainList[idx];
+                Domain d = _project.DomainList[idx];
 
                 if (d.VariableList.Count > 0)
                 {

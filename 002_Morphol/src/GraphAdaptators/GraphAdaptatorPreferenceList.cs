@@ -29,9 +29,9 @@ namespace Morphol.GraphAdaptators
             Scenario tmp1 = this._project.PreferenceList[from];
             Scenario tmp2 = this._project.PreferenceList[to];
 
-            Scenario tmp = tmp2;
+
             this._project.PreferenceList[to] = tmp1;
-            this._project.PreferenceList[from] = tmp;
+            this._project.PreferenceList[from] = tmp2;
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Morphol.GraphAdaptators
 		{
 			FormGraphListSimple f = (FormGraphListSimple)FormGraphObject();
 			ArrayList data = new ArrayList();
-			ScenarioList keptList = _project.GetGeptList();
+			ScenarioList keptList = _project.GetKeptList();
 			ArrayList neighbours = _project.MatrixI == null ? new ArrayList() : _project.MatrixI.GetCMListForKeptScenario();
 			for (int i = 0; i < keptList.Count && i < neighbours.Count; i++)
 				data.Add(new string[] { keptList[i].ToArray()[0], neighbours[i].ToString().Trim() });

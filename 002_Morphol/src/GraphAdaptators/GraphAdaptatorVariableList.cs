@@ -134,7 +134,7 @@ namespace Morphol.GraphAdaptators
 
 			for(int idx = l.Count -1 ; idx >= 0 ; idx--)
 			{
-				if (((Variable)_project.VariableList[Convert.ToInt32(l[idx])]).HypothesisList.Count > maxHyp)
+				if (_project.VariableList[Convert.ToInt32(l[idx])].HypothesisList.Count > maxHyp)
 				{
 					MessageBox.Show (XmlLabelHandler.GetMsg ("GraphAdaptatorVariableList.ErrorDelete"));
 					indexList.RemoveAt(i);
@@ -156,18 +156,18 @@ namespace Morphol.GraphAdaptators
         /// <returns>True si l'opération a réussi</returns>
 		private bool FromExcel(string[] data)
 		{
-			int indexVarList = _project.DomainList.GetByShortLabel(data[3]);
-			if (indexVarList == -1)
-				indexVarList = _project.DomainList.GetByLongLabel(data[3]);
+			int domainIndex = _project.DomainList.GetByShortLabel(data[3]);
+			if (domainIndex == -1)
+				domainIndex = _project.DomainList.GetByLongLabel(data[3]);
 			
-			if (indexVarList == -1)
+			if (domainIndex == -1)
 				return true;
 
-			if (_project.DomainList.Get(indexVarList).VariableList.Count < 12)
+			if (_project.DomainList.Get(domainIndex).VariableList.Count < 12)
 			{
 				Variable variable = new Variable(data[0], data[1], data[2], null);
 				if (_project.VariableList.Add(variable) != null)
-					variable.Domain = _project.DomainList.Get(indexVarList);
+					variable.Domain = _project.DomainList.Get(domainIndex);
 				return true;
 			}
 			else

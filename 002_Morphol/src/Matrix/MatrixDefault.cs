@@ -273,8 +273,7 @@ namespace Morphol.Matrix
 				}
 				for ( int j = 0 ; j < Width ; j ++ )
 				{
-					string val = cols [ j ].InnerText;
-					this [ i , j ] = Convert.ToSingle ( val );
+					this [ i , j ] = Convert.ToSingle ( cols [ j ].InnerText );
 				}
 				docRoot.RemoveAll ();
 			}
