@@ -109,7 +109,7 @@ namespace Morphol.Tests
             Form grid = Ui.Window(project, typeof(GraphAdaptatorTabHypothesis));
             Mode(grid, 1);
             // what clicking the cells "Recession" and "Urban sprawl" selects
-            System.Collections.ArrayList selected = (System.Collections.ArrayList)Ui.Field(grid, "_preferenceListTemp");
+            System.Collections.ArrayList selected = (System.Collections.ArrayList)Ui.Field(grid, "_hypSelectedList");
             System.Collections.ArrayList variables = (System.Collections.ArrayList)Ui.Field(grid, "_varSelectedList");
             selected.Add(project.VariableList[0].HypothesisList[2]);
             variables.Add("Growth");

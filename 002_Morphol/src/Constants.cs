@@ -39,11 +39,6 @@ namespace Morphol
         CF_ENHMETAFILE = 14,
     }
 
-    public enum Format
-    {
-        EmfData = 14,
-    }
-
     /// <summary>
     /// Define type of feedback in a dialog box.
     /// </summary>

@@ -160,10 +160,10 @@ namespace Morphol
 
         public override void SendToWord(DocumentEditor wordEditor)
         {
-            Size grzPxT = wordEditor.GetDrawingZoneInPixels(false);
-            System.Drawing.Size pszCurrent = new Size(graphPanel.Width, graphPanel.Height);
+            Size drawingZoneSize = wordEditor.GetDrawingZoneInPixels(false);
+            System.Drawing.Size panelSize = new Size(graphPanel.Width, graphPanel.Height);
 
-            graphPanel.Size = new Size(grzPxT.Width, grzPxT.Height / 2);
+            graphPanel.Size = new Size(drawingZoneSize.Width, drawingZoneSize.Height / 2);
 
             wordEditor.SetTextStyle("Morphol Block Text Centered");
             this.SendToClipboard();
@@ -171,7 +171,7 @@ namespace Morphol
             wordEditor.NewLine();
 
             PercentCalc(comboBoxPercent.Text);
-            graphPanel.Size = new Size(pszCurrent.Width, pszCurrent.Height);
+            graphPanel.Size = new Size(panelSize.Width, panelSize.Height);
         }
 
         /// <summary>
@@ -773,7 +773,7 @@ namespace Morphol
             int cmpt = 0;
 
             global::Morphol.Miscellaneous.Pair pp, mp;
-            ArrayList lll = new ArrayList();
+            ArrayList segments = new ArrayList();
             for (i = 0; i < _bestLabelDisposition.Count; i++)
             {
                 for (j = i + 1; j < _bestLabelDisposition.Count; j++)
@@ -792,16 +792,16 @@ namespace Morphol
                         else
                             pp.Second = LabelCenter(_bestLabelDisposition.Get(j));
 
-                        lll.Add(pp);
+                        segments.Add(pp);
                     }
                 }
             }
-            for (i = 0; i < lll.Count; i++)
+            for (i = 0; i < segments.Count; i++)
             {
-                for (j = 1; j < lll.Count; j++)
+                for (j = 1; j < segments.Count; j++)
                 {
-                    pp = (global::Morphol.Miscellaneous.Pair)lll[i];
-                    mp = (global::Morphol.Miscellaneous.Pair)lll[j];
+                    pp = (global::Morphol.Miscellaneous.Pair)segments[i];
+                    mp = (global::Morphol.Miscellaneous.Pair)segments[j];
                     if (DoesIntersect((PointF)pp.First, (PointF)pp.Second, (PointF)mp.First, (PointF)mp.Second))
                         cmpt++;
                 }
@@ -829,11 +829,11 @@ namespace Morphol
                                  zone.Top + _rnd.Next((int)(truncZone.Height - size.Height)));
             }
 
-            int latitude = (int)(zone.Width * relative);
-            int longitude = (int)(zone.Height * relative);
+            int spreadX = (int)(zone.Width * relative);
+            int spreadY = (int)(zone.Height * relative);
 
-            return new PointF(label.LabelPosition.X + _rnd.Next(latitude) - latitude / 2,
-                             label.LabelPosition.Y + _rnd.Next(longitude) - longitude / 2);
+            return new PointF(label.LabelPosition.X + _rnd.Next(spreadX) - spreadX / 2,
+                             label.LabelPosition.Y + _rnd.Next(spreadY) - spreadY / 2);
         }
 
         /// <summary>
@@ -929,11 +929,11 @@ namespace Morphol
                                                   bottomRight.X - upperLeft.X + shadow,
                                                   bottomRight.Y - upperLeft.Y + shadow);
 
-            float latitude = (zone.Width - 20) / labelRect.Width;
-            float longitude = (zone.Height - 20) / labelRect.Height;
+            float scaleX = (zone.Width - 20) / labelRect.Width;
+            float scaleY = (zone.Height - 20) / labelRect.Height;
 
             _bestLabelDisposition.Translate(-labelRect.Left, -labelRect.Top);
-            _bestLabelDisposition.Transform(latitude, longitude);
+            _bestLabelDisposition.Transform(scaleX, scaleY);
             _bestLabelDisposition.Translate(zone.Left + 10, zone.Top + 10);
         }
 
@@ -1122,8 +1122,7 @@ namespace Morphol
             int pad = 20;
             int gap = 5;
 
-            SizeF tmp = g.MeasureString("pl", _font);
-            Size labelSize = tmp.ToSize();
+            Size labelSize = g.MeasureString("pl", _font).ToSize();
 
             int height = labelSize.Height;
             int sommetOrdinate = bound.Top + height / 2;
@@ -1252,8 +1251,8 @@ namespace Morphol
         private void PaintLabel(Graphics g, Graphic2DText label, Font font, Color backColor, Color labelBorder)
         {
             // surface du centre
-            SolidBrush radicalBrush = new SolidBrush(backColor);
-            Pen radicalPen = new Pen(labelBorder);
+            SolidBrush backBrush = new SolidBrush(backColor);
+            Pen borderPen = new Pen(labelBorder);
             System.Drawing.Rectangle labelRect;
             float delta;
             float deltaRound;
@@ -1278,14 +1277,14 @@ namespace Morphol
                 }
 
                 // draw filled rectangle
-                g.FillRectangle(radicalBrush, labelRect);
-                g.DrawRectangle(radicalPen, labelRect);
+                g.FillRectangle(backBrush, labelRect);
+                g.DrawRectangle(borderPen, labelRect);
             }
 
             // label's text
             g.DrawString(label.Text, font, Brushes.Black, labelRect.Location.X, labelRect.Location.Y);
-            radicalBrush.Dispose();
-            radicalPen.Dispose();
+            backBrush.Dispose();
+            borderPen.Dispose();
         }
 
         private void PaintTitle(Graphics g, string title)
@@ -1667,9 +1666,9 @@ namespace Morphol
             this.MinimumSize = new System.Drawing.Size(504, 528);
             this.Name = "FormGraphNonOrientedLayout";
             this.Text = "PlanForm";
-            this.Resize += new System.EventHandler(this.FormGraphPlan_Resize);
+            this.Resize += new System.EventHandler(this.FormGraphNonOrientedLayout_Resize);
             this.Load += new System.EventHandler(this.FormGraphNonOrientedLayout_Load);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.FormGraphPlan_Paint);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.FormGraphNonOrientedLayout_Paint);
             this.Controls.SetChildIndex(this.toolBarPlan, 0);
             this.Controls.SetChildIndex(this.ButtonZoomMinus, 0);
             this.Controls.SetChildIndex(this.ButtonZoomPlus, 0);
@@ -1706,7 +1705,7 @@ namespace Morphol
             set
             {
                 _highQualityRendering = value;
-                if (f != null)
+                if (_genericAdaptator != null)
                     GraphAdaptatorGraph.HighQuality = value;
             }
         }
@@ -1717,7 +1716,7 @@ namespace Morphol
             set
             {
                 _showLabelBorder = value;
-                if (f != null)
+                if (_genericAdaptator != null)
                     GraphAdaptatorGraph.ShowLabelBorder = value;
             }
         }
@@ -1728,7 +1727,7 @@ namespace Morphol
             set
             {
                 _showShadows = value;
-                if (f != null)
+                if (_genericAdaptator != null)
                     GraphAdaptatorGraph.ShowShadows = value;
             }
         }
@@ -1739,7 +1738,7 @@ namespace Morphol
             set
             {
                 _showArcValue = value;
-                if (f != null)
+                if (_genericAdaptator != null)
                     GraphAdaptatorGraph.ShowArcValue = value;
             }
         }
@@ -1819,9 +1818,7 @@ namespace Morphol
             }
             _shadow--;
 
-            int i_width = (int)width;
-            int i_height = (int)height;
-            graphPanel.Size = new Size(i_width, i_height);
+            graphPanel.Size = new Size((int)width, (int)height);
         }
 
 
@@ -1830,8 +1827,7 @@ namespace Morphol
         /// </summary>
         private void toolBarPlan_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
         {
-            ToolBarButton tbb = e.Button;
-            String tag = tbb.Tag.ToString();
+            String tag = e.Button.Tag.ToString();
             tag = tag.Substring("toolBarButton".Length, tag.Length - "toolBarButton".Length);
 
             // propriétés d'affichage
@@ -1839,7 +1835,7 @@ namespace Morphol
             {
                 if (_propertyDelegate != null)
                 {
-                    _propertyDelegate(f);
+                    _propertyDelegate(_genericAdaptator);
                 }
             }
             // POCO sMail + Application de messagerie (pas openOffice) (ou presse papier)
@@ -1897,7 +1893,7 @@ namespace Morphol
         /// <summary>
         /// adapter aux changements de taille
         /// </summary>
-        private void FormGraphPlan_Resize(object sender, System.EventArgs e)
+        private void FormGraphNonOrientedLayout_Resize(object sender, System.EventArgs e)
         {
             int width = this.Width - _dialogSize.Width;
             int height = this.Height - _dialogSize.Height;
@@ -1913,7 +1909,7 @@ namespace Morphol
         /// <summary>
         /// rafneshissement
         /// </summary>
-        private void FormGraphPlan_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+        private void FormGraphNonOrientedLayout_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
             this._needRepaint = true;
         }

@@ -118,7 +118,7 @@ namespace Morphol
 			_copyright=copyright;
 			_dialogSize=new Size(this.Width,this.Height);
 
-			_planAdaptator=(GraphAdaptatorPlan) f;
+			_planAdaptator=(GraphAdaptatorPlan) _genericAdaptator;
 
 			BackBufferInitialize(graphPanel.Width,graphPanel.Height);
 		}
@@ -252,7 +252,7 @@ namespace Morphol
 			set
 			{
 				_showGrid=value;
-				if(f!=null)
+				if(_genericAdaptator!=null)
 				{
 					GraphAdaptatorPlan.ShowGrid=value;
 				}
@@ -271,7 +271,7 @@ namespace Morphol
 			set
 			{
 				_showLabelBorder=value;
-				if(f!=null)
+				if(_genericAdaptator!=null)
 				{
 					GraphAdaptatorPlan.ShowLabelBorder=value;
 				}
@@ -290,7 +290,7 @@ namespace Morphol
 			set
 			{
 				_highQualityRendering=value;
-				if(f!=null)
+				if(_genericAdaptator!=null)
 				{
 					GraphAdaptatorPlan.HighQuality=value;
 				}
@@ -309,7 +309,7 @@ namespace Morphol
 			set
 			{
 				_showLinks=value;
-				if(f!=null)
+				if(_genericAdaptator!=null)
 				{
 					GraphAdaptatorPlan.ShowLinks=value;
 				}
@@ -328,7 +328,7 @@ namespace Morphol
 			set
 			{
 				_showRect=value;
-				if(f!=null)
+				if(_genericAdaptator!=null)
 				{
 					GraphAdaptatorPlan.ShowPlanBounds=value;
 				}
@@ -357,7 +357,7 @@ namespace Morphol
 			set
 			{
 				_showShadows=value;
-				if(f!=null)
+				if(_genericAdaptator!=null)
 				{
 					GraphAdaptatorPlan.ShowShadows=value;
 				}
@@ -510,8 +510,8 @@ namespace Morphol
 			int nbImage=0;
 
 			// we only want the entire size
-			Size coef=wordEditor.GetDrawingZoneInPixels(false);
-			SizeF size=new SizeF((float) coef.Width,(float) coef.Height);
+			Size drawingZoneSize=wordEditor.GetDrawingZoneInPixels(false);
+			SizeF size=new SizeF((float) drawingZoneSize.Width,(float) drawingZoneSize.Height);
 
 			wordEditor.SetTextStyle("Morphol Block Text Centered");
 
@@ -556,7 +556,7 @@ namespace Morphol
 			g.DrawImage(src,new Rectangle(new Point(0,0),bound.Size),bound,GraphicsUnit.Pixel);
 			g.Dispose();
 
-			this.SendToClipboard(metafile.GetHenhmetafile(),14);
+			this.SendToClipboard(metafile.GetHenhmetafile(),(int)ClipboardFormat.CF_ENHMETAFILE);
 			wordEditor.Paste();
 			metafile.Dispose();
 			g=Graphics.FromHwnd(this.panelContainer.Handle);
@@ -710,15 +710,14 @@ namespace Morphol
 				this.PaintPanel(Graphics.FromHwnd(graphPanel.Handle),GraphAdaptatorPlan.Font,0,0);
 			}
 			g.Dispose();
-			IntPtr handle=this.Handle;
 
-			if(!Win32.OpenClipboard(handle))
+			if(!Win32.OpenClipboard(this.Handle))
 			{
 				return;
 			}
 			Win32.EmptyClipboard();
 			IntPtr hEMF=metafile.GetHenhmetafile();
-			Win32.SetClipboardData(14,hEMF);
+			Win32.SetClipboardData((int)ClipboardFormat.CF_ENHMETAFILE,hEMF);
 			Win32.CloseClipboard();
 		}
 
@@ -788,47 +787,46 @@ namespace Morphol
 			int count=labelList.Count;
 			int shadow=this._showShadows?this._shadow:0;
 
-			System.Drawing.PointF curPt=new PointF(0,0);
+			System.Drawing.PointF overlap=new PointF(0,0);
 			nbCollision=0;
-			Graphic2DText point=label;
-			PointF sptA=point.PointPosition;
-			PointF slabelA=point.LabelPosition;
+			PointF sptA=label.PointPosition;
+			PointF slabelA=label.LabelPosition;
 			for(int i=0;i<count;i++)
 			{
 				if(avoid!=i)
 				{
 					int ptCollideH=0,ptCollideV=0;
-					curPt.X=0;
-					curPt.Y=0;
+					overlap.X=0;
+					overlap.Y=0;
 					Graphic2DText curLab=labelList.Get(i);
 					PointF sptB=curLab.PointPosition;
 					PointF slabelB=curLab.LabelPosition;
 					//Ax1<Bx1<Ax2
-					if(slabelB.X >=slabelA.X && slabelB.X <=slabelA.X+point.Width+shadow)
+					if(slabelB.X >=slabelA.X && slabelB.X <=slabelA.X+label.Width+shadow)
 					{
-						curPt.X=Math.Min(slabelA.X+point.Width+shadow-slabelB.X,curLab.Width+shadow);
+						overlap.X=Math.Min(slabelA.X+label.Width+shadow-slabelB.X,curLab.Width+shadow);
 					}
 					//Bx1<Ax1<Bx2
 					else if(slabelA.X >=slabelB.X && slabelA.X <=slabelB.X+curLab.Width+shadow)
 					{
-						curPt.X=Math.Min(slabelB.X+curLab.Width+shadow-slabelA.X,point.Width+shadow);
+						overlap.X=Math.Min(slabelB.X+curLab.Width+shadow-slabelA.X,label.Width+shadow);
 					}
 					//Ay1<By1<Ay2
-					if(slabelB.Y >=slabelA.Y && slabelB.Y <=slabelA.Y+point.Height+shadow)
+					if(slabelB.Y >=slabelA.Y && slabelB.Y <=slabelA.Y+label.Height+shadow)
 					{
-						curPt.Y=Math.Min(slabelA.Y+point.Height+shadow-slabelB.Y,curLab.Height+shadow);
+						overlap.Y=Math.Min(slabelA.Y+label.Height+shadow-slabelB.Y,curLab.Height+shadow);
 					}
 					//By1<Ay1<By2
 					else if(slabelA.Y >=slabelB.Y && slabelA.Y <=slabelB.Y+curLab.Height+shadow)
 					{
-						curPt.Y=Math.Min(slabelB.Y+curLab.Height+shadow-slabelA.Y,point.Height+shadow);
+						overlap.Y=Math.Min(slabelB.Y+curLab.Height+shadow-slabelA.Y,label.Height+shadow);
 					}
 					// A point collide with other point
 					if(sptA.X-sz2 >=slabelB.X && sptA.X-sz2 <=slabelB.X+curLab.Width+shadow)
 					{
 						ptCollideH++;
 					}
-					else if(sptB.X-sz2 >=slabelA.X && sptB.X-sz2 <=slabelA.X+point.Width+shadow)
+					else if(sptB.X-sz2 >=slabelA.X && sptB.X-sz2 <=slabelA.X+label.Width+shadow)
 					{
 						ptCollideH++;
 					}
@@ -837,7 +835,7 @@ namespace Morphol
 					{
 						ptCollideV++;
 					}
-					else if(sptB.Y-sz2 >=slabelA.Y && sptB.Y-sz2 <=slabelA.Y+point.Height+shadow)
+					else if(sptB.Y-sz2 >=slabelA.Y && sptB.Y-sz2 <=slabelA.Y+label.Height+shadow)
 					{
 						ptCollideV++;
 					}
@@ -846,7 +844,7 @@ namespace Morphol
 					{
 						ptCollideH++;
 					}
-					else if(sptB.X+sz2 >=slabelA.X && sptB.X+sz2 <=slabelA.X+point.Width+shadow)
+					else if(sptB.X+sz2 >=slabelA.X && sptB.X+sz2 <=slabelA.X+label.Width+shadow)
 					{
 						ptCollideH++;
 					}
@@ -855,12 +853,12 @@ namespace Morphol
 					{
 						ptCollideV++;
 					}
-					else if(sptB.Y+sz2 >=slabelA.Y && sptB.Y+sz2 <=slabelA.Y+point.Height+shadow)
+					else if(sptB.Y+sz2 >=slabelA.Y && sptB.Y+sz2 <=slabelA.Y+label.Height+shadow)
 					{
 						ptCollideV++;
 					}
 
-					intersectSurface=curPt.X*curPt.Y;
+					intersectSurface=overlap.X*overlap.Y;
 					// the labels overlap
 					if(intersectSurface !=0)
 					{
@@ -1053,7 +1051,7 @@ namespace Morphol
 		{
 			int rotate=-1,nbCollision=-1;
 			int restart=-1;
-			float distanceSaved;
+			float surfaceSaved;
 
 			do
 			{
@@ -1072,7 +1070,7 @@ namespace Morphol
 					label.Random(rnd);
 				}
 
-				distanceSaved=this.SurfaceCoveredBy(label,labelList,index,ref nbCollision);
+				surfaceSaved=this.SurfaceCoveredBy(label,labelList,index,ref nbCollision);
 				// test if labelX doesn't overlap other labels and point
 				if(nbCollision ==-1)
 				{
@@ -1097,13 +1095,13 @@ namespace Morphol
 					label.Random(rnd);
 				}
 			}
-			return distanceSaved;
+			return surfaceSaved;
 		}
 
 		private void LabelCalculation(RectangleF zone)
 		{
 			int i,k;
-			float[] distanceSaved=new float[this._bestLabelDisposition.Count];
+			float[] surfaceSaved=new float[this._bestLabelDisposition.Count];
 			
 			Random rnd=new Random((int) DateTime.Now.Ticks);
 
@@ -1126,7 +1124,7 @@ namespace Morphol
 			}
 			for(i=0;i<nbItem;i++)
 			{
-				distanceSaved[i]=this.PlaceLabel(this._bestLabelDisposition.Get(i),this._bestLabelDisposition,i,zone,rnd,false,0);
+				surfaceSaved[i]=this.PlaceLabel(this._bestLabelDisposition.Get(i),this._bestLabelDisposition,i,zone,rnd,false,0);
 			}
 
 			int index;
@@ -1134,7 +1132,7 @@ namespace Morphol
 			Graphic2DText label;
 			float temperature=2000;
 			float dE;
-			float distance;
+			float surface;
 			const double const1=1000.0;
 			const double const2=1000.0;
 			const double minTemperature=1.0;
@@ -1158,10 +1156,10 @@ namespace Morphol
 					tmpLabel=label.Clone();
 
 					// move to somewhere else and store the new labelPos and surface
-					distance=this.PlaceLabel(tmpLabel,this._bestLabelDisposition,index,zone,rnd,(tempMax <=unmoveAway),(int) (zone.Width/tempMax));
+					surface=this.PlaceLabel(tmpLabel,this._bestLabelDisposition,index,zone,rnd,(tempMax <=unmoveAway),(int) (zone.Width/tempMax));
 
 					// verify if the surface is under the lima
-					dE=distance-distanceSaved[index];
+					dE=surface-surfaceSaved[index];
 
 					if(dE !=0)
 					{
@@ -1172,7 +1170,7 @@ namespace Morphol
 						{
 							// copy the new label position and surface in the good list
 							label.Copy(tmpLabel);
-							distanceSaved[index]=distance;
+							surfaceSaved[index]=surface;
 						}
 					}
 				}
@@ -1199,8 +1197,7 @@ namespace Morphol
 				backBufferGraphics.SmoothingMode=SmoothingMode.AntiAlias;
 			}
 
-			SizeF eSize=backBufferGraphics.MeasureString("X",font);
-			Size ySizeInt=eSize.ToSize();
+			Size ySizeInt=backBufferGraphics.MeasureString("X",font).ToSize();
 			if(this._nbPlan !=0)
 			{
 				if(this._needRepaint || this._labelListUpdate || this._needLabelCalculation)
@@ -1462,9 +1459,7 @@ namespace Morphol
 				ButtonZoomMinus.Enabled=false;
 			}
 			this._shadow--;
-			int w=(int) width;
-			int h=(int) height;
-			graphPanel.Size=new Size(w,h);
+			graphPanel.Size=new Size((int) width,(int) height);
 		}
 
 		#endregion 
@@ -1494,15 +1489,13 @@ namespace Morphol
 		// to manage toolbar event
 		private void toolBarPlan_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
 		{
-			ToolBarButton button=e.Button;
-			
 			string command=e.Button.Tag.ToString();
 			switch(command)
 			{
 				case "toolBarButtonView":
 					if(_propertyDelegate!=null)
 					{
-						_propertyDelegate(f);
+						_propertyDelegate(_genericAdaptator);
 					}
 					break;
 				case "toolBarButtonExport":
@@ -1554,9 +1547,9 @@ namespace Morphol
 		{
 			// when we detect a return key 
 			// read the text and try to adjust to a correct percentage
-			if(_lastKey==13)
+			if(_lastKey==(int)Keys.Enter)
 			{
-				string percent=(string) comboBoxPercent.Text.Clone();
+				string percent=comboBoxPercent.Text;
 				if(percent.EndsWith("%"))
 				{
 					percent=percent.Substring(0,percent.Length-1);

@@ -173,12 +173,12 @@ namespace Morphol.Dialogs
 		/// <summary>
 		/// Column of the item (0 = A)
 		/// </summary>
-		public int FirstGet(int index)
+		public int ColumnGet(int index)
 		{
 			return GetNumeric(Row(index).Column);
 		}
 
-		public void FirstSet(int index, int value)
+		public void ColumnSet(int index, int value)
 		{
 			SetNumeric(Row(index).Column, value);
 		}
@@ -186,12 +186,12 @@ namespace Morphol.Dialogs
 		/// <summary>
 		/// First row of the item (0 = row 1)
 		/// </summary>
-		public int SecondGet(int index)
+		public int FirstRowGet(int index)
 		{
 			return GetNumeric(Row(index).FirstRow);
 		}
 
-		public void SecondSet(int index, int value)
+		public void FirstRowSet(int index, int value)
 		{
 			SetNumeric(Row(index).FirstRow, value);
 		}
@@ -199,12 +199,12 @@ namespace Morphol.Dialogs
 		/// <summary>
 		/// Last row of the item (0 = row 1)
 		/// </summary>
-		public int ThirdGet(int index)
+		public int LastRowGet(int index)
 		{
 			return GetNumeric(Row(index).LastRow);
 		}
 
-		public void ThirdSet(int index, int value)
+		public void LastRowSet(int index, int value)
 		{
 			SetNumeric(Row(index).LastRow, value);
 		}
@@ -271,9 +271,9 @@ namespace Morphol.Dialogs
 		{
 			if (_filename == null)
 				return null;
-			int column = FirstGet(index);
-			int firstRow = SecondGet(index);
-			int lastRow = ThirdGet(index);
+			int column = ColumnGet(index);
+			int firstRow = FirstRowGet(index);
+			int lastRow = LastRowGet(index);
 			if (lastRow < firstRow)
 				return null;
 
@@ -433,7 +433,7 @@ namespace Morphol.Dialogs
 		{
 			for (int i = 0; i < _rows.Count; i++)
 			{
-				if (CheckedGet(i) && ThirdGet(i) < SecondGet(i))
+				if (CheckedGet(i) && LastRowGet(i) < FirstRowGet(i))
 				{
 					MessageBox.Show(XmlLabelHandler.GetMsg("DialogExcelFilePropertiesColumned.ErrorRows") + " (" + Row(i).Label.Text + ")",
 						XmlLabelHandler.GetMsg("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -20,7 +20,7 @@ namespace Morphol.FormGraphs
 		/// <summary>
 		/// The adaptator related to current form
 		/// </summary>
-		protected global::Morphol.GraphAdaptators.GraphAdaptator f;
+		protected global::Morphol.GraphAdaptators.GraphAdaptator _genericAdaptator;
 
         protected Project _project;
 
@@ -50,7 +50,7 @@ namespace Morphol.FormGraphs
 		public FormGraph (Project project, global::Morphol.GraphAdaptators.GraphAdaptator adaptator, string text) : this ()
 		{
             _project = project;
-			this.f = adaptator;
+			this._genericAdaptator = adaptator;
 			this.Text = text;
 		}
 
@@ -65,7 +65,7 @@ namespace Morphol.FormGraphs
 		public FormGraph (Project project, global::Morphol.GraphAdaptators.GraphAdaptator adaptator) : this ()
 		{
             _project = project;
-			this.f = adaptator;
+			this._genericAdaptator = adaptator;
 			this.Text = adaptator.FormTitle;
 		}
 
@@ -91,7 +91,7 @@ namespace Morphol.FormGraphs
         public FormGraph(global::Morphol.GraphAdaptators.GraphAdaptator adaptator)
             : this()
 		{
-			this.f = adaptator;
+			this._genericAdaptator = adaptator;
 		}
 
 		#endregion
@@ -145,9 +145,9 @@ namespace Morphol.FormGraphs
 		private void FormGraph_Closing (object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// do not listen it anymore
-			if (f != null) 
+			if (_genericAdaptator != null) 
 			{
-				f.FormGraphClosed ();
+				_genericAdaptator.FormGraphClosed ();
 			}
 		}
 
@@ -162,7 +162,7 @@ namespace Morphol.FormGraphs
 		{
 			get
 			{
-				return this.f;
+				return this._genericAdaptator;
 			}
 		}
 

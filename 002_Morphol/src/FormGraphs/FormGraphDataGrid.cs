@@ -348,9 +348,7 @@ namespace Morphol.FormGraphs
 
 		private void toolBar1_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
 		{
-			ToolBarButton b = e.Button;
-
-			switch (b.Tag.ToString())
+			switch (e.Button.Tag.ToString())
 			{
 				case "toolBarButtonView": 
 					this._project.PropertyConfiguration(this._adaptator);
@@ -451,7 +449,7 @@ namespace Morphol.FormGraphs
 		private void ConfigDataGrid()
 		{
 			// Config dataGrid
-			this.dataGrid.ReadOnly = (bool)this._adaptator.ReadOnly;
+			this.dataGrid.ReadOnly = this._adaptator.ReadOnly;
 
 			this.labelLegend.Visible = GraphAdaptatorDataGrid.LegendVisible;
 			if (this.labelLegend.Visible == false)
@@ -525,7 +523,7 @@ namespace Morphol.FormGraphs
 			colStyle.ReadOnly = true;
 			colStyle.Width = GetMaxLengthScenarioName();
 			colStyle.HeaderText = col.ColumnName;
-			colStyle.MappingName = (string)col.ColumnName;
+			colStyle.MappingName = col.ColumnName;
 
 			// Ajoute colonne scénario ŕ tableStyle
 			tableStyle.GridColumnStyles.Add(colStyle);
@@ -553,7 +551,7 @@ namespace Morphol.FormGraphs
 				colStyle.ReadOnly = false;
 				colStyle.HeaderText = (i+1)+" : "+col.ColumnName;
 							
-				colStyle.MappingName = (string)col.ColumnName;
+				colStyle.MappingName = col.ColumnName;
 				if (_matrix.Type == MatrixType.MatrixIndicators)
 				{//si c'est une matrice de proba d'impact 
 					colStyle.Width = GetWidthInd(colName);
@@ -632,7 +630,7 @@ namespace Morphol.FormGraphs
 				tmpDataRow[XmlLabelHandler.GetMsg("Scenarios")] = (rowScIndex+1)+" : "+_rowsNameList[rowScIndex].ToString();
 
 				for(int j=0;j<_colsNameList.Count-1;j++)//-1 car on affiche pas la compatibilité de fin
-					tmpDataRow[_colsNameList[j].ToString()] = (float)_matrix[rowScIndex,j];
+					tmpDataRow[_colsNameList[j].ToString()] = _matrix[rowScIndex,j];
 					
 				tmpDataRow[XmlLabelHandler.GetMsg("CompatibilitiesList")] = colList[rowScIndex].ToString();
 				_dataTable.Rows.Add(tmpDataRow);
@@ -654,7 +652,7 @@ namespace Morphol.FormGraphs
 				for(int j=0;j<_colsNameList.Count;j++)
 				{
 					if (_matrix[rowScIndex,j] != -1)//la matrice contient une valeur valide
-						tmpDataRow[_colsNameList[j].ToString().Trim()] = (float)_matrix[rowScIndex,j];
+						tmpDataRow[_colsNameList[j].ToString().Trim()] = _matrix[rowScIndex,j];
 					else//si la case est a -1, c'est qu'elle est́ dans le meme thĂ¨me
 						tmpDataRow[_colsNameList[j].ToString().Trim()] = "_";
 						
@@ -794,37 +792,35 @@ namespace Morphol.FormGraphs
 
 		private int ScaleMaxRows(int nbParts)
 		{
-			int val = (int)System.Math.Ceiling(this._rowsNameList.Count/(float)nbParts);
-			return val;
+			return (int)System.Math.Ceiling(this._rowsNameList.Count/(float)nbParts);
 		}
 
 		private int ScaleMaxCols(int nbParts)
 		{
-			int val = (int)System.Math.Ceiling(this._colsNameList.Count/(float)nbParts);
-			return val;
+			return (int)System.Math.Ceiling(this._colsNameList.Count/(float)nbParts);
 		}
 		private int ScaleNbParts(Size graphicSize,DocumentEditor docEditor)
 		{
 			int nbParts = 1;
 			int nbPartsInWCols = 1, nbPartsInWRows = 1;
 			int nbPartsInLCols = 1, nbPartsInLRows = 1;
-			Size airMargins = docEditor.GetDrawingZoneInPixels(true);
+			Size landMargins = docEditor.GetDrawingZoneInPixels(true);
 			Size portMargins = docEditor.GetDrawingZoneInPixels(false);
 			int part1 = 1, part2 = 1;
 			//on retire l'espace des entetes
-			airMargins.Width = airMargins.Width - this._rowNameSize.Width;
-			airMargins.Height = airMargins.Height - this._colNameSize.Height;
+			landMargins.Width = landMargins.Width - this._rowNameSize.Width;
+			landMargins.Height = landMargins.Height - this._colNameSize.Height;
 			portMargins.Width = portMargins.Width - this._rowNameSize.Width;
 			portMargins.Height = portMargins.Height - this._colNameSize.Height;
 			graphicSize.Width = graphicSize.Width - this._rowNameSize.Width;
 			graphicSize.Height = graphicSize.Height - this._colNameSize.Height;
 			
-			nbPartsInWCols = (graphicSize.Width % airMargins.Width == 0 )
-				? graphicSize.Width / airMargins.Width
-				: (graphicSize.Width / airMargins.Width) + 1;
-			nbPartsInWRows = (graphicSize.Height % airMargins.Height == 0 )
-				? graphicSize.Height / airMargins.Height
-				: (graphicSize.Height / airMargins.Height) +1;
+			nbPartsInWCols = (graphicSize.Width % landMargins.Width == 0 )
+				? graphicSize.Width / landMargins.Width
+				: (graphicSize.Width / landMargins.Width) + 1;
+			nbPartsInWRows = (graphicSize.Height % landMargins.Height == 0 )
+				? graphicSize.Height / landMargins.Height
+				: (graphicSize.Height / landMargins.Height) +1;
 			nbPartsInLCols = (graphicSize.Width % portMargins.Width == 0)
 				? graphicSize.Width / portMargins.Width
 				: (graphicSize.Width / portMargins.Width) + 1;
@@ -844,22 +840,22 @@ namespace Morphol.FormGraphs
 		{
 			int nbPartsInWCols = 1, nbPartsInWRows = 1;
 			int nbPartsInLCols = 1, nbPartsInLRows = 1;
-			Size airMargins = docEditor.GetDrawingZoneInPixels(true);
+			Size landMargins = docEditor.GetDrawingZoneInPixels(true);
 			Size portMargins = docEditor.GetDrawingZoneInPixels(false);
 			//on retire l'espace des entetes
-			airMargins.Width = airMargins.Width - this._rowNameSize.Width;
-			airMargins.Height = airMargins.Height - this._colNameSize.Height;
+			landMargins.Width = landMargins.Width - this._rowNameSize.Width;
+			landMargins.Height = landMargins.Height - this._colNameSize.Height;
 			portMargins.Width = portMargins.Width - this._rowNameSize.Width;
 			portMargins.Height = portMargins.Height - this._colNameSize.Height;
 			graphicSize.Width = graphicSize.Width - this._rowNameSize.Width;
 			graphicSize.Height = graphicSize.Height - this._colNameSize.Height;
 			
-			nbPartsInWCols = (graphicSize.Width % airMargins.Width == 0 )
-				? graphicSize.Width / airMargins.Width
-				: (graphicSize.Width / airMargins.Width) + 1;
-			nbPartsInWRows = (graphicSize.Height % airMargins.Height == 0 )
-				? graphicSize.Height / airMargins.Height
-				: (graphicSize.Height / airMargins.Height) +1;
+			nbPartsInWCols = (graphicSize.Width % landMargins.Width == 0 )
+				? graphicSize.Width / landMargins.Width
+				: (graphicSize.Width / landMargins.Width) + 1;
+			nbPartsInWRows = (graphicSize.Height % landMargins.Height == 0 )
+				? graphicSize.Height / landMargins.Height
+				: (graphicSize.Height / landMargins.Height) +1;
 			nbPartsInLCols = (graphicSize.Width % portMargins.Width == 0)
 				? graphicSize.Width / portMargins.Width
 				: (graphicSize.Width / portMargins.Width) + 1;
@@ -910,25 +906,24 @@ namespace Morphol.FormGraphs
 				docEd.New(true);
 
 				// Matrice
-				object[,] rowToExport = new object[this._matrix.Height,this._matrix.Width];
+				object[,] matrixToExport = new object[this._matrix.Height,this._matrix.Width];
 				int i,j;
-				for(i=0;i<rowToExport.GetLength(1);i++)
+				for(i=0;i<matrixToExport.GetLength(1);i++)
 				{
-					for (j=0;j<rowToExport.GetLength(0);j++)
+					for (j=0;j<matrixToExport.GetLength(0);j++)
 					{
-						rowToExport[j,i] = this._matrix[j,i];
+						matrixToExport[j,i] = this._matrix[j,i];
 					}	
 				}
 
-				docEd.ExportToExcel(rowToExport,2,2);
+				docEd.ExportToExcel(matrixToExport,2,2);
 				// Scénarios
 				object[,] rowName = new object[this._matrix.Height,1];
 				for (i=0;i<rowName.GetLength(1);i++)
 				{
 					for (j=0;j<rowName.GetLength(0);j++)
 					{
-						string tmpStr = this._dataTable.Rows[j].ItemArray[0].ToString();
-						rowName[j,i] = tmpStr;
+						rowName[j,i] = this._dataTable.Rows[j].ItemArray[0].ToString();
 					}
 				}
 				docEd.ExportToExcel(rowName,1,2);
@@ -947,7 +942,7 @@ namespace Morphol.FormGraphs
 
 				docEd.ExportToExcel(colName,2,1);
 
-				docEd.UniformizeCellsWidth(2,rowToExport.GetLength(1)+2);
+				docEd.UniformizeCellsWidth(2,matrixToExport.GetLength(1)+2);
 			}
 			catch(System.Exception e)
 			{
@@ -1322,7 +1317,7 @@ namespace Morphol.FormGraphs
 
 			Win32.EmptyClipboard();
 			IntPtr hClipboardData = metaFile.GetHenhmetafile();
-			Win32.SetClipboardData(14, hClipboardData);
+			Win32.SetClipboardData((int)ClipboardFormat.CF_ENHMETAFILE, hClipboardData);
 			Win32.CloseClipboard();
 			p1.Dispose();
 			metaFile.Dispose();

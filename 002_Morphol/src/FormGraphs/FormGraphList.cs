@@ -103,9 +103,9 @@ namespace Morphol.FormGraphs
 		private void FormGraph_Closing (object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// we do not listen it anymore
-			if (f != null) 
+			if (_genericAdaptator != null) 
 			{
-				f.FormGraphClosed ();
+				_genericAdaptator.FormGraphClosed ();
 			}
 		}
 
@@ -146,7 +146,7 @@ namespace Morphol.FormGraphs
         /// </summary>
         private void buttonProperty_Click(object sender, System.EventArgs e)
         {
-            if (this._propertyDelegate != null && this._propertyDelegate(this.f))
+            if (this._propertyDelegate != null && this._propertyDelegate(this._genericAdaptator))
             {
                 this.UpdateData();
             }

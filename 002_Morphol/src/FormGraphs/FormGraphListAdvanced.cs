@@ -156,7 +156,7 @@ namespace Morphol.FormGraphs
 
 			this.buttonProperty.Enabled = _column.Length > 1 ;	// Possible de choisir les propriétés uniquement s'il y a plusieurs colonnes
 
-			listView.Font = f.Font;
+			listView.Font = _genericAdaptator.Font;
 			
 			if(_column.Length == 0)
 				return;
@@ -251,9 +251,7 @@ namespace Morphol.FormGraphs
 			if( visibleColumnTable.ContainsKey(colName) == false )
 				return false;
 
-			bool isVisible = (bool)visibleColumnTable[colName];
-
-			return isVisible;
+			return (bool)visibleColumnTable[colName];
 		}
 		
 		/// <summary>
@@ -263,9 +261,7 @@ namespace Morphol.FormGraphs
 		/// <param name="to">L'index destination.</param>
 		private void  MoveItemFromTo(int from, int to)
 		{
-			object swap = _data[from];
-			object swap2 = _data[to];
-			swap = swap2;
+			object swap = _data[to];
 			_data[to] = _data[from];
 			_data[from] = swap;
 			_moveDelegate(from,to);
@@ -537,9 +533,9 @@ namespace Morphol.FormGraphs
 					{
 						dfpc.EnabledSet(j, (i>=2)); //Attention : desactiver les deux premieres, non changable.
 						dfpc.CheckedSet(i, true);
-						dfpc.FirstSet(i, rect.X + j++);
-						dfpc.SecondSet(i, rect.Y+1);
-						dfpc.ThirdSet(i, rect.Bottom);
+						dfpc.ColumnSet(i, rect.X + j++);
+						dfpc.FirstRowSet(i, rect.Y+1);
+						dfpc.LastRowSet(i, rect.Bottom);
 					}
 					dfpc.Filename = openFileDialog.FileName;
 				
@@ -553,7 +549,7 @@ namespace Morphol.FormGraphs
 							if(dfpc.CheckedGet(i))
 							{
 								objAccum.Add(
-									excelEditor.ImportFromExcel(dfpc.FirstGet(i), dfpc.SecondGet(i), dfpc.FirstGet(i)+1, dfpc.ThirdGet(i)+1) );
+									excelEditor.ImportFromExcel(dfpc.ColumnGet(i), dfpc.FirstRowGet(i), dfpc.ColumnGet(i)+1, dfpc.LastRowGet(i)+1) );
 							}
 							else
 								objAccum.Add(null);
@@ -609,7 +605,7 @@ namespace Morphol.FormGraphs
 							}
 						}
 						if(bAccept)
-							f.UpdateData();
+							_genericAdaptator.UpdateData();
 					}
 				}
 				finally

@@ -75,7 +75,7 @@ namespace Morphol.FormGraphs
             // This call is required by the Windows.Forms Form Designer.
             InitializeComponent();
 
-            this._adaptatorSimple = (GraphAdaptatorListSimple)this.f;
+            this._adaptatorSimple = (GraphAdaptatorListSimple)this._genericAdaptator;
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Morphol.FormGraphs
             // This call is required by the Windows.Forms Form Designer.
             InitializeComponent();
 
-            this._adaptatorSimple = (GraphAdaptatorListSimple)this.f;
+            this._adaptatorSimple = (GraphAdaptatorListSimple)this._genericAdaptator;
         }
 
         #endregion
@@ -116,7 +116,7 @@ namespace Morphol.FormGraphs
         /// </summary>
         public override void UpdateData()
         {
-            this.listView.Font = this.f.Font;
+            this.listView.Font = this._genericAdaptator.Font;
 
             if (this._column.Length == 0) return;
 
@@ -209,7 +209,7 @@ namespace Morphol.FormGraphs
         /// </example>
         public override void SendToWord(WordDocumentEditor.DocumentEditor wordEditor)
         {
-            if (this.f.GetType().ToString() == "Morphol.GraphAdaptators.GraphAdaptatorScenarioSelection")
+            if (this._genericAdaptator.GetType().ToString() == "Morphol.GraphAdaptators.GraphAdaptatorScenarioSelection")
             {
                 ListviewExportToWord(wordEditor, this.CreateListView(this._project.ViewScenarioList.ToArrayList(this._project.TotalScenarios)));
                 this.UpdateData(); // the list shows its own scenarios again
@@ -222,7 +222,7 @@ namespace Morphol.FormGraphs
         private ListView CreateListView(System.Collections.ArrayList scenarioList)
         {
    
-            this.listView.Font = this.f.Font;
+            this.listView.Font = this._genericAdaptator.Font;
 
             if (this._column.Length == 0) return null;
 

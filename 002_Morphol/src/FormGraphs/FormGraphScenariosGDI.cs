@@ -103,7 +103,7 @@ namespace Morphol.FormGraphs
 			_domCaption  = XmlLabelHandler.GetMsg("Domains");
 			_H = XmlLabelHandler.GetMsg("HypothesisTag");
 			buttonCose.Text = XmlLabelHandler.GetMsg("Close");
-			_adaptatorScenariosGDI = (GraphAdaptatorScenariosGDI)f;
+			_adaptatorScenariosGDI = (GraphAdaptatorScenariosGDI)_genericAdaptator;
 			this.toolBarButtonView.ToolTipText = XmlLabelHandler.GetMsg("ToolTip.Property");
 			this.toolBarButtonExport.ToolTipText = XmlLabelHandler.GetMsg("ToolTip.ToClipboard");
 			this.toolBarButtonExportWord.ToolTipText = XmlLabelHandler.GetMsg("ToolTip.ToWord");
@@ -155,8 +155,7 @@ namespace Morphol.FormGraphs
 			System.Windows.Forms.Clipboard.SetDataObject(new Object());
 
 			// then Set the clipboard info;
-			IntPtr r = panelDrawing.Handle;
-			if (!Win32.OpenClipboard(r))
+			if (!Win32.OpenClipboard(panelDrawing.Handle))
 			{
 				mf.Dispose();
 				return;
@@ -167,7 +166,7 @@ namespace Morphol.FormGraphs
 			IntPtr handle = mf.GetHenhmetafile(); // Then get a compatable GDI object instead. Cool hey?
 			
 			// And set the clip data
-			Win32.SetClipboardData((int)Format.EmfData, handle); // Need to use the Win32 object here.
+			Win32.SetClipboardData((int)ClipboardFormat.CF_ENHMETAFILE, handle); // Need to use the Win32 object here.
 
 			// Release the 'lock' on the metafile... Important!
 			Win32.CloseClipboard();
@@ -271,7 +270,7 @@ namespace Morphol.FormGraphs
 					{
 						offset1 += _GDICaptionHeight + _coordYWorkingArea; // first one is a bit more bigger than the others
 						// because it is preceeded by a Caption
-						offset1 += (int)p.First + 5; // blank between hyp and other hyp
+						offset1 += (int)p.First + SPACE_BETWEEN_LINES_CAPTION; // blank between hyp and other hyp
 						firstPass++;
 					}
 					else
@@ -321,7 +320,7 @@ namespace Morphol.FormGraphs
 				rect,GraphicsUnit.Pixel);
 			gFirst.Dispose();
 			
-			SendToClipboard(src2.GetHenhmetafile(),(int)Format.EmfData);
+			SendToClipboard(src2.GetHenhmetafile(),(int)ClipboardFormat.CF_ENHMETAFILE);
 			src2.Dispose();
 			
 			src2 = new Metafile(hdc, EmfType.EmfOnly);
@@ -359,7 +358,7 @@ namespace Morphol.FormGraphs
 				i += rect.Height;
 				gFirst.Dispose();
 				
-				SendToClipboard(src2.GetHenhmetafile(),(int)Format.EmfData);
+				SendToClipboard(src2.GetHenhmetafile(),(int)ClipboardFormat.CF_ENHMETAFILE);
 				src2.Dispose();
 				
 				src2 = new Metafile(hdc, EmfType.EmfOnly);
@@ -570,8 +569,8 @@ namespace Morphol.FormGraphs
 		// compute height for each line
 		private void fillLineHeightList()
 		{
-			int numLine = 0;
-			int numCol = 0;
+			int c_domain = 0;
+			int c_var = 0;
 			Graphics stolenGraph = Graphics.FromHwnd(panelDrawing.Handle);  //we need it in order to get the same resolution
 			stolenGraph.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 			stolenGraph.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -606,7 +605,7 @@ namespace Morphol.FormGraphs
 
 			foreach(Domain d in this._domainList)
 			{
-				textSize = stolenGraph.MeasureString(this.GetDomainLabel(d,numLine + 1),_adaptatorScenariosGDI.FontText,COLUMN_MAX_WIDTH_PIXEL);
+				textSize = stolenGraph.MeasureString(this.GetDomainLabel(d,c_domain + 1),_adaptatorScenariosGDI.FontText,COLUMN_MAX_WIDTH_PIXEL);
 				sz = textSize.ToSize();
 				firstColumnHeight = sz.Height;
 				
@@ -618,7 +617,7 @@ namespace Morphol.FormGraphs
 				}
 				foreach(Variable v in d.VariableList)
 				{
-					textSize = stolenGraph.MeasureString(this.GetVariableLabel(v,numCol + 1),_adaptatorScenariosGDI.FontText,COLUMN_MAX_WIDTH_PIXEL);
+					textSize = stolenGraph.MeasureString(this.GetVariableLabel(v,c_var + 1),_adaptatorScenariosGDI.FontText,COLUMN_MAX_WIDTH_PIXEL);
 					sz = textSize.ToSize();
 					secondColumnHeight = sz.Height;
 				
@@ -626,7 +625,7 @@ namespace Morphol.FormGraphs
 					if(v.HypothesisList.Count == 0)
 					{
 						this._lineHeightList.Add(new Pair(h,false)); // add a row to match _columnSizeList content 
-						numCol++;
+						c_var++;
 						continue;
 					}
 					foreach(Hypothesis hyp in v.HypothesisList)
@@ -639,9 +638,9 @@ namespace Morphol.FormGraphs
 							stolenGraph.MeasureString("%",_adaptatorScenariosGDI.FontText).ToSize().Height;
 					}
 					this._lineHeightList.Add(new Pair(gHeight,true));
-					numCol++;
+					c_var++;
 				}
-				numLine++;
+				c_domain++;
 
 			}
 			stolenGraph.Dispose();
@@ -918,15 +917,15 @@ namespace Morphol.FormGraphs
 					int variableHeight = (int)(this._lineHeightList[i_line+2] as Pair).First;
 					int hypPos = 0;
 					int w2 = 0;
-					foreach(Hypothesis h3 in v.HypothesisList)
+					foreach(Hypothesis hyp in v.HypothesisList)
 					{
 						w2 = (int)this._columnWidthList[hypPos+2];
 						g.DrawRectangle(Pens.Black,x,y,w2,variableHeight);
-						string prob = (h3.Probability * 100).ToString();
+						string prob = (hyp.Probability * 100).ToString();
 						int pos = prob.LastIndexOf(",");
 						if(pos > 0)
 							prob = prob.Substring(0,pos);
-						g.DrawString(this.GetHypothesisLabel(h3) + "\n" + prob + " %",_adaptatorScenariosGDI.FontText,Brushes.Black,
+						g.DrawString(this.GetHypothesisLabel(hyp) + "\n" + prob + " %",_adaptatorScenariosGDI.FontText,Brushes.Black,
 							new RectangleF(x,y,(int)this._columnWidthList[hypPos+2],variableHeight),this._strFormatCenter);
 						hypPos++;
 						x += SPACE_BETWEEN_COLUMNS + w2;
@@ -997,14 +996,11 @@ namespace Morphol.FormGraphs
 		private PointF getStartPoint(int column_no, int line_no)
 		{
 			int x = this.getX1(column_no);
-			int y = 0;
 			// get y axis
-			int y0 = 0;
-			y0 = this._coordYDrawingArea + 
+			int y = this._coordYDrawingArea + 
 				 (int)(this._lineHeightList[0] as Pair).First + 
 				SPACE_BETWEEN_LINES_CAPTION +
 				 (int)(this._lineHeightList[1] as Pair).First ;
-			y = y0 ;
 			for(int i = 2; i<=line_no; i++)
 			{
 				if((bool)(this._lineHeightList[i] as Pair).Second == true)
@@ -1017,14 +1013,11 @@ namespace Morphol.FormGraphs
 		private PointF getEndPoint(int column_no, int line_no)
 		{
 			int x = this.getX1(column_no);
-			int y = 0;
 			// get y axis
-			int y0 = 0;
-			y0 = this._coordYDrawingArea + 
+			int y = this._coordYDrawingArea + 
 				(int)(this._lineHeightList[0] as Pair).First + 
 				SPACE_BETWEEN_LINES_CAPTION +
 				(int)(this._lineHeightList[1] as Pair).First + SPACE_BETWEEN_LINES;
-			y = y0;
 			for(int i = 2; i<=line_no; i++)
 			{
 				if((bool)(this._lineHeightList[i] as Pair).Second == true)
@@ -1444,13 +1437,13 @@ namespace Morphol.FormGraphs
 		private int domainListGetIndex(int indexLine)
 		{
 			int i = 0;
-			int indexHyp =  indexLine - 2;
-			int tmp_indexHyp = 0;
+			int indexVar =  indexLine - 2;
+			int tmp_indexVar = 0;
 			foreach(Domain d in this._domainList)
 			{
-				tmp_indexHyp += d.VariableList.Count;
+				tmp_indexVar += d.VariableList.Count;
 
-				if(tmp_indexHyp >= indexHyp)
+				if(tmp_indexVar >= indexVar)
 				{
 					return i;
 				}
@@ -1461,14 +1454,14 @@ namespace Morphol.FormGraphs
 		private int variableListGetIndex(int indexLine)
 		{
 			int listElemIndex = 0;
-			int indexHyp =  indexLine - 2;
-			int tmp_indexHyp = 0;
+			int indexVar =  indexLine - 2;
+			int tmp_indexVar = 0;
 			foreach(Domain d in this._domainList)
 			{
-				tmp_indexHyp += d.VariableList.Count;
-				if(tmp_indexHyp >= indexHyp)
+				tmp_indexVar += d.VariableList.Count;
+				if(tmp_indexVar >= indexVar)
 				{
-					listElemIndex = d.VariableList.Count - (tmp_indexHyp - indexHyp) - 1;
+					listElemIndex = d.VariableList.Count - (tmp_indexVar - indexVar) - 1;
 					return listElemIndex;
 				}
 				listElemIndex++;
@@ -1522,8 +1515,7 @@ namespace Morphol.FormGraphs
 		#region Toolbar Functions
 		private void toolBarPlan_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
 		{
-			ToolBarButton b = e.Button as ToolBarButton;
-			string tag = b.Tag as string; // assert variable is not null
+			string tag = e.Button.Tag as string; // assert variable is not null
 				
 			switch(tag)
 			{
@@ -1572,19 +1564,19 @@ namespace Morphol.FormGraphs
 
 					if(d.ShowDialog() == DialogResult.OK)
 					{
-						int garanteur = 0;
+						int scenarioIndex = 0;
 						this._idScenarioSelectedList.Clear();
 						foreach(string key in hashSelectFromList.Keys)
 						{
 				
 							if((bool)hashSelectFromList[key] == true && this._idScenarioSelectedList.Count < NB_MAX_SCENARIOS)
 							{
-								garanteur = -1;
+								scenarioIndex = -1;
 
-								garanteur = this.getRightIndexFromScenarioList(key); // assert garanteur has a well value
+								scenarioIndex = this.getRightIndexFromScenarioList(key); // assert scenarioIndex has a well value
 
 								
-								this._idScenarioSelectedList.Add(garanteur);
+								this._idScenarioSelectedList.Add(scenarioIndex);
 							}
 				
 						}

@@ -246,7 +246,7 @@ namespace Morphol.FormGraphs
 			//
 			_project = project;
 			InitializeComponent();
-			_adaptatorScenariosGDIArray = (GraphAdaptatorScenariosGDIArray)this.f;
+			_adaptatorScenariosGDIArray = (GraphAdaptatorScenariosGDIArray)this._genericAdaptator;
 
 			_adaptatorScenariosGDIArray.GDICaptionFont = new Font(_adaptatorScenariosGDIArray.GDIFont.FontFamily, _adaptatorScenariosGDIArray.GDIFont.Size+2, FontStyle.Bold);
 
@@ -374,7 +374,7 @@ namespace Morphol.FormGraphs
 		/// @Domain dom // le domaine que l'on veut tester
 		/// ---------------------------------------------------------------
 		/// </summary>
-		private bool containsVariablesWithAnyHypothesis(Domain dom)
+		private bool containsVariablesWithoutHypothesis(Domain dom)
 		{ 
 			// on scrute l'ensemble des variables du domaine
 			foreach(Variable var in dom.VariableList)
@@ -599,18 +599,18 @@ namespace Morphol.FormGraphs
 		/// <param name="g">Le Graphics necessaire pour calculer ce qu'on mesure.</param>
 		private void sizeCalc(Graphics g)
 		{
-			Size sizeDom =  new Size(0,0);
+			Size sizeHeader =  new Size(0,0);
 
             #region "Calcul des hauteurs de lignes(entetes)"
 			// premiere ligne (hypotheses)
 			SizeF sizeF = g.MeasureString(_hypTitle, _adaptatorScenariosGDIArray.GDIFont, COLUMN_MAX_WIDTH_PIXEL);
-			sizeDom = sizeF.ToSize();
-			_lineHeightList.Add(new Pair(sizeDom.Height, true));
+			sizeHeader = sizeF.ToSize();
+			_lineHeightList.Add(new Pair(sizeHeader.Height, true));
             
 			// 2eme ligne (de labels "H1", "H2" "HX")
 			sizeF = g.MeasureString(_H, _adaptatorScenariosGDIArray.GDIFont, COLUMN_MAX_WIDTH_PIXEL);
-			sizeDom = sizeF.ToSize();
-			_lineHeightList.Add(new Pair(sizeDom.Height, true));
+			sizeHeader = sizeF.ToSize();
+			_lineHeightList.Add(new Pair(sizeHeader.Height, true));
 			#endregion
 
             #region "Calcul des largeurs de colonnes(entetes)"
@@ -631,7 +631,7 @@ namespace Morphol.FormGraphs
 					// calc de la hauteur de ligne de cellule (a partir des hypotheses)
 					lineHeight = 0;
 
-					int columnCountDomain = 2;
+					int columnIndex = 2;
 					int columnWidth = 0;
 					int label = 1;
 					foreach(Hypothesis hyp in var.HypothesisList)
@@ -659,10 +659,10 @@ namespace Morphol.FormGraphs
                         // remplissage des colonnes
                         sizeF = g.MeasureString((hyp.IndexVar + 1).ToString(), _adaptatorScenariosGDIArray.GDIFont, COLUMN_MAX_WIDTH_PIXEL);
                         Size sizeLabel = sizeF.ToSize();
-                        if (columnCountDomain < _columnWidthList.Count)
+                        if (columnIndex < _columnWidthList.Count)
                         {
-                            if ((int)_columnWidthList[columnCountDomain] < sizeHyp.Width)
-                                _columnWidthList[columnCountDomain] = sizeHyp.Width;
+                            if ((int)_columnWidthList[columnIndex] < sizeHyp.Width)
+                                _columnWidthList[columnIndex] = sizeHyp.Width;
                         }
                         else
                         {
@@ -674,7 +674,7 @@ namespace Morphol.FormGraphs
                                 _columnWidthList.Add(columnWidth);
                             label ++;
                         }
-                        columnCountDomain++;
+                        columnIndex++;
                         if (lineHeight < sizeHyp.Height)
                             lineHeight = sizeHyp.Height;
                             
@@ -1005,13 +1005,13 @@ namespace Morphol.FormGraphs
 			Size sizeTemp = new Size(0, 0);
 
 			// on dessine l'une apres l'autre les cellules associées aux hypotheses (H1 a Hn ... subtil hein ?)
-			int coordYLineColumnIndex = 0;
+			int offsetX = 0;
 			// on actualise la deuxième ligne de l'array (l'en tete des colonnes de type H1 a H...)
 			for (int colIndex = 2; colIndex < this._columnWidthList.Count; colIndex++)
 			{
-				this.drawRectangle(g, this._brushFillBGColorHypothesisHeader, coordX + coordYLineColumnIndex, coordY , (int)this._columnWidthList[colIndex] + 1, (int)((Pair)this._lineHeightList[0]).First + 1, this._H + (colIndex - 1), this._brushFillFGColorHeader);
+				this.drawRectangle(g, this._brushFillBGColorHypothesisHeader, coordX + offsetX, coordY , (int)this._columnWidthList[colIndex] + 1, (int)((Pair)this._lineHeightList[0]).First + 1, this._H + (colIndex - 1), this._brushFillFGColorHeader);
 
-				coordYLineColumnIndex = coordYLineColumnIndex + ((int)this._columnWidthList[colIndex] + 1) ;
+				offsetX = offsetX + ((int)this._columnWidthList[colIndex] + 1) ;
 			}
 		}
 
@@ -1198,7 +1198,7 @@ namespace Morphol.FormGraphs
 					// on balai les hypotheses|parties et on recupere les valeurs
 					foreach(Hypothesis hyp in var.HypothesisList)
 					{
-						string temp = ((float)(hyp.Probability * 100)).ToString();
+						string temp = (hyp.Probability * 100).ToString();
 						int pos = temp.LastIndexOf(",");
 						if (pos > 0)
 							temp = temp.Substring(0, pos);
@@ -1276,7 +1276,7 @@ namespace Morphol.FormGraphs
 		/// </summary>
 		/// <param name="dom"></param>
 		/// <returns></returns>
-		private int getNbVariablesWithAnyHypothesis(Domain dom)
+		private int getNbVariablesWithoutHypothesis(Domain dom)
 		{ 
 			int nbVars = 0;
 			// on scrute l'ensemble des variables du domaine
@@ -1840,9 +1840,8 @@ namespace Morphol.FormGraphs
 
 			System.Windows.Forms.Clipboard.SetDataObject(new Object());
 
-			IntPtr hClipmemory = this.panelDrawing.Handle;			
 		
-			if(!Win32.OpenClipboard(hClipmemory))
+			if(!Win32.OpenClipboard(this.panelDrawing.Handle))
 			{
 				m.Dispose();
 				return;
@@ -1851,8 +1850,7 @@ namespace Morphol.FormGraphs
 			Win32.EmptyClipboard();
 
 			// on utilise CF_ENHMETAFILE avec le rendu qui nous convient le mieux (vectoriel)
-			IntPtr data = m.GetHenhmetafile();
-			Win32.SetClipboardData(14, data);
+			Win32.SetClipboardData((int)ClipboardFormat.CF_ENHMETAFILE, m.GetHenhmetafile());
 
 			Win32.CloseClipboard();
 			m.Dispose();
@@ -1917,7 +1915,7 @@ namespace Morphol.FormGraphs
 			g2.Dispose();			
 
 			// on envoi au clipboard (CF_ENHMETAFILE)
-			this.SendToClipboard(m.GetHenhmetafile(), 14);
+			this.SendToClipboard(m.GetHenhmetafile(), (int)ClipboardFormat.CF_ENHMETAFILE);
 			m.Dispose();
 
 			// on fabrique un nouveau Graph + handl apres avoir deleter l'autre Graph
@@ -1952,7 +1950,7 @@ namespace Morphol.FormGraphs
 				g2.DrawImage(src, new Rectangle(new Point(0, 0), new Size(src.Width, rcTemp.Height)), new Rectangle(new Point(0, offsety), new Size(src.Width, rcTemp.Height)), GraphicsUnit.Pixel);
 				g2.Dispose();
 			
-				this.SendToClipboard(m.GetHenhmetafile(), 14);
+				this.SendToClipboard(m.GetHenhmetafile(), (int)ClipboardFormat.CF_ENHMETAFILE);
 				m.Dispose();
 				m = new Metafile(dc, EmfType.EmfOnly);
 				g2 = Graphics.FromImage(m);
@@ -2185,8 +2183,7 @@ namespace Morphol.FormGraphs
 		private void toolBarScenariosGDIArray_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
 		{
 			// recuperation de son button tag système
-			ToolBarButton toolBarButton = e.Button;
-			string tag = toolBarButton.Tag.ToString();
+			string tag = e.Button.Tag.ToString();
 
 			switch (tag)
 			{

@@ -67,7 +67,7 @@ namespace Morphol.FormGraphs
 
 		#region Area variable
 
-		string							_S							= String.Empty;
+		string							_scenarioTag							= String.Empty;
 		int								_dataAreaCoordX				= 0;
 		int								_dataAreaCoordY				= 0;
 		int								_dataAreaWidth				= 0;
@@ -111,12 +111,12 @@ namespace Morphol.FormGraphs
 
 			InitializeComponent();
 
-			_adaptatorScenariosGDIList	 = (GraphAdaptatorScenariosGDIList)f;
+			_adaptatorScenariosGDIList	 = (GraphAdaptatorScenariosGDIList)_genericAdaptator;
 			_adaptatorScenariosGDIList.GDICaptionFont	= new Font(_adaptatorScenariosGDIList.GDIFont.FontFamily, _adaptatorScenariosGDIList.GDIFont.Size+2, FontStyle.Bold);
 
 			#region Initialisations des textes contenus dans les controles
 
-			_S							= XmlLabelHandler.GetMsg("ScenarioTag");
+			_scenarioTag							= XmlLabelHandler.GetMsg("ScenarioTag");
 
 			buttonClose.Text			= XmlLabelHandler.GetMsg("Close");
 			toolBarButtonView.ToolTipText		= XmlLabelHandler.GetMsg("ToolTip.Property");
@@ -203,7 +203,7 @@ namespace Morphol.FormGraphs
 			}
 			Win32.EmptyClipboard();                                
 			IntPtr hEMetafile	= metafile.GetHenhmetafile();
-			Win32.SetClipboardData(14, hEMetafile);
+			Win32.SetClipboardData((int)ClipboardFormat.CF_ENHMETAFILE, hEMetafile);
 			Win32.CloseClipboard();  
 			metafile.Dispose();	
 		}
@@ -327,7 +327,7 @@ namespace Morphol.FormGraphs
 			//--- Scenarios n°
 			for (int j=0; j<_columnWidthList.Count; ++j)
 			{
-				data[0, j]	= _S + (j+1);
+				data[0, j]	= _scenarioTag + (j+1);
 			}
 			
 			for (int j=0; j<columnCount; ++j)
@@ -400,7 +400,7 @@ namespace Morphol.FormGraphs
 				GraphicsUnit.Pixel);
 
 			g.Dispose();
-			SendToClipboard(metafile.GetHenhmetafile(), 14);
+			SendToClipboard(metafile.GetHenhmetafile(), (int)ClipboardFormat.CF_ENHMETAFILE);
 			metafile.Dispose();
 
 			metafile	= new System.Drawing.Imaging.Metafile(thdc, System.Drawing.Imaging.EmfType.EmfOnly);
@@ -432,7 +432,7 @@ namespace Morphol.FormGraphs
 					GraphicsUnit.Pixel);
 
 				g.Dispose();
-				SendToClipboard(metafile.GetHenhmetafile(), 14);
+				SendToClipboard(metafile.GetHenhmetafile(), (int)ClipboardFormat.CF_ENHMETAFILE);
 				metafile.Dispose();
 
 				metafile	= new System.Drawing.Imaging.Metafile(thdc, System.Drawing.Imaging.EmfType.EmfOnly);
@@ -601,7 +601,7 @@ namespace Morphol.FormGraphs
 
 					g.DrawString(
 						(lineIndex == 0) 
-							? _S + (columnIndex+1)
+							? _scenarioTag + (columnIndex+1)
 							: (lineIndex == 1)
 							? XmlLabelHandler.GetMsg("ProbabilityByAverage")+" : " + _scenarioList[columnIndex].ProbabilityIndicator(_project.TotalScenarios)
 							: (_adaptatorScenariosGDIList.RepresentationTypeHypothesis == RepresentationType.longRepresentation) 
@@ -681,7 +681,7 @@ namespace Morphol.FormGraphs
 
 					g.DrawString(
 						(lineIndex == 0) 
-						? _S + (columnIndex+1)
+						? _scenarioTag + (columnIndex+1)
 						: (lineIndex == 1)
 						? this._scenarioList[columnIndex].ProbabilityIndicator(_project.TotalScenarios)
 						: (_adaptatorScenariosGDIList.RepresentationTypeHypothesis == RepresentationType.longRepresentation) 
@@ -729,7 +729,7 @@ namespace Morphol.FormGraphs
 			while (cpt<_scenarioList.Count && cpt<NB_SCENARIOS)
 			{
 				int lineIndex		= 0;
-				int tmpWidth		= _spaceInCell+g.MeasureString(_S + (cpt+1), _adaptatorScenariosGDIList.GDIFont, COLUMN_MAX_WIDTH_PIXEL).ToSize().Width;
+				int tmpWidth		= _spaceInCell+g.MeasureString(_scenarioTag + (cpt+1), _adaptatorScenariosGDIList.GDIFont, COLUMN_MAX_WIDTH_PIXEL).ToSize().Width;
 				int tmpWidth1		= _spaceInCell+g.MeasureString(XmlLabelHandler.GetMsg("ProbabilityByAverage")+" : "+_scenarioList[cpt].ProbabilityIndicator(_project.TotalScenarios), _adaptatorScenariosGDIList.GDIFont, COLUMN_MAX_WIDTH_PIXEL).ToSize().Width;
 				tmpWidth			= tmpWidth>tmpWidth1 ? tmpWidth : tmpWidth1;
 
@@ -759,7 +759,7 @@ namespace Morphol.FormGraphs
 						: tmpWidth;
 					if (_lineHeightList.Count==0)
 					{
-						_lineHeightList.Add(g.MeasureString(_S + (cpt+1), _adaptatorScenariosGDIList.GDIFont, COLUMN_MAX_WIDTH_PIXEL).ToSize().Height);
+						_lineHeightList.Add(g.MeasureString(_scenarioTag + (cpt+1), _adaptatorScenariosGDIList.GDIFont, COLUMN_MAX_WIDTH_PIXEL).ToSize().Height);
 						_lineHeightList.Add(g.MeasureString(XmlLabelHandler.GetMsg("ProbabilityByAverage")+" : "+_scenarioList[cpt].ProbabilityIndicator(_project.TotalScenarios), _adaptatorScenariosGDIList.GDIFont, COLUMN_MAX_WIDTH_PIXEL).ToSize().Height);
 					}
 
@@ -1141,8 +1141,7 @@ namespace Morphol.FormGraphs
 
 		private void toolBarScenariosGDIList_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
 		{
-			ToolBarButton button = e.Button;
-			switch(button.Tag.ToString())
+			switch(e.Button.Tag.ToString())
 			{
 				case "toolBarButtonView" :
 					DialogGDIView dlg= new DialogGDIView(_adaptatorScenariosGDIList, _project);

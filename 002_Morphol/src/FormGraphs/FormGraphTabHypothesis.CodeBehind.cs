@@ -41,7 +41,7 @@ namespace Morphol.FormGraphs {
         private int _numRowSelected;
         private int _numColumnSelected;
         private Hashtable _labelHashTable = new Hashtable();
-        private ArrayList _preferenceListTemp = new ArrayList();
+        private ArrayList _hypSelectedList = new ArrayList();
         private ArrayList _varSelectedList = new ArrayList();
 
         private Hashtable _preferenceListHashTable = new Hashtable();
@@ -84,7 +84,7 @@ namespace Morphol.FormGraphs {
             FillConstraintsHashTable(_exclusionListHashTable, _exclusionList);
             FillConstraintsHashTable(_keptListHashTable, _keptList);
 
-            _preferenceListTemp.Clear();
+            _hypSelectedList.Clear();
 
             Text = adaptator.FormTitle;
 
@@ -241,9 +241,7 @@ namespace Morphol.FormGraphs {
         }
 
         private void toolBar1_ButtonClick(object sender, ToolBarButtonClickEventArgs e) {
-            ToolBarButton _tbBut = e.Button;
-
-            switch(_tbBut.Tag.ToString()) {
+            switch(e.Button.Tag.ToString()) {
                 case "toolBarButtonExportExcel":
                     ExportToExcel();
                     break;
@@ -368,7 +366,7 @@ namespace Morphol.FormGraphs {
         }
 
         private void ClearData() {
-            _preferenceListTemp.Clear();
+            _hypSelectedList.Clear();
             _tabMode = 0;
             DataTabColoredTextBoxColumn.ModeTab = 0;
 
@@ -495,8 +493,7 @@ namespace Morphol.FormGraphs {
 
         private void ConfigHeaderRowVariable(DataGridTableStyle tableStyle, PropertyDescriptor pd) {
             //Config header variable
-            string variableName = GetVariableName();
-            DataColumn dcV = new DataColumn(variableName);
+            DataColumn dcV = new DataColumn(GetVariableName());
             dcV.DataType = Type.GetType("System.String");
             dcV.DefaultValue = "";
             _dataTable.Columns.Add(dcV);
@@ -573,8 +570,8 @@ namespace Morphol.FormGraphs {
                 hypList = _project.VariableList[i].HypothesisList;
 
                 for (int j = 0; j < hypList.Count; j++) {
-                    if (maxLength < GetHypothesisLabel((Hypothesis)hypList[j], ((Hypothesis)hypList[j]).IndexVar).Length)
-                        maxLength = GetHypothesisLabel((Hypothesis)hypList[j], ((Hypothesis)hypList[j]).IndexVar).Length;
+                    if (maxLength < GetHypothesisLabel(hypList[j], hypList[j].IndexVar).Length)
+                        maxLength = GetHypothesisLabel(hypList[j], hypList[j].IndexVar).Length;
                 }
             }
 
@@ -589,7 +586,6 @@ namespace Morphol.FormGraphs {
             int indexDomain = 0;
 
             for (int i = 0; i < _variableList.Count; i++) {
-                _ = (Variable) _variableList[i];
                 hypList = _variableList[i].HypothesisList;
                 dr = _dataTable.NewRow();
 
@@ -615,9 +611,9 @@ namespace Morphol.FormGraphs {
 
                 indexVar = 1;
                 for (int j = 0; j < nbH; j++) {
-                    if (((Hypothesis)hypList[j]).LongLabel != XmlLabelHandler.GetMsg("Other.LongLabel")) {
+                    if (hypList[j].LongLabel != XmlLabelHandler.GetMsg("Other.LongLabel")) {
                         nomColonne = GetHypothesisName() + " " + indexVar;
-                        dr[nomColonne] = GetHypothesisLabel((Hypothesis)hypList[j], indexVar);
+                        dr[nomColonne] = GetHypothesisLabel(hypList[j], indexVar);
                         indexVar++;
                     }
                 }
@@ -782,8 +778,8 @@ namespace Morphol.FormGraphs {
                 variable = variable.Substring(variable.IndexOf("-")+2);
                 if (_dataTable.Rows[hti.Row][hti.Column] != null && _dataTable.Rows[hti.Row][hti.Column].ToString() != "" && _dataTable.Rows[hti.Row][hti.Column].ToString() != " " && hti.Column != 0 && hti.Column != 1) {
                     int index = hti.Column - 2;
-                    if (((Variable) _variableList[hti.Row]).HypothesisList[hyp] != -1 || _representationTypeH == RepresentationType.numberRepresentation && hyp == _dataTable.Rows[hti.Row][hti.Column, DataRowVersion.Original].ToString()) {
-                        hypothesis = (Hypothesis) ((Variable) _variableList[hti.Row]).HypothesisList[index];
+                    if (_variableList[hti.Row].HypothesisList[hyp] != -1 || _representationTypeH == RepresentationType.numberRepresentation && hyp == _dataTable.Rows[hti.Row][hti.Column, DataRowVersion.Original].ToString()) {
+                        hypothesis = _variableList[hti.Row].HypothesisList[index];
                     }
                 }
             }
@@ -842,20 +838,20 @@ namespace Morphol.FormGraphs {
             } else if (_tabMode == 1 || _tabMode == 2 || _tabMode ==3) {
                 #region Sélection des hypothèses pour ajout des constraints
                 if (hti.Column != 0 && hti.Column != 1 && hyp != null && hyp.Trim() != "" && hyp.Trim() != " ") {
-                    if (IsInPreferenceTempList(hypothesis)) {
-                        _preferenceListTemp.Remove(hypothesis);
+                    if (IsInHypSelectedList(hypothesis)) {
+                        _hypSelectedList.Remove(hypothesis);
                         _varSelectedList.Remove(variable);
-                        DataTabColoredTextBoxColumn.ListHypSelected = _preferenceListTemp;
+                        DataTabColoredTextBoxColumn.ListHypSelected = _hypSelectedList;
                     } else {
                         if (_tabMode == 1 || _tabMode == 2) {
-                            if(_preferenceListTemp!=null &&_preferenceListTemp.Count>=5) {
+                            if(_hypSelectedList!=null &&_hypSelectedList.Count>=5) {
                                 MessageBox.Show(XmlLabelHandler.GetMsg("ErrorAddConstraints"));
                                 return;
                             }
                         }
                         if (_constraintsView) {
-                            _preferenceListTemp.Clear();
-                            DataTabColoredTextBoxColumn.ListHypSelected = _preferenceListTemp;
+                            _hypSelectedList.Clear();
+                            DataTabColoredTextBoxColumn.ListHypSelected = _hypSelectedList;
                             _constraintsView = false;
 
                             dataGrid.Refresh();
@@ -877,13 +873,13 @@ namespace Morphol.FormGraphs {
                                 Hypothesis hyp2;
 
                                 if ((hyp2=GetSelectedItemInRow(hti.Row)) != null) {
-                                    _preferenceListTemp.Remove(hyp2);
+                                    _hypSelectedList.Remove(hyp2);
                                     _varSelectedList.Remove(variable);
                                 }                            
                                 
-                                _preferenceListTemp.Add(hypothesis);
+                                _hypSelectedList.Add(hypothesis);
                                 _varSelectedList.Add(variable);
-                                DataTabColoredTextBoxColumn.ListHypSelected = _preferenceListTemp;
+                                DataTabColoredTextBoxColumn.ListHypSelected = _hypSelectedList;
                             }
                         }
                         buttonCancel.Focus();
@@ -915,16 +911,16 @@ namespace Morphol.FormGraphs {
         private void RefreshHypothesisData(int numRow, int numCol) {
             int index = numCol - 2;
             if (Project.HasChanged) {
-                _dataTable.Rows[numRow][numCol] = ((Hypothesis)((Variable)_variableList[numRow]).HypothesisList[index]).LongLabel;
+                _dataTable.Rows[numRow][numCol] = _variableList[numRow].HypothesisList[index].LongLabel;
             }
             dataGrid.Refresh();
         }
 
-        private bool IsInPreferenceTempList(Hypothesis hyp) {
+        private bool IsInHypSelectedList(Hypothesis hyp) {
             if (hyp != null)
-                for (int i = 0; i < _preferenceListTemp.Count; i++) {
-                    if (hyp.LongLabel == ((Hypothesis)_preferenceListTemp[i]).LongLabel
-                        || hyp.ShortLabel == ((Hypothesis)_preferenceListTemp[i]).ShortLabel) {
+                for (int i = 0; i < _hypSelectedList.Count; i++) {
+                    if (hyp.LongLabel == ((Hypothesis)_hypSelectedList[i]).LongLabel
+                        || hyp.ShortLabel == ((Hypothesis)_hypSelectedList[i]).ShortLabel) {
                         return true;
                     }
                 }
@@ -935,11 +931,11 @@ namespace Morphol.FormGraphs {
             DataRow dr = _dataTable.Rows[numRow];
 
             for (int i = 2; i < dr.ItemArray.Length; i++) {
-                for (int j = 0; j < _preferenceListTemp.Count; j++) {
-                    if (dr[i].ToString() == ((Hypothesis)_preferenceListTemp[j]).LongLabel
-                        || dr[i].ToString() == ((Hypothesis)_preferenceListTemp[j]).ShortLabel
-                        || dr[i].ToString() == (((Hypothesis)_preferenceListTemp[j]).IndexVar + 1).ToString() && ((Hypothesis)_preferenceListTemp[j]).Variable.Index == numRow) {
-                        return (Hypothesis)_preferenceListTemp[j];
+                for (int j = 0; j < _hypSelectedList.Count; j++) {
+                    if (dr[i].ToString() == ((Hypothesis)_hypSelectedList[j]).LongLabel
+                        || dr[i].ToString() == ((Hypothesis)_hypSelectedList[j]).ShortLabel
+                        || dr[i].ToString() == (((Hypothesis)_hypSelectedList[j]).IndexVar + 1).ToString() && ((Hypothesis)_hypSelectedList[j]).Variable.Index == numRow) {
+                        return (Hypothesis)_hypSelectedList[j];
                     }
                 }
             }
@@ -951,8 +947,8 @@ namespace Morphol.FormGraphs {
                 ToolBarButton _tbBut = e.Button;
                 switch (_tbBut.Tag.ToString()) {
                     case "toolBarButtonSeizing":
-                        _preferenceListTemp.Clear();
-                        DataTabColoredTextBoxColumn.ListHypSelected = _preferenceListTemp;
+                        _hypSelectedList.Clear();
+                        DataTabColoredTextBoxColumn.ListHypSelected = _hypSelectedList;
                         dataGrid.Refresh();
                         _varSelectedList.Clear();
                         if (_tabMode != 0) {
@@ -972,15 +968,15 @@ namespace Morphol.FormGraphs {
                                 UpdateData();
                             }
 
-                            _preferenceListTemp.Clear();
-                            DataTabColoredTextBoxColumn.ListHypSelected=_preferenceListTemp;
+                            _hypSelectedList.Clear();
+                            DataTabColoredTextBoxColumn.ListHypSelected=_hypSelectedList;
                             dataGrid.ReadOnly=true;
                             dataGrid.Refresh();
                             _varSelectedList.Clear();
                             UpdatePushed(_tbBut.Tag.ToString());
                             DataTabColoredTextBoxColumn.ModeTab=1;
                             buttonAdd.Visible=true;
-                            FillListBox(_preferenceListHashTable);
+                            FillConstraintsComboBox(_preferenceListHashTable);
                             dataGrid.ReadOnly=true;
                             comboBoxListConstraints.Visible=true;
                             buttonAdd.Text=XmlLabelHandler.GetMsg("AddPreference");
@@ -992,8 +988,8 @@ namespace Morphol.FormGraphs {
                             ValidateData();
                             UpdateData();
                         }
-                        _preferenceListTemp.Clear();
-                        DataTabColoredTextBoxColumn.ListHypSelected=_preferenceListTemp;
+                        _hypSelectedList.Clear();
+                        DataTabColoredTextBoxColumn.ListHypSelected=_hypSelectedList;
                         dataGrid.Refresh();
                         _varSelectedList.Clear();
                         if(_tabMode!=2) {
@@ -1001,7 +997,7 @@ namespace Morphol.FormGraphs {
                             UpdatePushed(_tbBut.Tag.ToString());
                             DataTabColoredTextBoxColumn.ModeTab=2;
                             buttonAdd.Visible=true;
-                            FillListBox(_exclusionListHashTable);
+                            FillConstraintsComboBox(_exclusionListHashTable);
                             dataGrid.ReadOnly=true;
                             comboBoxListConstraints.Visible=true;
                             buttonAdd.Text=XmlLabelHandler.GetMsg("AddExclusion");
@@ -1013,8 +1009,8 @@ namespace Morphol.FormGraphs {
                             ValidateData();
                             UpdateData();
                         }
-                        _preferenceListTemp.Clear();
-                        DataTabColoredTextBoxColumn.ListHypSelected=_preferenceListTemp;
+                        _hypSelectedList.Clear();
+                        DataTabColoredTextBoxColumn.ListHypSelected=_hypSelectedList;
                         dataGrid.Refresh();
                         _varSelectedList.Clear();
                         if(_tabMode!=3) {
@@ -1022,7 +1018,7 @@ namespace Morphol.FormGraphs {
                             UpdatePushed(_tbBut.Tag.ToString());
                             DataTabColoredTextBoxColumn.ModeTab=3;
                             buttonAdd.Visible=true;
-                            FillListBox(_keptListHashTable);
+                            FillConstraintsComboBox(_keptListHashTable);
                             dataGrid.ReadOnly=true;
                             comboBoxListConstraints.Visible=true;
                             buttonAdd.Text=XmlLabelHandler.GetMsg("AddKept");
@@ -1042,7 +1038,7 @@ namespace Morphol.FormGraphs {
             toolBarButtonKept.Pushed = (buttonPushed == "toolBarButtonKept") ? true : false;
         }
 
-        private void FillListBox(Hashtable constraintsHashTable) {
+        private void FillConstraintsComboBox(Hashtable constraintsHashTable) {
             comboBoxListConstraints.Items.Clear();
 
             IDictionaryEnumerator enu = constraintsHashTable.GetEnumerator();
@@ -1087,24 +1083,24 @@ namespace Morphol.FormGraphs {
                         value = dr[j].ToString();
                         //a number left as drawn stands for the hypothesis at its place
                         if (_representationTypeH == RepresentationType.numberRepresentation && value == dr[j, DataRowVersion.Original].ToString())
-                            value = ((Variable)_variableList[indexVar]).HypothesisList[j - 2].LongLabel;
+                            value = _variableList[indexVar].HypothesisList[j - 2].LongLabel;
 
-                        if (((Variable)_variableList[indexVar]).HypothesisList[value] == -1)
+                        if (_variableList[indexVar].HypothesisList[value] == -1)
                         {
-                            hyp = new Hypothesis(value, value, "", 0, (Variable)_variableList[indexVar]);
+                            hyp = new Hypothesis(value, value, "", 0, _variableList[indexVar]);
 
                             hyp.Index = indexHyp;
                             hyp.IndexVar = indexElement;
 
                             if (_project.UseOther) {
-                                nbH = ((Variable)_variableList[indexVar]).HypothesisList.Count - 1;
-                                hypOther = ((Hypothesis)((Variable)_variableList[indexVar]).HypothesisList[nbH]);
+                                nbH = _variableList[indexVar].HypothesisList.Count - 1;
+                                hypOther = _variableList[indexVar].HypothesisList[nbH];
                                 hypOther.IndexVar++;
                             }
                         }
                         else
                         {
-                            hyp = GetHypothesisFromName(((Variable)_variableList[indexVar]).HypothesisList, value);
+                            hyp = GetHypothesisFromName(_variableList[indexVar].HypothesisList, value);
                             hyp.Index = indexHyp;
                             hyp.IndexVar = indexElement;
                         }
@@ -1152,7 +1148,7 @@ namespace Morphol.FormGraphs {
             foreach (Variable var in _variableList) {
                 indexHyp = 0;
                 for (int i = 0; i < var.HypothesisList.Count; i++) {
-                    if (((Hypothesis)var.HypothesisList[i]).LongLabel == "_") {
+                    if (var.HypothesisList[i].LongLabel == "_") {
                         hyp = (indexVar + 1) + ":" + (indexHyp + 1);
 
                         if (IsInConstraintsHashTable(hashTable, hyp)) {
@@ -1198,8 +1194,8 @@ namespace Morphol.FormGraphs {
             //Remove all "_" from HypothesisList in variable
             foreach (Variable var in _variableList) {
                 for (int i = 0; i < var.HypothesisList.Count; i++) {
-                    if (((Hypothesis)var.HypothesisList[i]).LongLabel == "_") {
-                        var.HypothesisList.RemoveAt(((Hypothesis)var.HypothesisList[i]).IndexVar);
+                    if (var.HypothesisList[i].LongLabel == "_") {
+                        var.HypothesisList.RemoveAt(var.HypothesisList[i].IndexVar);
                         i--;
                         RefreshHypothesisListInVar(var);
                     }
@@ -1226,8 +1222,8 @@ namespace Morphol.FormGraphs {
 
         private bool DoesExist(string hyp) {
             for (int j = 0; j < _project.VariableList.Count; j++) {
-                for (int i = 0; i < ((Variable)_project.VariableList[j]).HypothesisList.Count; i++) {
-                    if (((Variable)_project.VariableList[j]).HypothesisList[i].LongLabel == hyp || ((Variable)_project.VariableList[j]).HypothesisList[i].ShortLabel == hyp) {
+                for (int i = 0; i < _project.VariableList[j].HypothesisList.Count; i++) {
+                    if (_project.VariableList[j].HypothesisList[i].LongLabel == hyp || _project.VariableList[j].HypothesisList[i].ShortLabel == hyp) {
                         return true;
                     }
                 }
@@ -1268,9 +1264,9 @@ namespace Morphol.FormGraphs {
             Scenario scenario;
             string key = null;
 
-            for (int i = 0; i < _preferenceListTemp.Count; i++) {
-                int index = _hypothesisList[((Hypothesis)_preferenceListTemp[i]).LongLabel];
-                hyp = (Hypothesis)((Hypothesis)_hypothesisList[index]).Clone();
+            for (int i = 0; i < _hypSelectedList.Count; i++) {
+                int index = _hypothesisList[((Hypothesis)_hypSelectedList[i]).LongLabel];
+                hyp = (Hypothesis)_hypothesisList[index].Clone();
                 hypList.Add(hyp);
 			}
 			           
@@ -1282,7 +1278,7 @@ namespace Morphol.FormGraphs {
 
             constraintsHashTable.Remove(key);
 
-            _preferenceListTemp.Clear();
+            _hypSelectedList.Clear();
             dataGrid.Refresh();
             comboBoxListConstraints.Refresh();
         }
@@ -1294,14 +1290,14 @@ namespace Morphol.FormGraphs {
             string key = "";
             int indexVar;
             int indexHyp;
-            if (_preferenceListTemp.Count < minHyp)
+            if (_hypSelectedList.Count < minHyp)
                 return;
-            for (int i = 0; i < _preferenceListTemp.Count; i++) {
-                if (_preferenceListTemp[i].ToString().Length > 10) {
-                    _preferenceListTemp[i].ToString().Substring(0, Math.Min(20, _preferenceListTemp[i].ToString().Length));
+            for (int i = 0; i < _hypSelectedList.Count; i++) {
+                if (_hypSelectedList[i].ToString().Length > 10) {
+                    _hypSelectedList[i].ToString().Substring(0, Math.Min(20, _hypSelectedList[i].ToString().Length));
                 }
-                int index = _hypothesisList[((Hypothesis)_preferenceListTemp[i]).LongLabel];
-                hyp = (Hypothesis)_hypothesisList[index];
+                int index = _hypothesisList[((Hypothesis)_hypSelectedList[i]).LongLabel];
+                hyp = _hypothesisList[index];
                 indexVar = hyp.Variable.Index;
                 indexHyp = GetIndexHypothesis(hyp);
                 key = key + "  " + (indexVar + 1) + ":" + indexHyp;
@@ -1316,7 +1312,7 @@ namespace Morphol.FormGraphs {
 
             //Check si la liste ne contient pas déjà le scénario (en vue d'éviter les doublons)
             if (_preferenceListHashTable.ContainsKey(key) == false && _exclusionListHashTable.ContainsKey(key) == false && _keptListHashTable.ContainsKey(key) == false) {
-                constraintsHashTable.Add(key, _preferenceListTemp.Clone());
+                constraintsHashTable.Add(key, _hypSelectedList.Clone());
                 constraintsList.Add(scenario);
             } else {
                 if (_preferenceListHashTable.ContainsKey(key)) {
@@ -1327,10 +1323,10 @@ namespace Morphol.FormGraphs {
                     MessageBox.Show(XmlLabelHandler.GetMsg("FormGraphTabHypothesis.ErrorKept"));
                 }
             }
-            _preferenceListTemp.Clear();
+            _hypSelectedList.Clear();
             _varSelectedList.Clear();
 
-            FillListBox(constraintsHashTable);
+            FillConstraintsComboBox(constraintsHashTable);
             dataGrid.Refresh();
         }
 
@@ -1347,7 +1343,7 @@ namespace Morphol.FormGraphs {
             //trie du premier
             for(int i = 2; i < splitKey.Length; i+=3 ) {
                 if(splitKey[i] != null) {
-                    prev = Convert.ToInt32(splitKey[i].ToString().Trim());
+                    prev = Convert.ToInt32(splitKey[i].Trim());
                     prevVal = Convert.ToInt32(splitKey[i + 1].Trim());
                     prevIndex = i;
                 } else {
@@ -1403,7 +1399,7 @@ namespace Morphol.FormGraphs {
 
                     if ((index = _hypothesisList[_hypothesisSelected]) != -1)
                     {
-                        Hypothesis hyp = (Hypothesis)_hypothesisList[index];
+                        Hypothesis hyp = _hypothesisList[index];
                         
                         DialogHypothesis dialogue = new DialogHypothesis(_project, hyp);
 
@@ -1411,7 +1407,7 @@ namespace Morphol.FormGraphs {
 
                         if (dialogue.DialogResult == DialogResult.OK) 
                         {
-                            position = (int)hyp.IndexVar + 2;
+                            position = hyp.IndexVar + 2;
                             RefreshHypothesisData(hyp.Variable.Index, position);
                         }
                         _hypothesisSelected = null;
@@ -1440,7 +1436,7 @@ namespace Morphol.FormGraphs {
                     if ((index = _hypothesisList[_hypothesisSelected]) != -1)
                     {
                         
-                        Hypothesis hyp = (Hypothesis)_hypothesisList[index];
+                        Hypothesis hyp = _hypothesisList[index];
 
                         position = hyp.IndexVar+2;
                         _dataTable.Rows[hyp.Variable.Index][position] = "_";
@@ -1475,7 +1471,7 @@ namespace Morphol.FormGraphs {
         private void UpdateConstraintsList(ScenarioList constraintsList, HypothesisList hypothesisList) {
             Scenario scenario;
             for(int j=0;j<constraintsList.Count;j++) {
-                scenario=(Scenario) constraintsList[j];
+                scenario=constraintsList[j];
                 foreach(Hypothesis hyp in scenario.HypothesisList){
                     if (!IsInHypothesisList(hyp)) {
                         constraintsList.Remove(scenario);
@@ -1504,7 +1500,7 @@ namespace Morphol.FormGraphs {
         private void UpdateConstraintsList(ScenarioList constraintsList, Hypothesis hypothesis) {
             Scenario scenario;
             for (int j = 0; j < constraintsList.Count; j++) {
-                scenario = (Scenario)constraintsList[j];
+                scenario = constraintsList[j];
                 foreach (Hypothesis hyp in scenario.HypothesisList) {
                     if (hyp == hypothesis) {
                         constraintsList.Remove(scenario);
@@ -1520,17 +1516,17 @@ namespace Morphol.FormGraphs {
 
             if (_tabMode == 1) { //mode préférence
                 buttonAdd.Text = XmlLabelHandler.GetMsg("DeletePreference");
-                _preferenceListTemp = (ArrayList)((ArrayList)_preferenceListHashTable[comboBoxListConstraints.Text]).Clone();
+                _hypSelectedList = (ArrayList)((ArrayList)_preferenceListHashTable[comboBoxListConstraints.Text]).Clone();
             } else if (_tabMode == 2) { //mode exclusion
                 buttonAdd.Text = XmlLabelHandler.GetMsg("DeleteExclusion");
-                _preferenceListTemp = (ArrayList)((ArrayList)_exclusionListHashTable[comboBoxListConstraints.Text]).Clone();
+                _hypSelectedList = (ArrayList)((ArrayList)_exclusionListHashTable[comboBoxListConstraints.Text]).Clone();
             } else if (_tabMode == 3) {
                 buttonAdd.Text = XmlLabelHandler.GetMsg("DeleteKept");
-                _preferenceListTemp = (ArrayList)((ArrayList)_keptListHashTable[comboBoxListConstraints.Text]).Clone();
+                _hypSelectedList = (ArrayList)((ArrayList)_keptListHashTable[comboBoxListConstraints.Text]).Clone();
             }
 
             //update the selected hypothesis
-            DataTabColoredTextBoxColumn.ListHypSelected = _preferenceListTemp;
+            DataTabColoredTextBoxColumn.ListHypSelected = _hypSelectedList;
             dataGrid.Refresh();
         }
 
@@ -1589,7 +1585,7 @@ namespace Morphol.FormGraphs {
 
                 if ((index = _hypothesisList[_hypothesisSelected]) != -1)
                 {
-                    Hypothesis hyp = (Hypothesis)_hypothesisList[index];
+                    Hypothesis hyp = _hypothesisList[index];
 
                     DialogHypothesis dialogue = new DialogHypothesis(_project, hyp);
 
@@ -1597,7 +1593,7 @@ namespace Morphol.FormGraphs {
 
                     if (dialogue.DialogResult == DialogResult.OK) 
                     {
-                        position = (int)hyp.IndexVar + 2;
+                        position = hyp.IndexVar + 2;
                         RefreshHypothesisData(hyp.Variable.Index, position);
                     }
                     _hypothesisSelected = null;
@@ -1621,7 +1617,7 @@ namespace Morphol.FormGraphs {
 
                 if ((index = _hypothesisList[_hypothesisSelected]) != -1)
                 {
-                    Hypothesis hyp = (Hypothesis)_hypothesisList[index];
+                    Hypothesis hyp = _hypothesisList[index];
 
                     position = hyp.IndexVar+2;
                     _dataTable.Rows[hyp.Variable.Index][position] = "_";
