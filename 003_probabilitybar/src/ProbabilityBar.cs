@@ -66,7 +66,7 @@ namespace ProbabilityBar {
             public float CalcButtonWidth(float totalWidth) {
                 //Calcul la largeur du bouton
                 //5 = OFFSET = Minimum de pixels dédiés à la partie noire
-                float width = (this._probability * totalWidth) + 5; 
+                float width = (this._probability * totalWidth) + _minWidth; 
                 _button.Width = (int) width;
                 return width - _button.Width;
             }
@@ -87,7 +87,7 @@ namespace ProbabilityBar {
             /// </summary>
             private void ButtonSizeChanged(Object sender, EventArgs e) {
                 if (_parent._canAddButton) return;
-                _probability = (_button.Width - 5) / _parent.TotalWidth;
+                _probability = (_button.Width - _minWidth) / _parent.TotalWidth;
                 AdaptButton();
             }
             /// <summary>
@@ -268,7 +268,7 @@ namespace ProbabilityBar {
             curButton.Button.Left = 0;
             curButton.Button.Top = 0;
             curButton.Button.Height = containerPanel.ClientSize.Height;
-            posX = curButton.Button.Right + 3;
+            posX = curButton.Button.Right + _splitterWidth;
 
             //Positionne les splitters
             for (int i = 1; i < _buttonList.Count; i++) {
@@ -279,7 +279,7 @@ namespace ProbabilityBar {
                 curButton.Button.Height = containerPanel.ClientSize.Height;
                 _error += curButton.CalcButtonWidth(width);
                 curButton.AdaptButton(); //Adapte le texte du bouton à la probabilité corrigée
-                posX = curButton.Button.Right + 3;
+                posX = curButton.Button.Right + _splitterWidth;
             }
             containerPanel.ResumeLayout();
             _canAddButton = false;
@@ -302,9 +302,9 @@ namespace ProbabilityBar {
 
                 containerPanel.SuspendLayout(); //On fait les changements en 1 fois
                 //Si il ne reste plus de place à gauche
-                if (left.Width + dX < 5) LeftAdd = false;
+                if (left.Width + dX < _minWidth) LeftAdd = false;
                 //Si il n'y a plus de place à droite
-                if (right.Width - dX < 5) RightAdd = false;
+                if (right.Width - dX < _minWidth) RightAdd = false;
                 //Déplacement possible dans les 2 sens ?
                 if (LeftAdd && RightAdd) {
                     left.Width += dX;
@@ -312,16 +312,16 @@ namespace ProbabilityBar {
                     right.Left += dX;
                 //Déplacement impossible à gauche
                 } else if (!LeftAdd) {
-                    dX = left.Width - 5;
+                    dX = left.Width - _minWidth;
                     right.Width += dX;
                     right.Left -= dX;
-                    left.Width = 5;
+                    left.Width = _minWidth;
                 //Déplacement impossible à droite
                 } else if (!RightAdd) {
-                    dX = right.Width - 5;
+                    dX = right.Width - _minWidth;
                     left.Width += dX;
                     right.Left += dX;
-                    right.Width = 5;
+                    right.Width = _minWidth;
                 //Erreur interne !
                 } else {
                     MessageBox.Show("Should never be here !", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -340,8 +340,7 @@ namespace ProbabilityBar {
                 return;
             //Change l'aspect du curseur
             } else {
-                int idx = GetSplitterIndex(e.X, e.Y);
-                if (idx != -1) {
+                if (GetSplitterIndex(e.X, e.Y) != -1) {
                     Cursor = Cursors.VSplit;
                     return;
                 }
