@@ -34,10 +34,10 @@ namespace Morphol
 		private System.Windows.Forms.MenuItem menuItemFilePrint;
 		private System.Windows.Forms.MenuItem menuItemFileQuit;
 		private System.Windows.Forms.MenuItem menuItemEdition;
-		private System.Windows.Forms.MenuItem menuItemFileCut;
-		private System.Windows.Forms.MenuItem menuItemFileCopy;
-		private System.Windows.Forms.MenuItem menuItemFilePaste;
-		private System.Windows.Forms.MenuItem menuItemFileSelectAll;
+		private System.Windows.Forms.MenuItem menuItemEditCut;
+		private System.Windows.Forms.MenuItem menuItemEditCopy;
+		private System.Windows.Forms.MenuItem menuItemEditPaste;
+		private System.Windows.Forms.MenuItem menuItemEditSelectAll;
 		private System.Windows.Forms.MenuItem menuItemData;
 		private System.Windows.Forms.MainMenu mainMenu;
 		private System.Windows.Forms.MenuItem menuItemFile;
@@ -48,7 +48,7 @@ namespace Morphol
 		private System.Windows.Forms.MenuItem menuItemAbout;
 		private System.Windows.Forms.MenuItem menuItemAboutAbout;
 		private System.Windows.Forms.MenuItem menuItemWindowsCourant1;
-		private System.Windows.Forms.MenuItem menuItemFileDelete;
+		private System.Windows.Forms.MenuItem menuItemEditDelete;
 		private System.Windows.Forms.MenuItem menuItemView;
 		private System.Windows.Forms.MenuItem menuItemViewTools;
 		private System.Windows.Forms.MenuItem menuItemViewState;
@@ -264,11 +264,11 @@ namespace Morphol
 
 			menuItemEdition.Text				= XmlLabelHandler.GetMsg("Morphol.Menu.Edit");
 			menuItemCancel.Text					= XmlLabelHandler.GetMsg("Morphol.Menu.Edit.Cancel");
-			menuItemFileCut.Text				= XmlLabelHandler.GetMsg("Morphol.Menu.Edit.Cut");
-			menuItemFileCopy.Text				= XmlLabelHandler.GetMsg("Morphol.Menu.Edit.Copy");
-			menuItemFilePaste.Text				= XmlLabelHandler.GetMsg("Morphol.Menu.Edit.Paste");
-			menuItemFileDelete.Text				= XmlLabelHandler.GetMsg("Morphol.Menu.Edit.Delete");
-			menuItemFileSelectAll.Text			= XmlLabelHandler.GetMsg("Morphol.Menu.Edit.SelectAll");
+			menuItemEditCut.Text				= XmlLabelHandler.GetMsg("Morphol.Menu.Edit.Cut");
+			menuItemEditCopy.Text				= XmlLabelHandler.GetMsg("Morphol.Menu.Edit.Copy");
+			menuItemEditPaste.Text				= XmlLabelHandler.GetMsg("Morphol.Menu.Edit.Paste");
+			menuItemEditDelete.Text				= XmlLabelHandler.GetMsg("Morphol.Menu.Edit.Delete");
+			menuItemEditSelectAll.Text			= XmlLabelHandler.GetMsg("Morphol.Menu.Edit.SelectAll");
 			
 			menuItemView.Text					= XmlLabelHandler.GetMsg("Morphol.Menu.View");
 			menuItemViewTools.Text				= XmlLabelHandler.GetMsg("Morphol.Menu.View.ToolBar");
@@ -1082,22 +1082,22 @@ namespace Morphol
 			Close();
 		}
 
-		private void menuItemFileCut_Click(object sender, System.EventArgs e)
+		private void menuItemEditCut_Click(object sender, System.EventArgs e)
 		{
 			SendKeys.Send("^x");
 		}
 
-		private void menuItemFileCopy_Click(object sender, System.EventArgs e)
+		private void menuItemEditCopy_Click(object sender, System.EventArgs e)
 		{
 			SendKeys.Send("^c");
 		}
 
-		private void menuItemFilePaste_Click(object sender, System.EventArgs e)
+		private void menuItemEditPaste_Click(object sender, System.EventArgs e)
 		{
 			SendKeys.Send("^v");
 		}
 
-		private void menuItemFileDel_Click(object sender, System.EventArgs e)
+		private void menuItemEditDelete_Click(object sender, System.EventArgs e)
 		{
 			// in a text box, deleted here: Mono's SendKeys also types a "." for {DEL}
 			TextBoxBase textBox = ActiveMdiChild == null ? null : ActiveMdiChild.ActiveControl as TextBoxBase;
@@ -1116,7 +1116,7 @@ namespace Morphol
 			SendKeys.Send("^z");
 		}
 
-		private void menuItemFileSelectAll_Click(object sender, System.EventArgs e)
+		private void menuItemEditSelectAll_Click(object sender, System.EventArgs e)
 		{
 			SendKeys.Send("^a");
 		}
@@ -1308,12 +1308,12 @@ namespace Morphol
 			this.menuItemFileQuit = new System.Windows.Forms.MenuItem();
 			this.menuItemEdition = new System.Windows.Forms.MenuItem();
 			this.menuItemCancel = new System.Windows.Forms.MenuItem();
-			this.menuItemFileCut = new System.Windows.Forms.MenuItem();
-			this.menuItemFileCopy = new System.Windows.Forms.MenuItem();
-			this.menuItemFilePaste = new System.Windows.Forms.MenuItem();
-			this.menuItemFileDelete = new System.Windows.Forms.MenuItem();
+			this.menuItemEditCut = new System.Windows.Forms.MenuItem();
+			this.menuItemEditCopy = new System.Windows.Forms.MenuItem();
+			this.menuItemEditPaste = new System.Windows.Forms.MenuItem();
+			this.menuItemEditDelete = new System.Windows.Forms.MenuItem();
 			this.menuItemEditionSeparator1 = new System.Windows.Forms.MenuItem();
-			this.menuItemFileSelectAll = new System.Windows.Forms.MenuItem();
+			this.menuItemEditSelectAll = new System.Windows.Forms.MenuItem();
 			this.menuItemView = new System.Windows.Forms.MenuItem();
 			this.menuItemViewTools = new System.Windows.Forms.MenuItem();
 			this.menuItemViewState = new System.Windows.Forms.MenuItem();
@@ -1506,12 +1506,12 @@ namespace Morphol
 			this.menuItemEdition.Index = 1;
 			this.menuItemEdition.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																							 this.menuItemCancel,
-																							 this.menuItemFileCut,
-																							 this.menuItemFileCopy,
-																							 this.menuItemFilePaste,
-																							 this.menuItemFileDelete,
+																							 this.menuItemEditCut,
+																							 this.menuItemEditCopy,
+																							 this.menuItemEditPaste,
+																							 this.menuItemEditDelete,
 																							 this.menuItemEditionSeparator1,
-																							 this.menuItemFileSelectAll});
+																							 this.menuItemEditSelectAll});
 			this.menuItemEdition.Text = "&Edition";
 			// 
 			// menuItemCancel
@@ -1520,40 +1520,40 @@ namespace Morphol
 			this.menuItemCancel.Text = "&Annuler";
 			this.menuItemCancel.Click += new System.EventHandler(this.menuItemCancel_Click);
 			// 
-			// menuItemFileCut
+			// menuItemEditCut
 			// 
-			this.menuItemFileCut.Index = 1;
-			this.menuItemFileCut.Text = "Co&uper";
-			this.menuItemFileCut.Click += new System.EventHandler(this.menuItemFileCut_Click);
+			this.menuItemEditCut.Index = 1;
+			this.menuItemEditCut.Text = "Co&uper";
+			this.menuItemEditCut.Click += new System.EventHandler(this.menuItemEditCut_Click);
 			// 
-			// menuItemFileCopy
+			// menuItemEditCopy
 			// 
-			this.menuItemFileCopy.Index = 2;
-			this.menuItemFileCopy.Text = "&Copier";
-			this.menuItemFileCopy.Click += new System.EventHandler(this.menuItemFileCopy_Click);
+			this.menuItemEditCopy.Index = 2;
+			this.menuItemEditCopy.Text = "&Copier";
+			this.menuItemEditCopy.Click += new System.EventHandler(this.menuItemEditCopy_Click);
 			// 
-			// menuItemFilePaste
+			// menuItemEditPaste
 			// 
-			this.menuItemFilePaste.Index = 3;
-			this.menuItemFilePaste.Text = "Co&ller";
-			this.menuItemFilePaste.Click += new System.EventHandler(this.menuItemFilePaste_Click);
+			this.menuItemEditPaste.Index = 3;
+			this.menuItemEditPaste.Text = "Co&ller";
+			this.menuItemEditPaste.Click += new System.EventHandler(this.menuItemEditPaste_Click);
 			// 
-			// menuItemFileDelete
+			// menuItemEditDelete
 			// 
-			this.menuItemFileDelete.Index = 4;
-			this.menuItemFileDelete.Text = "&Supprimer";
-			this.menuItemFileDelete.Click += new System.EventHandler(this.menuItemFileDel_Click);
+			this.menuItemEditDelete.Index = 4;
+			this.menuItemEditDelete.Text = "&Supprimer";
+			this.menuItemEditDelete.Click += new System.EventHandler(this.menuItemEditDelete_Click);
 			// 
 			// menuItemEditionSeparator1
 			// 
 			this.menuItemEditionSeparator1.Index = 5;
 			this.menuItemEditionSeparator1.Text = "-";
 			// 
-			// menuItemFileSelectAll
+			// menuItemEditSelectAll
 			// 
-			this.menuItemFileSelectAll.Index = 6;
-			this.menuItemFileSelectAll.Text = "Sélectionner &tout";
-			this.menuItemFileSelectAll.Click += new System.EventHandler(this.menuItemFileSelectAll_Click);
+			this.menuItemEditSelectAll.Index = 6;
+			this.menuItemEditSelectAll.Text = "Sélectionner &tout";
+			this.menuItemEditSelectAll.Click += new System.EventHandler(this.menuItemEditSelectAll_Click);
 			// 
 			// menuItemView
 			// 

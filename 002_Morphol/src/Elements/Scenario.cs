@@ -12,17 +12,17 @@ namespace Morphol.Elements
         private bool _isSelected, _isKept, _isPreferred, _isExcluded;
 
         private ArrayList _preferenceList, _exclusionList;
-		private HypothesisList _scenario;
+		private HypothesisList _hypothesisList;
 		private float _probability = 1;
 
         /// <summary>
         /// Constructeur par défaut
         /// </summary>
-        /// <param name="scenario">La liste d'hypothèse du scénario</param>
-		public Scenario ( HypothesisList scenario )
+        /// <param name="hypothesisList">La liste d'hypothèse du scénario</param>
+		public Scenario ( HypothesisList hypothesisList )
 		{
-			_scenario = scenario;
-			foreach (Hypothesis h in _scenario)
+			_hypothesisList = hypothesisList;
+			foreach (Hypothesis h in _hypothesisList)
 			{
 				_probability = _probability* h.Probability ;
 				
@@ -36,7 +36,7 @@ namespace Morphol.Elements
 		public void RefreshProbability()
 		{
 			_probability = 1;
-			foreach (Hypothesis h in _scenario)
+			foreach (Hypothesis h in _hypothesisList)
 			{
 				_probability = _probability* h.Probability ;
 				
@@ -112,13 +112,13 @@ namespace Morphol.Elements
         /// <returns></returns>
 		public override string ToString()
 		{
-			if (_scenario.Count == 0)
+			if (_hypothesisList.Count == 0)
 				return "";
 
 			string s="";
-			for (int i = 0 ; i < _scenario.Count - 1 ; i++)
-				s += _scenario.Get(i).IndexVar+ 1 + " ";
-			return s + (_scenario.Get(_scenario.Count - 1).IndexVar + 1);
+			for (int i = 0 ; i < _hypothesisList.Count - 1 ; i++)
+				s += _hypothesisList.Get(i).IndexVar+ 1 + " ";
+			return s + (_hypothesisList.Get(_hypothesisList.Count - 1).IndexVar + 1);
 		}
 
 
@@ -138,7 +138,7 @@ namespace Morphol.Elements
         /// <returns></returns>
 		public string[] ToArray()
 		{
-			if (_scenario.Count == 0)
+			if (_hypothesisList.Count == 0)
 				return new String[]{""};
 			
 			string so = ToString();
@@ -161,7 +161,7 @@ namespace Morphol.Elements
         /// <returns>Tableau informationnel</returns>
 		public string[] ToArray(int totalScenarios)
 		{
-			if (_scenario.Count == 0)
+			if (_hypothesisList.Count == 0)
 				return new String[]{""};
 
             string so = ToString();
@@ -187,7 +187,7 @@ namespace Morphol.Elements
 		{
 			foreach (Hypothesis h in hypothesisList)
 			{
-				if (!_scenario.Contains(h))
+				if (!_hypothesisList.Contains(h))
 					return false;
 			}
 			return true;
@@ -201,7 +201,7 @@ namespace Morphol.Elements
 		public Scenario Clone()
 		{
 
-			Scenario s= new Scenario((HypothesisList) _scenario.Clone());
+			Scenario s= new Scenario((HypothesisList) _hypothesisList.Clone());
 			s._exclusionList = _exclusionList == null ? null : (ArrayList) _exclusionList.Clone();
 			s._preferenceList = _preferenceList == null ? null : (ArrayList) _preferenceList.Clone();
 			s._isKept = _isKept;
@@ -278,7 +278,7 @@ namespace Morphol.Elements
         /// </summary>
 		public HypothesisList HypothesisList
 		{
-			get {return _scenario;}
+			get {return _hypothesisList;}
 		}
 
         /// <summary>

@@ -1603,9 +1603,9 @@ namespace Morphol.FormGraphs
 					this._adaptatorScenariosGDI.FontText = dial.modifiedFont;
 				}
 
-				this._representationTypeD = this.SetRepresentationType(dial.ComboBoxDomainLabel.Text);
-				this._representationTypeV = this.SetRepresentationType(dial.ComboBoxVariableLabel.Text);
-				this._representationTypeH = this.SetRepresentationType(dial.ComboBoxHypothesisLabel.Text);
+				this._representationTypeD = this.GetRepresentationType(dial.ComboBoxDomainLabel.Text);
+				this._representationTypeV = this.GetRepresentationType(dial.ComboBoxVariableLabel.Text);
+				this._representationTypeH = this.GetRepresentationType(dial.ComboBoxHypothesisLabel.Text);
 
 				cleanUp();
 				calculatesCoord();
@@ -1613,7 +1613,7 @@ namespace Morphol.FormGraphs
 				panelDrawing.Refresh();
 			}
 		}
-		private RepresentationType SetRepresentationType(string str)
+		private RepresentationType GetRepresentationType(string str)
 		{
 			RepresentationType res = RepresentationType.longRepresentation;
 			if(str == XmlLabelHandler.GetMsg("Element.LongLabel"))

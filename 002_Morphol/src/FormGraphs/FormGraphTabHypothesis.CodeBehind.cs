@@ -285,9 +285,9 @@ namespace Morphol.FormGraphs {
 
             if (dialogue.DialogResult == DialogResult.OK)
             {
-                _representationTypeD = SetRepresentationType(dialogue.ComboBoxDomainLabel.Text);
-                _representationTypeV = SetRepresentationType(dialogue.ComboBoxVariableLabel.Text);
-                _representationTypeH = SetRepresentationType(dialogue.ComboBoxHypothesisLabel.Text);
+                _representationTypeD = GetRepresentationType(dialogue.ComboBoxDomainLabel.Text);
+                _representationTypeV = GetRepresentationType(dialogue.ComboBoxVariableLabel.Text);
+                _representationTypeH = GetRepresentationType(dialogue.ComboBoxHypothesisLabel.Text);
                 int currentTabMode=_tabMode;    //tabMode is set to 0 in DrawGraph in case constraints or kept tab
                                                 //and them have to be colored: save tabMode and recall it after
                                                 //DataTabColoredTextBoxColumn.ModeTab is global and need also to be set 
@@ -297,7 +297,7 @@ namespace Morphol.FormGraphs {
             }
         }
 
-        private RepresentationType SetRepresentationType(string str) {
+        private RepresentationType GetRepresentationType(string str) {
             RepresentationType res = RepresentationType.longRepresentation;
 
             if (str == XmlLabelHandler.GetMsg("Element.LongLabel")) {
@@ -768,17 +768,17 @@ namespace Morphol.FormGraphs {
             Point mousePos = dataGrid.PointToClient(Cursor.Position);
             DataGrid.HitTestInfo hti = dataGrid.HitTest(mousePos);
 
-            string hyp = null;
+            string cellText = null;
             string variable = null;
             Hypothesis hypothesis = null;
 
             if (hti.Row != -1 && hti.Column != -1) {
-                hyp = dataGrid[hti.Row, hti.Column].ToString();
+                cellText = dataGrid[hti.Row, hti.Column].ToString();
                 variable = dataGrid[hti.Row, 1].ToString();
                 variable = variable.Substring(variable.IndexOf("-")+2);
                 if (_dataTable.Rows[hti.Row][hti.Column] != null && _dataTable.Rows[hti.Row][hti.Column].ToString() != "" && _dataTable.Rows[hti.Row][hti.Column].ToString() != " " && hti.Column != 0 && hti.Column != 1) {
                     int index = hti.Column - 2;
-                    if (_variableList[hti.Row].HypothesisList[hyp] != -1 || _representationTypeH == RepresentationType.numberRepresentation && hyp == _dataTable.Rows[hti.Row][hti.Column, DataRowVersion.Original].ToString()) {
+                    if (_variableList[hti.Row].HypothesisList[cellText] != -1 || _representationTypeH == RepresentationType.numberRepresentation && cellText == _dataTable.Rows[hti.Row][hti.Column, DataRowVersion.Original].ToString()) {
                         hypothesis = _variableList[hti.Row].HypothesisList[index];
                     }
                 }
@@ -796,15 +796,15 @@ namespace Morphol.FormGraphs {
                 /* Sélection du domaine ou de la variable
                  * ouverture de la fiche descriptive
                  */
-                if (hyp != null)
+                if (cellText != null)
                 {
                     int index;
 
                     if (hti.Column == 0)
                     {
-                        if (hyp != null && hyp.Trim() != "" && hyp.Trim() != " ")
+                        if (cellText != null && cellText.Trim() != "" && cellText.Trim() != " ")
                         {
-                            if ((index = _domainList[hyp]) != -1 || (_domainList[index = (Convert.ToInt32(hyp) - 1)]) != null)
+                            if ((index = _domainList[cellText]) != -1 || (_domainList[index = (Convert.ToInt32(cellText) - 1)]) != null)
                             {
                                 DialogDomain dialogue = new DialogDomain(_project, _domainList[index]);
                                 dialogue.ShowDialog();
@@ -816,8 +816,8 @@ namespace Morphol.FormGraphs {
                     else if (hti.Column == 1)
                     {
                         
-                        hyp = hyp.Substring(hyp.IndexOf("-") + 2);
-                        if ((index = _variableList[hyp]) != -1)
+                        cellText = cellText.Substring(cellText.IndexOf("-") + 2);
+                        if ((index = _variableList[cellText]) != -1)
                         {
                             DialogVariable dialogue = new DialogVariable(_project, _variableList[index]);
                             dialogue.ShowDialog();
@@ -830,14 +830,14 @@ namespace Morphol.FormGraphs {
                         //So an event could be also sent from the context menu
                         _numRowSelected = hti.Row;
                         _numColumnSelected = hti.Column;
-                        _hypothesisSelected = hyp;
+                        _hypothesisSelected = cellText;
                     }
                     _hasChanged = true;
                 }
                 #endregion
             } else if (_tabMode == 1 || _tabMode == 2 || _tabMode ==3) {
                 #region Sélection des hypothèses pour ajout des constraints
-                if (hti.Column != 0 && hti.Column != 1 && hyp != null && hyp.Trim() != "" && hyp.Trim() != " ") {
+                if (hti.Column != 0 && hti.Column != 1 && cellText != null && cellText.Trim() != "" && cellText.Trim() != " ") {
                     if (IsInHypSelectedList(hypothesis)) {
                         _hypSelectedList.Remove(hypothesis);
                         _varSelectedList.Remove(variable);
